@@ -1,0 +1,8 @@
+namespace Dashboard_Professional
+{
+    using System.Windows.Forms;
+
+    public partial class MainForm : Form
+    {
+    }
+}
