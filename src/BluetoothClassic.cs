@@ -24,6 +24,12 @@ namespace Dashboard_Professional
             public byte[] rxHandleBuff;
             public int rxHandleBuffSize;
             public LiveSample liveData;
+            public int pendingAction;
+
+            public int setCONFIG()
+            {
+                throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            }
         }
         public static BtDevice[] btDevices = new BtDevice[8];
         public static string btStatusString = "";
@@ -128,6 +134,11 @@ namespace Dashboard_Professional
                 classicBTPort.ReadTimeout = 30000;
                 return _data;
             }
+        }
+
+        public static string connectBtClassicDevice(string comPort, int retry)
+        {
+            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
         }
 
         public static string classicDongle(string comPort)

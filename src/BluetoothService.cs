@@ -72,6 +72,7 @@ namespace Dashboard_Professional
         List<String> job_sizes = null;
 
         public int deviceStatus = -1;
+        public int pendingAction = 0;
         public string setup_dat = "";
         public float mem_used = 0;
 
@@ -1102,6 +1103,11 @@ namespace Dashboard_Professional
                 btStatusString = mDeviceInfo.DeviceName + " -> Saving Configuration...";
                 btStackSendData(GET_CONFIG, data, 512);
             }
+        }
+
+        public int setCONFIG()
+        {
+            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
         }
 
         /// <summary>

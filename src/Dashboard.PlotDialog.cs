@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.VisualBasic.Logging;
 using Microsoft.VisualBasic.PowerPacks;

@@ -15,7 +15,6 @@ using System.Data.SQLite;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Net.Sockets;
 using InTheHand.Net;
-using InTheHand.Net.Ports;
 using System.Drawing.Drawing2D;
 
 using iTextSharp;

@@ -10,7 +10,6 @@ using System.Data.SQLite;
 using System.Runtime.InteropServices;
 using System.IO.Ports;
 using InTheHand.Net.Bluetooth;
-using InTheHand.Net.Ports;
 using Microsoft.Win32;
 using Microsoft.VisualBasic.PowerPacks;
 using AxAcroPDFLib;

@@ -18,18 +18,6 @@ namespace Dashboard_Professional
         public static string sab_device;	//SAB device path
         public static string kos_gauge;		//KOS gauge path
         public static string psg_gauge;		//PSG gauge path
-        public static string cur_dir;		//app directory
-        /// <summary>
-        /// These must already hold at least 15, 10 and 4 elements. Every calibration import
-        /// overwrites them.
-        /// </summary>
-        public static double[] PCoeff;		//Calibration pcoeff
-        public static double[] TCoeff;		//Calibration tcoeff
-        public static double[] RTDCoeff;	//Calibration rtdcoeff
-        public static string[] dat_config;	//gauge config
-        public static string[] bt_setup;	//bt_con setup
-        public static string[] sab_setup;	//sab setup
-        public static string[] psg_setup;	//psg setup
         /// <summary>
         /// Copies a .DAT file onto the first connected device, and stores it first when it is a
         /// calibration. File length picks the path: exactly 2048 means calibration; any other

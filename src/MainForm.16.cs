@@ -51,12 +51,11 @@ namespace Dashboard_Professional
                         WaitForm WaitFormObject = new WaitForm("Uploading Dashboard Lite to gauge...", 0);
                         // The worker thread captures exeinput and WaitFormObject from this scope.
                         // The reader is opened once above and handed to whichever device's
-                        // replace_program runs.
+                        // replace runs.
                         Thread UploadThread = new Thread(delegate()
                         {
                             //Write.
-                            psg_cs_u.psg_programming().replace_program(exeinput);
-                            WaitFormObject.Close();
+                            new PsgExeUpdate { input = new ExeInput { exeinput = exeinput }, target = new ExeUpdateTarget { owner = this, file_name = file_name }, wt = WaitFormObject }.Replace();
                         });
                         // Set culture for thread to en-US
                         UploadThread.CurrentCulture = enCI;
@@ -67,7 +66,7 @@ namespace Dashboard_Professional
                         UploadThread.IsBackground = true;
                         UploadThread.Start();
                         // ShowDialog blocks this method until the wait form closes. The worker
-                        // closes it when replace_program returns.
+                        // closes it when the replace is done.
                         WaitFormObject.ShowDialog();
                         // If the dialog closed while the upload thread is still running, the
                         // thread is aborted here. With the user out of the wait, no upload keeps
@@ -95,8 +94,7 @@ namespace Dashboard_Professional
                         Thread UploadThread = new Thread(delegate()
                         {
                             //Write.
-                            t2g_cs.t2g_programming().replace_program(exeinput);
-                            WaitFormObject.Close();
+                            new TortugoExeUpdate { input = new ExeInput { exeinput = exeinput }, target = new ExeUpdateTarget { owner = this, file_name = file_name }, wt = WaitFormObject }.Replace();
                         });
                         // Set culture for thread to en-US
                         UploadThread.CurrentCulture = enCI;
@@ -127,8 +125,7 @@ namespace Dashboard_Professional
                         Thread UploadThread = new Thread(delegate()
                         {
                             //Write.
-                            kos_cs.kos_programming().replace_program(exeinput);
-                            WaitFormObject.Close();
+                            replace_kos_exe(exeinput, file_name, WaitFormObject);
                         });
                         // Set culture for thread to en-US
                         UploadThread.CurrentCulture = enCI;
@@ -158,8 +155,7 @@ namespace Dashboard_Professional
                         Thread UploadThread = new Thread(delegate()
                         {
                             //Write.
-                            kc3c_cs.kc3c_programming().replace_program(exeinput);
-                            WaitFormObject.Close();
+                            replace_kc3c_exe(exeinput, file_name, WaitFormObject);
                         });
                         // Set culture for thread to en-US
                         UploadThread.CurrentCulture = enCI;
@@ -189,8 +185,7 @@ namespace Dashboard_Professional
                         Thread UploadThread = new Thread(delegate()
                         {
                             //Write.
-                            kc3b_cs.kc3b_programming().replace_program(exeinput);
-                            WaitFormObject.Close();
+                            replace_kc3b_exe(exeinput, file_name, WaitFormObject);
                         });
                         // Set culture for thread to en-US
                         UploadThread.CurrentCulture = enCI;
@@ -220,8 +215,7 @@ namespace Dashboard_Professional
                         Thread UploadThread = new Thread(delegate()
                         {
                             //Write.
-                            kc3_cs.kc3_programming().replace_program(exeinput);
-                            WaitFormObject.Close();
+                            replace_kc3_exe(exeinput, file_name, WaitFormObject);
                         });
                         // Set culture for thread to en-US
                         UploadThread.CurrentCulture = enCI;
@@ -253,8 +247,7 @@ namespace Dashboard_Professional
                         Thread UploadThread = new Thread(delegate()
                         {
                             //Write.
-                            sab_cs.bt_programming().replace_program(exeinput);
-                            WaitFormObject.Close();
+                            replace_sab_exe(exeinput, file_name, WaitFormObject);
                         });
                         // Set culture for thread to en-US
                         UploadThread.CurrentCulture = enCI;
@@ -284,8 +277,7 @@ namespace Dashboard_Professional
                         Thread UploadThread = new Thread(delegate()
                         {
                             //Write.
-                            bt_cs.bt_programming().replace_program(exeinput);
-                            WaitFormObject.Close();
+                            replace_bt_con_exe(exeinput, file_name, WaitFormObject);
                         });
                         // Set culture for thread to en-US
                         UploadThread.CurrentCulture = enCI;
@@ -313,7 +305,7 @@ namespace Dashboard_Professional
 
                 // The reader is closed only after the dialog has returned and any live upload
                 // thread has been aborted. Closing it earlier would pull the stream out from under
-                // replace_program while it still reads.
+                // the replace while it still reads.
                 exeinput.Close();
             }
             catch (Exception e)

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Windows.Forms.DataVisualization.Charting;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -708,7 +708,7 @@ namespace Dashboard_Professional
 
                     if (this.InvokeRequired)
                     {
-                        this.BeginInvoke((Action)(() => { updateTables(jobId); }));
+                        this.BeginInvoke((Action)(() => { update_maingrid(jobId); }));
                     }
                 }
 

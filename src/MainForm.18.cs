@@ -82,8 +82,8 @@ namespace Dashboard_Professional
           {
             // New checksum objects for every byte, so each comparison covers only the bytes fed in
             // below.
-            ICSharpCode.SharpZipLib.Checksums.Adler32 checker = new ICSharpCode.SharpZipLib.Checksums.Adler32();
-            ICSharpCode.SharpZipLib.Checksums.CRC32 cr = new ICSharpCode.SharpZipLib.Checksums.CRC32();
+            ICSharpCode.SharpZipLib.Checksum.Adler32 checker = new ICSharpCode.SharpZipLib.Checksum.Adler32();
+            ICSharpCode.SharpZipLib.Checksum.Crc32 cr = new ICSharpCode.SharpZipLib.Checksum.Crc32();
 
             int d_size = 12 * ((i / 12) + 1);
 
@@ -291,7 +291,7 @@ namespace Dashboard_Professional
         WaitForm wt = new WaitForm("Importing data to database...",0);
         Thread t1 = new Thread(delegate()
         {
-          import_data_to_database(filename,fields,true);
+          import_kc3_file(filename,fields,wt);
         });
         t1.CurrentCulture = MainForm.enCI;
         t1.CurrentUICulture = MainForm.enCI;
@@ -408,21 +408,7 @@ namespace Dashboard_Professional
           WaitForm wt = new WaitForm("Backing up gauge data...",0);
           Thread t1 = new Thread(delegate()
           {
-            string[] file = new string[job_list.Count];
-            for (int a = 0; a < job_list.Count; a++)
-            {
-              // Files are named by position in job_list, e.g. data/0.dat, data/1.dat.
-              file[a] = "data/" + a.ToString() + ".dat";
-              if (job_list[a].Contains(".KC3"))
-              {
-                Export_to_KC3((int)get_last_row_id("select jobuid from jobtable"), cur_dir + "data/" + (get_last_row_id("select jobuid from jobtable") + 1) + ".KC3", true);
-              }
-              else
-                Export_to_ASCII(job_list[a], cur_dir + file[a], false, true);
-            }
-
-            // The zip result is kept in MessageResult for the caller to report.
-            MessageResult = Export_to_Zip(cur_dir + "honeypot.hp-data", file);
+            copy_bootload_files(job_list, wt);
           });
           t1.CurrentCulture = MainForm.enCI;
           t1.CurrentUICulture = MainForm.enCI;
@@ -501,7 +487,7 @@ namespace Dashboard_Professional
     }
     /// <summary>
     /// Copies the selected dataset's job row with the chosen calibration and a new calc_ind. It
-    /// then recalculates through change_cal and shows the newest job.
+    /// then recalculates through apply_calibration and shows the newest job.
     /// </summary>
     private void buttonCalApply_Click(object sender, EventArgs e)
     {
@@ -609,7 +595,7 @@ namespace Dashboard_Professional
             WaitForm wt = new WaitForm("Changing Calibration...",0);
             Thread t1 = new Thread(delegate()
             {
-              change_cal(newid);
+              apply_calibration(newid, dt, calc_ind, cal_str, wt);
             });
             t1.CurrentCulture = MainForm.enCI;
             t1.CurrentUICulture = MainForm.enCI;
@@ -849,7 +835,7 @@ namespace Dashboard_Professional
           {
             Param_Calc res = new Param_Calc();
             res.juid = juid;
-            reset_calc_ind(res);
+            new co { ud = res, ue = this, wt = wt }.uf();
             update_maingrid((string)res.ret);
           });
           t1.CurrentCulture = MainForm.enCI;
@@ -956,8 +942,8 @@ namespace Dashboard_Professional
       WaitForm wt = new WaitForm("Importing ASCII file...",0);
       Thread t1 = new Thread(delegate()
       {
-        // sender and e are passed through to import_ascii_file on the worker.
-        import_ascii_file(sender,e);
+        // sender and e are passed through to the import on the worker, which closes wt.
+        openTextDataButton_Click(sender,e,wt);
       });
       t1.CurrentCulture = MainForm.enCI;
       t1.CurrentUICulture = MainForm.enCI;

@@ -15,7 +15,6 @@ using System.Reflection;
 using App = System.Windows.Forms;
 
 
-using AQControl;
 
 using Microsoft.Win32;
 
@@ -24,8 +23,6 @@ using System.Data.SQLite;
 using InTheHand.Net;
 using InTheHand.Net.Bluetooth;
 using InTheHand.Net.Sockets;
-using InTheHand.Net.Bluetooth.AttributeIds;
-using InTheHand.Net.Ndef;
 
 using iTextSharp;
 using iTextSharp.text;
@@ -104,12 +101,10 @@ namespace Dashboard_Professional
         /// </summary>
         private void setup_globals()
         {
-            // The first two characters of the working directory (for example "D:") select the
-            // drive. The trailing backslash matters because file names are appended directly. The
-            // resulting data file paths split on '\\' into drive, two folders, "data" and the file
-            // name, which is why later code reads element [4] as the name.
-            try { cur_dir = Directory.GetCurrentDirectory().ToString().Substring(0, 2) + "\\VELRIVEL Data\\DashboardPro\\"; }
-            catch { MessageBox.Show("Could not create \"" + Directory.GetCurrentDirectory().ToString().Substring(0, 2) + "\\VELRIVEL Data\\DashboardPro\\\". Please run as administrator."); Application.Exit(); }
+            // The root of the working directory's drive (for example "D:\", or "/") selects the
+            // drive. The trailing backslash matters because file names are appended directly.
+            try { cur_dir = Path.GetPathRoot(Directory.GetCurrentDirectory()) + "VELRIVEL Data\\DashboardPro\\"; }
+            catch { MessageBox.Show("Could not create \"" + Path.GetPathRoot(Directory.GetCurrentDirectory()) + "VELRIVEL Data\\DashboardPro\\\". Please run as administrator."); Application.Exit(); }
             date_frmt = "dd-MMM-yyyy";
             time_frmt = "HH:mm:ss";
             gauge_press = 0;
@@ -193,11 +188,11 @@ namespace Dashboard_Professional
                 files = Directory.GetFiles(cur_dir + "data");
                 for (int i = 0; i < files.Count(); i++)
                 {
-                    for (int a = 0; a < files[i].Split('\\')[4].Length; a++)
+                    for (int a = 0; a < Path.GetFileName(files[i]).Length; a++)
                     {
                         // Setting a to the name length ends the inner loop, so each file is
                         // deleted at most once.
-                        if (Char.IsDigit(files[i].Split('\\')[4], a) == false) { File.Delete(files[i]); a = files[i].Split('\\')[4].Length; }
+                        if (Char.IsDigit(Path.GetFileName(files[i]), a) == false) { File.Delete(files[i]); a = Path.GetFileName(files[i]).Length; }
                     }
                 }
             }
@@ -309,7 +304,7 @@ namespace Dashboard_Professional
             // The splash closes before Show so it cannot cover the main window.
             SplashScreen.CloseSplashScreen();
 
-            timerVELRIVEL.Enabled = true;
+            timerKC3.Enabled = true;
 
             Show();
             Activate();
@@ -693,6 +688,14 @@ namespace Dashboard_Professional
                 else return false;
             }
             catch { return false; }
+        }
+        /// <summary>
+        /// SHA-256 of the UTF-8 text as hex pairs joined by '-', e.g. "9F-86-...".
+        /// </summary>
+        public static string Sha256(string text)
+        {
+            using (SHA256 sha = SHA256.Create())
+                return BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text)));
         }
         #endregion HELPER
         #region NAVIGATION_BUTTONS

@@ -19,7 +19,6 @@ using AxAcroPDFLib;
 using InTheHand.Net;
 using InTheHand.Net.Sockets;
 using InTheHand.Net.Bluetooth;
-using InTheHand.Net.Bluetooth.AttributeIds;
 
 using System.Timers;
 
@@ -668,6 +667,55 @@ namespace Dashboard_Professional
                 dgv.Rows[rowIndex - 1].Cells[colIndex].Selected = true;
             }
             catch { };
+        }
+
+        /// <summary>
+        /// Adds the devices of a BT900 scan that the grid does not list yet (name, address in the
+        /// Tag), keeping the rows and checks already there.
+        /// </summary>
+        private void updateDgvBTClassicScan(List<BluetoothClassic.BtDevice> btDevices)
+        {
+            for (int i = 0; i < btDevices.Count; i++)
+            {
+                bool listed = false;
+                for (int j = 0; j < dgvBTDevices.Rows.Count; j++)
+                    if (dgvBTDevices[1, j].Tag.ToString() == btDevices[i].macId) listed = true;
+                if (!listed)
+                {
+                    dgvBTDevices.Rows.Add(new object[] { false, btDevices[i].deviceName });
+                    dgvBTDevices[1, dgvBTDevices.RowCount - 1].Tag = btDevices[i].macId;
+                }
+            }
+            enableDgvBTButtons();
+        }
+
+        /// <summary>
+        /// Same as updateDgvBTClassicScan for a radio scan; the Tag holds the BluetoothDeviceInfo.
+        /// </summary>
+        private void updateDgvBTServiceScan(List<BluetoothService.BtDevice> btDevices)
+        {
+            for (int i = 0; i < btDevices.Count; i++)
+            {
+                bool listed = false;
+                for (int j = 0; j < dgvBTDevices.Rows.Count; j++)
+                    if (((BluetoothDeviceInfo)dgvBTDevices[1, j].Tag).DeviceAddress.Equals(btDevices[i].device.DeviceAddress)) listed = true;
+                if (!listed)
+                {
+                    dgvBTDevices.Rows.Add(new object[] { false, btDevices[i].deviceName });
+                    dgvBTDevices[1, dgvBTDevices.RowCount - 1].Tag = btDevices[i].device;
+                }
+            }
+            enableDgvBTButtons();
+        }
+
+        private void enableDgvBTButtons()
+        {
+            if (this.dgvBTDevices.Rows.Count != 0)
+            {
+                this.buttonBTMoveDown.Enabled = true; this.buttonBTMoveDown.BackgroundImage = Dashboard_Professional.Properties.Resources.MoveDown_Red_512x512;
+                this.buttonBTMoveUp.Enabled = true; this.buttonBTMoveUp.BackgroundImage = Dashboard_Professional.Properties.Resources.MoveUp_Red_512x512;
+                this.buttonBTConnect.Enabled = true; this.buttonBTConnect.BackgroundImage = Dashboard_Professional.Properties.Resources.BluetoothConnect_Red_512x512;
+            }
         }
     }
 }

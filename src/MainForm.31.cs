@@ -20,6 +20,9 @@ namespace Dashboard_Professional
 {
     public partial class MainForm : Form
     {
+        // Open files of a firmware upload, read by the upload_hex* workers below.
+        private BinaryReader hexinput, configinput, setupinput, psgexeinput, t2gexeinput, kosexeinput;
+
         private void sync_data(string juid_s, string juid_m)
         {
             WaitForm wt = new WaitForm();
@@ -541,7 +544,7 @@ namespace Dashboard_Professional
         private void upload_hex_t2g(string t2gexe_file, string hex_file)
         {
             bool success = false;
-            string body = "From: " + dat_config[1].Substring(16, 3) + " - " + t2g_iso[1][2] + " - " + t2g_setup[2][2] + "\n";
+            string body = "From: " + dat_config[1].Substring(16, 3) + " - " + t2g_setup[1][2] + " - " + t2g_setup[2][2] + "\n";
             WaitForm wt = new WaitForm();
             new Thread(delegate ()
             {
@@ -666,6 +669,14 @@ namespace Dashboard_Professional
                 }
             }).Start();
             wt.ShowDialog();
+        }
+
+        /// <summary>
+        /// Appends the error with its source and time to error.log in the data folder.
+        /// </summary>
+        private void LogError(string error, string source)
+        {
+            File.AppendAllText(cur_dir + "error.log", DateTime.Now.ToString() + " " + source + ": " + error + "\r\n");
         }
     }
 }

@@ -9,6 +9,16 @@ namespace Dashboard_Professional
 	{
 		private sealed partial class aq
 		{
+			public MainForm mp;
+
+			public KOS_Lang mo;
+
+			public string body;
+
+			public bool success;
+
+			public WaitForm wt;
+
 			/// <summary>
 			/// This must run on the form's thread because it sets a control; it is only ever queued
 			/// through BeginInvoke.

@@ -4,6 +4,10 @@ namespace Dashboard_Professional
     {
         private sealed partial class co
         {
+            public Param_Calc ud;
+            public MainForm ue;
+            public WaitForm wt;
+
             /// <summary>
             /// Resets the job ud.juid. Any exception skips the rest of the steps and is reported
             /// below, and the wait dialog is closed either way.

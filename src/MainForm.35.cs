@@ -21,7 +21,7 @@ namespace Dashboard_Professional
         /// updates back with BeginInvoke. It reads the whole file, parses rows by the roles and
         /// units set in dataGridViewASCII, then writes either a pressure job or a depth dataset.
         /// </summary>
-        async void openTextDataButton_Click(object sender, EventArgs e)
+        async void openTextDataButton_Click(object sender, EventArgs e, WaitForm wt)
         {
             await Task.Factory.StartNew(() =>
             {
@@ -646,12 +646,11 @@ namespace Dashboard_Professional
                             // Runs on the background task, before the display is refreshed.
                             calculate_values(caliblist.CalibUID, Convert.ToString(rawjobnum), Convert.ToString(calcjobnum), gaugeconfig.SelectedHW);
 
-                            // Inside the task this is normally true. The grid selection and
-                            // view_data are queued to the UI thread in that order.
+                            // Inside the task this is normally true. The job list is refreshed
+                            // on the UI thread with the new job selected.
                             if (this.InvokeRequired)
                             {
-                                this.BeginInvoke((Action)delegate() { dataGridDisplayMaster.CurrentCell = dataGridDisplayMaster.Rows[dataGridDisplayMaster.RowCount - 1].Cells[0]; });
-                                this.BeginInvoke((Action)delegate() { view_data(rawjobnum); });
+                                this.BeginInvoke((Action)delegate() { update_maingrid(JobID); });
                             }
                         }
                         else
@@ -1076,6 +1075,14 @@ namespace Dashboard_Professional
                     wt.BeginInvoke((Action)delegate() { wt.Dispose(); });
                 }
             });
+        }
+
+        /// <summary>
+        /// Shows the depth set just imported.
+        /// </summary>
+        private void view_depth()
+        {
+            throw new NotImplementedException("Database, import, export, calibration and Settings panel jobs");
         }
     }
 }

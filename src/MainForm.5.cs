@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Dashboard_Professional
@@ -19,7 +20,14 @@ namespace Dashboard_Professional
                     DialogResult dlgResult = MessageBox.Show("Send Status Report?", "BT_CON", MessageBoxButtons.YesNo);
                     if (dlgResult == DialogResult.Yes)
                     {
-                        sendReport();
+                        labelCurrentStatus.Text = "Sending report please wait...";
+                        WaitForm wt = new WaitForm("Sending report...", 0);
+                        Thread t = new Thread(() => sendReport(wt));
+                        t.CurrentCulture = enCI;
+                        t.CurrentUICulture = enCI;
+                        t.IsBackground = true;
+                        t.Start();
+                        wt.ShowDialog();
                     }
                     Process software = new Process();
                     software.StartInfo.WorkingDirectory = bt_con + "";
@@ -201,7 +209,14 @@ namespace Dashboard_Professional
                         DialogResult dlgResult = MessageBox.Show(info, "Gauge Information", MessageBoxButtons.YesNo);
                         if (dlgResult == DialogResult.Yes)
                         {
-                            sendReport();
+                            labelCurrentStatus.Text = "Sending report please wait...";
+                            WaitForm wt = new WaitForm("Sending report...", 0);
+                            Thread t = new Thread(() => sendReport(wt));
+                            t.CurrentCulture = enCI;
+                            t.CurrentUICulture = enCI;
+                            t.IsBackground = true;
+                            t.Start();
+                            wt.ShowDialog();
                         }
                     }
                 }

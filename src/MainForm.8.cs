@@ -46,9 +46,9 @@ namespace Dashboard_Professional
                         // state reads it through BluetoothService. The same split repeats
                         // everywhere below.
                         if (btDongleState == 2)
-                            deviceStatus = ((BluetoothClassic)BluetoothClassic.btDevices[btPausedHandle]).deviceStatus;
+                            deviceStatus = BluetoothClassic.btDevices[btPausedHandle].deviceStatus;
                         else
-                            deviceStatus = ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).deviceStatus;
+                            deviceStatus = BluetoothService.btDevices[btPausedHandle].service.deviceStatus;
 
                         // Only Logging and LogSetup get the full battery terms. Any other status
                         // sets only the free memory, and its battery days later use the fixed 3360
@@ -520,9 +520,9 @@ namespace Dashboard_Professional
                     int deviceStatus = -1;
 
                     if (btDongleState == 2)
-                        deviceStatus = ((BluetoothClassic)BluetoothClassic.btDevices[btPausedHandle]).deviceStatus;
+                        deviceStatus = BluetoothClassic.btDevices[btPausedHandle].deviceStatus;
                     else
-                        deviceStatus = ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).deviceStatus;
+                        deviceStatus = BluetoothService.btDevices[btPausedHandle].service.deviceStatus;
 
                         switch (deviceStatus)
                         {
@@ -651,9 +651,9 @@ namespace Dashboard_Professional
                                     int deviceStatus = -1;
 
                                     if (btDongleState == 2)
-                                        deviceStatus = ((BluetoothClassic)BluetoothClassic.btDevices[btPausedHandle]).deviceStatus;
+                                        deviceStatus = BluetoothClassic.btDevices[btPausedHandle].deviceStatus;
                                     else
-                                        deviceStatus = ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).deviceStatus;
+                                        deviceStatus = BluetoothService.btDevices[btPausedHandle].service.deviceStatus;
                                     
                                     switch(deviceStatus)
                                     {
@@ -743,9 +743,9 @@ namespace Dashboard_Professional
                         int deviceStatus = -1;
 
                         if (btDongleState == 2)
-                            deviceStatus = ((BluetoothClassic)BluetoothClassic.btDevices[btPausedHandle]).deviceStatus;
+                            deviceStatus = BluetoothClassic.btDevices[btPausedHandle].deviceStatus;
                         else
-                            deviceStatus = ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).deviceStatus;
+                            deviceStatus = BluetoothService.btDevices[btPausedHandle].service.deviceStatus;
                         
                         switch (deviceStatus)
                         {                            
@@ -1091,11 +1091,11 @@ namespace Dashboard_Professional
                     }
                     else
                     {
-                        ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).cur_con = "";
+                        BluetoothService.btDevices[btPausedHandle].service.cur_con = "";
                         for (i = 0; i < 84; i++)
                         {
-                            ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).cur_con += dat_config[i];
-                            ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).cur_con += "\r\n";
+                            BluetoothService.btDevices[btPausedHandle].service.cur_con += dat_config[i];
+                            BluetoothService.btDevices[btPausedHandle].service.cur_con += "\r\n";
                         }
                     }
 
@@ -1103,18 +1103,18 @@ namespace Dashboard_Professional
                     setConfigThread = new Thread(() =>
                     {
                         if (btDongleState == 2)
-                            thread_result = ((BluetoothClassic)BluetoothClassic.btDevices[btPausedHandle]).setCONFIG();
+                            thread_result = BluetoothClassic.btDevices[btPausedHandle].setCONFIG();
                         else
-                            thread_result = ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).setCONFIG();
+                            thread_result = BluetoothService.btDevices[btPausedHandle].service.setCONFIG();
 
                         // A result of 1 sets a quick device init as the pending action for the
                         // device. Any other result leaves pendingAction as it was.
                         if (thread_result == 1)
                         {
                             if (btDongleState == 2)
-                                ((BluetoothClassic)BluetoothClassic.btDevices[btPausedHandle]).pendingAction = (int)BTAction.quickDeviceInit;
+                                BluetoothClassic.btDevices[btPausedHandle].pendingAction = (int)BTAction.quickDeviceInit;
                             else
-                                ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).pendingAction = (int)BTAction.quickDeviceInit;
+                                BluetoothService.btDevices[btPausedHandle].service.pendingAction = (int)BTAction.quickDeviceInit;
                         }
 
                         // The close call is marshalled to the dialog's thread through Invoke. When
@@ -1138,13 +1138,13 @@ namespace Dashboard_Professional
                     // busy is cleared whether setCONFIG finished, failed or was aborted.
                     if (btDongleState == 2)
                     {
-                        if (((BluetoothClassic)BluetoothClassic.btDevices[btPausedHandle]).busy)
-                            ((BluetoothClassic)BluetoothClassic.btDevices[btPausedHandle]).busy = false;
+                        if (BluetoothClassic.btDevices[btPausedHandle].busy)
+                            BluetoothClassic.btDevices[btPausedHandle].busy = false;
                     }
                     else
                     {
-                        if (((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).busy)
-                            ((Bluetooth)BluetoothService.btDevices[btPausedHandle].service).busy = false;
+                        if (BluetoothService.btDevices[btPausedHandle].service.busy)
+                            BluetoothService.btDevices[btPausedHandle].service.busy = false;
                     }
                     #endregion
                 }

@@ -11,7 +11,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using InTheHand.Net;
 using InTheHand.Net.Bluetooth;
 using InTheHand.Net.Sockets;
-using InTheHand.Windows.Forms;
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;
@@ -43,6 +42,8 @@ namespace Dashboard_Professional
         /// </summary>
         public static bool already_backed = false;   // flag to determine if database was backed up already
         public static bool bluetooth_gauge = false; // flag for connecting to gauge via bluetooth
+        public static bool busy_bluetooth_gauge = false; // flag while a setup is sent to a bluetooth gauge
+        public static object dashViewCSN = null; // cleared by the chart window's time fix
         /// <summary>
         /// These static bools start false without an initializer.
         /// </summary>
@@ -65,14 +66,6 @@ namespace Dashboard_Professional
         public const int DEVICE_STACK = 3;
 
         /**** GAUGE PARAMETERS ****/
-        public static string kc3_gauge = "Keller KC3";               // Keller KC3
-        public static string bt_con = "Keller Bluetooth Module";	// Bluetooth connector
-        public static string kc3b_gauge = "Keller KC3B";             // Keller KC3B
-        public static string kc3c_gauge = "Keller KC3C";             // Keller KC3C
-        public static string t2g_gauge = "T2 Gauge";                 // SGS T2 Gauge
-        public static string sab_device = "Bluetooth SPP (SAB)";	// Bluetooth SAB low-energy device
-        public static string kos_gauge = "Keller KOS Tool";          // Keller KOS Tool
-        public static string psg_gauge = "Panex PSG Tool";           // Panex PSG
         /// <summary>
         /// Both levels start at zero until a gauge reports real values.
         /// </summary>

@@ -12,7 +12,6 @@ using ICSharpCode.SharpZipLib.Core;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using ChartTypeEnum = System.Windows.Forms.DataVisualization.Charting.SeriesChartType;
-using LegendPosEnum = System.Windows.Forms.DataVisualization.Charting.LegendAlignment;
 using FontStyle = System.Drawing.FontStyle;
 using Microsoft.Win32;
 using Microsoft.VisualBasic;

@@ -10,8 +10,6 @@ using iTextSharp.text.pdf.events;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using Dashboard_Professional.Forms;
-using Dashboard_Professional.Log;
-using Dashboard_Professional.DataForms;
 using Dashboard_Professional.Properties;
 using System.Windows.Forms.DataVisualization.Charting;
 using ICSharpCode.SharpZipLib.Zip;

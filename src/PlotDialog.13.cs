@@ -68,6 +68,14 @@ namespace Dashboard_Professional
         }
 
         /// <summary>
+        /// Called off the UI thread by the Simulate Live feeder with the rows pushed so far.
+        /// </summary>
+        public void UpdatePlot(PressData data)
+        {
+            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+        }
+
+        /// <summary>
         /// Series layout for device index 0..7: pressure is 2*index+1, temperature is 2*index+2 and
         /// RTD is index+17. For example, index 3 uses series 7, 8 and 20, and series 0 is the
         /// boundary series. X values are DateTime ticks. Any exception is swallowed, so a bad index

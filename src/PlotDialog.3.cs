@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Data.SQLite;
-using Generic;
-using MsgBox;
 using Dashboard_Professional;
 using AxAcroPDFLib;
 using iTextSharp.text;
@@ -15,7 +13,6 @@ using ICSharpCode.SharpZipLib.Core;
 using InTheHand.Net;
 using InTheHand.Net.Bluetooth;
 using InTheHand.Net.Sockets;
-using SerialPortSub;
 using System.Windows.Forms.DataVisualization.Charting; //to use chart type
 
 namespace Dashboard_Professional
@@ -34,26 +31,6 @@ namespace Dashboard_Professional
 
         #region Control Variables
         //Initialize Setup Axes's variables
-        private System.Windows.Forms.Panel panelSetupAxes;
-        private System.Windows.Forms.Label labelSetupAxes;
-        private System.Windows.Forms.Button buttonSetupAxesPlot;
-        private System.Windows.Forms.Label labelSetupAxesCancel;
-        private System.Windows.Forms.Label labelSetupAxesPlot;
-        private System.Windows.Forms.Button buttonSetupAxesCancel;
-        /// <summary>
-        /// Both pickers accept only 2000-01-01 through 2099-12-31. Assigning a Value outside that
-        /// range throws ArgumentOutOfRangeException.
-        /// </summary>
-        private System.Windows.Forms.DateTimePicker dateTimeSetupAxesTimeMin;
-        private System.Windows.Forms.DateTimePicker dateTimeSetupAxesTimeMax;
-        private System.Windows.Forms.Label labelSetupAxesTimeMin;
-        private System.Windows.Forms.Label labelSetupAxesTimeMax;
-        private System.Windows.Forms.Label labelSetupAxesTimeInterval;
-        /// <summary>
-        /// Free text, preset to "0.0". Nothing here restricts it to a number, so it must be parsed
-        /// where it is read.
-        /// </summary>
-        private System.Windows.Forms.TextBox textSetupAxesTimeInterval;
         #endregion
 
         #region Control Methods And Events

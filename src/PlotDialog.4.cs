@@ -17,9 +17,9 @@ namespace Dashboard_Professional
 {
     public partial class PlotDialog : System.Windows.Forms.Form
     {
-        private System.Windows.Forms.Panel panelSetupPSG;
         private System.ComponentModel.IContainer components = null;
         public int md_unit = 0, calctvd_unit = 0;
+        public static class RequestType { public const int AxesConfig = 9; }
 
         public PlotDialog(int mode)
         {

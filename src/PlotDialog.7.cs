@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using InTheHand.Net.Sockets;
-using InTheHand.Net.Ports;
 using System.Data.SQLite;
 
 namespace Dashboard_Professional

@@ -38,7 +38,7 @@ namespace Dashboard_Professional
 				sqlCon8.Open();
 				SQLiteCommand sqlCmd8 = new SQLiteCommand(sqlCon8);
 				// @repuid is bound once and stays bound for every query run on this command.
-				sqlCmd8.Parameters.AddWithValue("@repuid", this.repuid);
+				sqlCmd8.Parameters.AddWithValue("@repuid", repuid);
 				
 				// Load report data from various tables
 				DataTable dataTable = new DataTable();
@@ -139,7 +139,7 @@ namespace Dashboard_Professional
 				}
 				
 				// iTextSharp document for report
-				iTextSharp.text.Document rptDoc = new iTextSharp.text.Document(iTextSharp.text.PageSize.LETTER);
+				iTextSharp.text.Document rptDoc = new iTextSharp.text.Document(iTextSharp.text.PageSize.Letter);
 				// FileMode.Create overwrites finalHeader.pdf on every run. If the file cannot be
 				// opened, the outer catch reports it.
 				PdfWriter writer = PdfWriter.GetInstance(rptDoc, new FileStream(MainForm.cur_dir + "finalHeader.pdf", FileMode.Create));
@@ -177,8 +177,8 @@ namespace Dashboard_Professional
 				cb.LineTo(50f, 700f);
 				cb.ClosePathFillStroke();
 				// Both colours go back to black so later text is not drawn in the bar colour.
-				cb.SetColorStroke(BaseColor.BLACK);
-				cb.SetColorFill(BaseColor.BLACK);
+				cb.SetColorStroke(BaseColor.Black);
+				cb.SetColorFill(BaseColor.Black);
 				
 				// Company Name
 				cb.BeginText();
@@ -280,10 +280,10 @@ namespace Dashboard_Professional
 				catch { }
 				
 				// === INFO PAGE 1 ===
-				iTextSharp.text.Font font2 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12f, 0, BaseColor.BLACK);
+				iTextSharp.text.Font font2 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12f, 0, BaseColor.Black);
 				// Style 5 is bold plus underline and is used for section headings. Style 0 is
 				// plain.
-				iTextSharp.text.Font font3 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12f, 5, BaseColor.BLACK);
+				iTextSharp.text.Font font3 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12f, 5, BaseColor.Black);
 				
 				rptDoc.NewPage();
 				
@@ -292,7 +292,7 @@ namespace Dashboard_Professional
 				// colspan, padding and alignment in force at its AddCell call, so those settings
 				// must change before the call that needs them.
 				PdfPCell pdfCell = new PdfPCell();
-				pdfCell.Phrase = new iTextSharp.text.Phrase("Survey Information", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 20f, 3, BaseColor.BLACK));
+				pdfCell.Phrase = new iTextSharp.text.Phrase("Survey Information", new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 20f, 3, BaseColor.Black));
 				pdfCell.HorizontalAlignment = 1;
 				pdfCell.Colspan = 1;
 				pdfCell.Border = 0;
@@ -774,14 +774,14 @@ namespace Dashboard_Professional
 				// === INFO PAGE 2 (Events) ===
 				rptDoc.NewPage();
 				
-				iTextSharp.text.Font font4 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12f, 0, BaseColor.BLACK);
-				iTextSharp.text.Font font5 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12f, 1, BaseColor.BLACK);
+				iTextSharp.text.Font font4 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12f, 0, BaseColor.Black);
+				iTextSharp.text.Font font5 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12f, 1, BaseColor.Black);
 				
 				PdfPTable eventsTable = new PdfPTable(5);
 				// A fresh cell drops the 25-point side padding and 3-column settings left over
 				// from the info tables.
 				pdfCell = new PdfPCell();
-				pdfCell.Phrase = new iTextSharp.text.Phrase("Sequence of Events", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 20f, 3, BaseColor.BLACK));
+				pdfCell.Phrase = new iTextSharp.text.Phrase("Sequence of Events", new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 20f, 3, BaseColor.Black));
 				pdfCell.HorizontalAlignment = 1;
 				pdfCell.Colspan = 5;
 				pdfCell.Border = 0;
@@ -863,7 +863,7 @@ namespace Dashboard_Professional
 						// Rows alternate between light grey and white. The colour stays on the
 						// template cell until it is reset after the loop.
 						if (i % 2 == 0) pdfCell.BackgroundColor = new BaseColor(240, 240, 240);
-						else pdfCell.BackgroundColor = BaseColor.WHITE;
+						else pdfCell.BackgroundColor = BaseColor.White;
 						
 						t = DateTime.FromBinary(Convert.ToInt64(dataTable4.Rows[i].ItemArray[2]) * 10000000L);
 						text = t.ToString(MainForm.date_frmt + " " + MainForm.time_frmt);
@@ -896,7 +896,7 @@ namespace Dashboard_Professional
 				
 				// White must be restored before the footer, or the footer rows would take the last
 				// event's shading.
-				pdfCell.BackgroundColor = BaseColor.WHITE;
+				pdfCell.BackgroundColor = BaseColor.White;
 				pdfCell.Colspan = 5;
 				pdfCell.Phrase = new iTextSharp.text.Phrase(" ", font5);
 				eventsTable.AddCell(pdfCell);

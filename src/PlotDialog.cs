@@ -14,13 +14,11 @@ namespace Dashboard_Professional
     using AxAcroPDFLib;
     using InTheHand.Net;
     using InTheHand.Net.Bluetooth;
-    using InTheHand.Net.Bluetooth.AttributeIds;
     using iTextSharp.text;
     using iTextSharp.text.pdf;
     using Microsoft.Win32;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.PowerPacks;
-    using Microsoft.VisualBasic.PowerPacks.Printing;
     using ICSharpCode.SharpZipLib.Core;
     using ICSharpCode.SharpZipLib.Zip;
 

@@ -846,5 +846,96 @@ namespace Dashboard_Professional
                 MessageBox.Show(ex.Message, "Error :(");
             }
         }
+
+        /// <summary>
+        /// Interval of an edit, filetime seconds.
+        /// </summary>
+        private sealed class counta_offset
+        {
+            public long intStart;
+            public long intEnd;
+        }
+
+        /// <summary>
+        /// State of a temperature offset: save choice and name, database.db command, the target's
+        /// jobtable row (dt_s), its data file (cnn1, mycommand1), and the gain.
+        /// </summary>
+        private sealed class counta_temp
+        {
+            public bool doAction;
+            public string newName;
+            public SQLiteCommand mycommand;
+            public DataTable dt_s;
+            public SQLiteConnection cnn1;
+            public SQLiteCommand mycommand1;
+            public int i;
+            public double manScale;
+        }
+
+        private sealed class counta_temp2
+        {
+            public double avgTemp;
+        }
+
+        private sealed class counta_temp3
+        {
+            public counta_temp prop1;
+            public counta_temp2 prop2;
+            public counta_offset inta;
+            public PlotForm pf;
+            public WaitForm wt;
+
+            public void wtF()
+            {
+                throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print");
+            }
+        }
+
+        private sealed class counta_remove_anomaly
+        {
+            public long intStart;
+            public long intEnd;
+        }
+
+        /// <summary>
+        /// State of an anomaly removal: save choice and name, database.db command and the job's
+        /// jobtable row.
+        /// </summary>
+        private sealed class counta_remove_anomaly_temp2
+        {
+            public bool doAction;
+            public string newName;
+            public SQLiteCommand mycommand;
+            public DataTable dt;
+        }
+
+        private sealed class counta_remove_anomaly_temp3
+        {
+            public counta_remove_anomaly_temp2 prop1;
+            public counta_remove_anomaly inta;
+            public PlotForm pf;
+            public WaitForm wt;
+
+            public void wtF()
+            {
+                throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print");
+            }
+        }
+
+        /// <summary>
+        /// Depth write: one job uid a tab.
+        /// </summary>
+        private sealed class counta_depth
+        {
+            public PlotForm pf;
+            public List<string> juid;
+            public int count;
+            public WaitForm wt;
+
+            public void wtF()
+            {
+                throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print");
+            }
+        }
     }
 }

@@ -205,7 +205,7 @@ namespace Dashboard_Professional
                 if (outputFilename != "")
                 {
                     // create a new document
-                    Document document = new Document(PageSize.LETTER);
+                    Document document = new Document(PageSize.Letter);
                     // FileMode.Create overwrites an existing file of the same name.
                     PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(outputFilename, FileMode.Create));
                     // open it
@@ -304,8 +304,8 @@ namespace Dashboard_Professional
                         cb1.LineTo(50, 700);
                         cb1.ClosePathFillStroke();
 
-                        cb1.SetColorStroke(BaseColor.BLACK);
-                        cb1.SetColorFill(BaseColor.BLACK);
+                        cb1.SetColorStroke(BaseColor.Black);
+                        cb1.SetColorFill(BaseColor.Black);
                         cb1.BeginText();
                         cb1.SetFontAndSize(BaseFont.CreateFont("Helvetica-BoldOblique", BaseFont.CP1252, true), 28);
                         cb1.ShowTextAligned(PdfContentByte.ALIGN_CENTER, PlotDialog.title, writer.PageSize.Width / 2, writer.PageSize.Height / 2, 0);
@@ -365,8 +365,8 @@ namespace Dashboard_Professional
                         }
                         else
                         {
-                            iTextSharp.text.Font blackArial = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 10, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                            iTextSharp.text.Font blackArialBold = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 10, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+                            iTextSharp.text.Font blackArial = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                            iTextSharp.text.Font blackArialBold = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 10, iTextSharp.text.Font.BOLD, BaseColor.Black);
                             int filter = 1;
                             List<string> dataColumns = new List<string>();
                             List<string> dataColumns1 = new List<string>();
@@ -546,7 +546,7 @@ namespace Dashboard_Professional
                                         if (k % 2 == 0)
                                             cell1.BackgroundColor = new BaseColor(240, 240, 240);
                                         else
-                                            cell1.BackgroundColor = BaseColor.WHITE;
+                                            cell1.BackgroundColor = BaseColor.White;
                                         
                                         cell1.Phrase = new Phrase(" ", blackArial);
                                         table1.AddCell(cell1);
@@ -610,7 +610,7 @@ namespace Dashboard_Professional
                                         if (k % 2 == 0)
                                             cell1.BackgroundColor = new BaseColor(240, 240, 240);
                                         else
-                                            cell1.BackgroundColor = BaseColor.WHITE;
+                                            cell1.BackgroundColor = BaseColor.White;
 										
                                         cell1.Phrase = new Phrase((k + 1).ToString(), blackArial);
                                         table1.AddCell(cell1);
@@ -758,7 +758,7 @@ namespace Dashboard_Professional
                     {
                         // SetPageSize only affects pages started afterwards, so it must come
                         // before NewPage. LETTER.Rotate() gives a page 792 wide by 612 high.
-                        document.SetPageSize(PageSize.LETTER.Rotate());
+                        document.SetPageSize(PageSize.Letter.Rotate());
                         document.NewPage();
 
                         MemoryStream msp = new MemoryStream();
@@ -999,6 +999,16 @@ namespace Dashboard_Professional
                 // undone.
                 MessageBox.Show(ex.Message, "Error :(");
             }
+        }
+
+        // Give the resized chart time to repaint, then close wt.
+        private void drawLinearPlot() { new WaitCloseTask1 { wt = wt }.Run(); }
+        private void drawDifferencePlot() { new WaitCloseTask2 { wt = wt }.Run(); }
+        private void drawGradientPlot() { new WaitCloseTask3 { wt = wt }.Run(); }
+
+        private void pdf()
+        {
+            throw new NotImplementedException("Reports panel and report chart jobs: well/test/perforation data, events, gradient analysis, PAS export, final report PDF");
         }
     }
 }

@@ -314,7 +314,7 @@ namespace Dashboard_Professional {
                 }
                 else
                 {
-                    document = new Document(iTextSharp.text.PageSize.LETTER);
+                    document = new Document(iTextSharp.text.PageSize.Letter);
                 }
                 PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(filename, FileMode.Create));
                 document.Open();
@@ -327,9 +327,9 @@ namespace Dashboard_Professional {
                 page_height = (Int32)(document.PageSize.Height);
                 page_width = (Int32)(document.PageSize.Width);
 
-                iTextSharp.text.Font font1 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                iTextSharp.text.Font font1 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 // Style 5 is BOLD | UNDERLINE in iText's style flags.
-                iTextSharp.text.Font font2 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12, 5, BaseColor.BLACK);
+                iTextSharp.text.Font font2 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12, 5, BaseColor.Black);
                 PdfPTable table = new PdfPTable(1);
                 PdfPCell cell = new PdfPCell();
                 if (chartLinear.Series.Count != 0 && Properties.Settings.Default.settingPrintTitlePage) {
@@ -362,8 +362,8 @@ namespace Dashboard_Professional {
                         cb.ClosePathFillStroke();
                         // Back to black, so the text that follows is not drawn in the report
                         // colour.
-                        cb.SetColorStroke(BaseColor.BLACK);
-                        cb.SetColorFill(BaseColor.BLACK);
+                        cb.SetColorStroke(BaseColor.Black);
+                        cb.SetColorFill(BaseColor.Black);
 
                         cb.BeginText();
                         cb.SetFontAndSize(BaseFont.CreateFont(BaseFont.HELVETICA_BOLD, BaseFont.CP1252, true), 28);
@@ -447,15 +447,15 @@ namespace Dashboard_Professional {
                         document.SetPageSize(new iTextSharp.text.Rectangle(page_width, page_height));
                         document.NewPage();
 
-                        font1 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                        font2 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 12, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+                        font1 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                        font2 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 12, iTextSharp.text.Font.BOLD, BaseColor.Black);
                         // Add title //
                         table = new PdfPTable(5);
                         // The same cell object is reused for every cell. Border, padding,
                         // alignment, colspan and background set earlier carry over until they are
                         // changed.
                         cell = new PdfPCell();
-                        cell.Phrase = new Phrase("Sequence of Events", new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 20, iTextSharp.text.Font.BOLDITALIC, iTextSharp.text.BaseColor.BLACK));
+                        cell.Phrase = new Phrase("Sequence of Events", new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 20, iTextSharp.text.Font.BOLDITALIC, iTextSharp.text.BaseColor.Black));
                         cell.HorizontalAlignment = 1;
                         cell.Colspan = 5;
                         cell.Border = 0;
@@ -521,7 +521,7 @@ namespace Dashboard_Professional {
                                 if (i % 2 == 0)
                                     cell.BackgroundColor = new BaseColor(240, 240, 240);
                                 else
-                                    cell.BackgroundColor = BaseColor.WHITE;
+                                    cell.BackgroundColor = BaseColor.White;
                                 // Event filetime in column 2 is in seconds. Multiplying by
                                 // 10,000,000 gives 100-nanosecond ticks, so 3,600 becomes
                                 // 36,000,000,000 ticks, one hour.
@@ -557,7 +557,7 @@ namespace Dashboard_Professional {
                             }
                         }
                         // Reset so the trailing rows do not keep the last event row's shading.
-                        cell.BackgroundColor = BaseColor.WHITE;
+                        cell.BackgroundColor = BaseColor.White;
                         cell.Colspan = 5;
                         cell.Phrase = new Phrase(" ", font2);
                         table.AddCell(cell);
@@ -618,8 +618,8 @@ namespace Dashboard_Professional {
                         List<String> prevHeaders = new List<String>();
                         List<String> headers1 = new List<String>();
                         List<String> headers2 = new List<String>();
-                        font1 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 10, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
-                        font2 = new iTextSharp.text.Font(iTextSharp.text.Font.FontFamily.HELVETICA, 10, iTextSharp.text.Font.BOLD, BaseColor.BLACK);
+                        font1 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 10, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                        font2 = new iTextSharp.text.Font(iTextSharp.text.Font.HELVETICA, 10, iTextSharp.text.Font.BOLD, BaseColor.Black);
 
                         headers1.Add(" ");
                         headers2.Add("#");
@@ -729,7 +729,7 @@ namespace Dashboard_Professional {
                                     }
                                     else
                                     {
-                                        cell.BackgroundColor = BaseColor.WHITE;
+                                        cell.BackgroundColor = BaseColor.White;
                                     }
                                     cell.Phrase = new Phrase(" ", font1);
                                     newTable.AddCell(cell);
@@ -777,7 +777,7 @@ namespace Dashboard_Professional {
                                         }
                                         else
                                         {
-                                            cell.BackgroundColor = BaseColor.WHITE;
+                                            cell.BackgroundColor = BaseColor.White;
                                         }
                                         // A 1-based running count of printed samples, continuing
                                         // across pages.
@@ -1820,5 +1820,16 @@ namespace Dashboard_Professional {
                 MessageBox.Show(except.Message, "Error - createBasicReport :(");
             }
         }
+
+        private int getSeriesMargin(int tabIndex)
+        {
+            throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print");
+        }
+
+        private CheckBox cBoxPlotLine { get { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); } }
+        private CheckBox cBoxPlotLineDiff { get { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); } }
+        private CheckBox cBoxPlotLineBasic { get { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); } }
+        private DateTimePicker dateTimePicker3 { get { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); } }
+        private DateTimePicker dateTimePicker4 { get { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); } }
     }
 }

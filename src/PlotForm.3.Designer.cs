@@ -46,6 +46,19 @@ namespace Dashboard_Professional
         public string basicRepuid;    // basic gradient repuid
         public long timeShift;        // store clock time shifts
         public long timeStretch;      // store elapsed time stretch factors
+        public long timeSelect;       // time fix reference time
+        public double chartLinearMinX; // earliest plotted time, 0 = unset
+        double curMinPress;           // calibration min. pressure of the selected tab
+        long depthTimeSelect, depthTimeShift, depthTimeStretch, depthTimeStretchSelect; // depth log alignment, 0 = not chosen
+        bool depthShiftFirst;         // depth log shifted before stretched
+        double mpp_tvd, mpp_press;    // mid-perforation depth (TVD) and pressure
+        string plind = "", slind = "";  // primary/secondary liquid type, "" = none
+        double grGas, grLiq, plgr, slgr, llvt; // gradients and liquid level (TVD)
+        double grad_min_press;        // min. pressure of the gradient events
+        long primeStartTime;          // earliest sample time of all gauges
+        WaitForm wt;                  // wait form closed by the plot/pdf workers
+        System.Data.SQLite.SQLiteConnection m_dbConnection;
+        System.Data.SQLite.SQLiteCommand mycommand;
         private bool gradientChanged = false;  // used to indicate whether gradient depth has been changed
 
         int gpsSatCount = 0;

@@ -606,5 +606,18 @@ namespace Dashboard_Professional
                 MessageBox.Show(ex.Message, "Error :(");
             }
         }
+
+        /// <summary>
+        /// The job addtoplot loads (its jobuid).
+        /// </summary>
+        private sealed class ds
+        {
+            public string juid;
+        }
+
+        private void load_dataset(ds pars, WaitForm wt)
+        {
+            throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print");
+        }
     }
 }

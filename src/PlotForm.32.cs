@@ -166,6 +166,37 @@ namespace Dashboard_Professional
             }
         }
 
+        private sealed partial class fm
+        {
+            public PlotForm.fk adq;
+            public PlotForm adr;
+            public WaitForm wt;
+        }
+
+        /// <summary>
+        /// Shared state of the report data pages: the database.db command, and per plotted job
+        /// (at most two) its position, serial, calibration date, min. pressure, start time and
+        /// thinned samples, with the events that are never thinned away.
+        /// </summary>
+        private sealed class fk
+        {
+            public int i, j, k, sampleCount, filter, samplesPerPage;
+            public SQLiteCommand mycommand;
+            public List<string> jobPosition, jobSN, jobCalibDate;
+            public List<double> min_press;
+            public List<long> jobStartTime;
+            public List<DataTable> dataTable;
+            public DataTable dtEventstable;
+        }
+
+        /// <summary>
+        /// Shared state of the report print task: the report file to print.
+        /// </summary>
+        private sealed class fl
+        {
+            public string filename;
+        }
+
         private sealed class WaitCloseTask1
         {
             public PlotForm.fl state;

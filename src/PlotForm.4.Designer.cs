@@ -8,8 +8,6 @@ namespace Dashboard_Professional
     public partial class PlotForm : Form
     {
         private ColorDialog colorDialog;
-        private Chart chartDifference;
-        private DataGridView dataGridViewDifference;
         private ToolStripMenuItem toolStripDiffElapsed;
         private ToolStripMenuItem toolStripDiffTimeGrid;
         private ToolStripMenuItem toolStripDiffPressGrid;

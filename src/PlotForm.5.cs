@@ -18,9 +18,6 @@ namespace Dashboard_Professional
 {
     public partial class PlotForm : Form
     {
-        private Chart chartLinear;
-        private TabControl tabControlDGV;
-        public List<DataGridView> dgv;
 
         /// <summary>
         /// true, if event table row is selected and ready to jump to the cursor
@@ -34,10 +31,6 @@ namespace Dashboard_Professional
         /// </summary>
         public double new_cursorpos;
 
-        public string repuid;
-        public string basicRepuid;
-        private DataGridView dataGridViewEvents;
-        private DataGridView dataGridEvents;
 
         /// <summary>
         /// Method to highlight the cells in data grid when the cursor is moved on the chart 

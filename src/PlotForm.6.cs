@@ -58,7 +58,7 @@ namespace Dashboard_Professional
                             // stretch to data outside the reloaded window.
                             this.chartLinear.ChartAreas[0].AxisX.Minimum = selStart;
                             this.chartLinear.ChartAreas[0].AxisX.Maximum = selEnd;
-                            this.chartLinear.ChartAreas[0].AxisX.Interval = (double)this.getTimeInterval(this.chartLinear.ChartAreas[0].AxisX.ScaleView.Size, 12);
+                            this.chartLinear.ChartAreas[0].AxisX.Interval = (double)getTimeInterval(this.chartLinear.ChartAreas[0].AxisX.ScaleView.Size, 12);
                             // Shifts the labels onto the nearest multiple of Interval. For
                             // example, with Interval 100, Position 1070 leaves 70, which is over
                             // 50, so the offset is 30. Position 1030 leaves 30, so the offset is

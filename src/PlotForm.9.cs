@@ -609,5 +609,10 @@ namespace Dashboard_Professional {
                 MessageBox.Show(ex.Message, "Error - buttonDataResample_Click :(");
             }
         }
+
+        private string hms(int index)
+        {
+            throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print");
+        }
     }
 }

@@ -1,15 +1,75 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace Dashboard_Professional
 {
+    /// <summary>
+    /// Called on the wait form's thread (through Invoke) to end its ShowDialog.
+    /// </summary>
+    public delegate void UpdateAbort();
+
     public partial class WaitForm : Form
     {
         #region FORM CODE
         
+        /// <summary>
+        /// Passed to Invoke by a worker to close the form on its own thread.
+        /// </summary>
+        public readonly MethodInvoker closeDelegate;
+
+        /// <summary>
+        /// The second argument of WaitForm(string, int): 0 is an endless marquee; a positive value is
+        /// the expected length in seconds, counted off on the progress bar.
+        /// </summary>
+        public enum DialogType { DIALOG_VALUE_FULLMARQUEE = 0 }
+
         public WaitForm()
         {
             InitializeComponent();
+            closeDelegate = new MethodInvoker(Close);
+        }
+
+        public WaitForm(string text, int value) : this()
+        {
+            DisplayLabel(text);
+            if (value > 0)
+            {
+                progressBar.Style = ProgressBarStyle.Blocks;
+                progressBar.Maximum = value;
+                timerProgress.Start();
+            }
+        }
+
+        public WaitForm(string caption, string text) : this(text, 0)
+        {
+            Text = caption;
+        }
+
+        public void update_text(string text)
+        {
+            DisplayLabel(text);
+        }
+
+        public void abort()
+        {
+            Close();
+        }
+
+        public void StartBTModeRoutine() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
+        public void StartBTModeRoutineMulti() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
+        public void StartBTConnectRoutine() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
+        public void StartBTConnectRoutineMulti() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
+        public void StartBTDisconnectRoutine() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
+        public void StartBTStopScanRoutine() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
+
+        public void print() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
+        public void diff() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
+        public void grad() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
+
+        private void timerProgress_Tick(object sender, EventArgs e)
+        {
+            if (progressBar.Value < progressBar.Maximum) progressBar.Value++;
         }
 
         /// <summary>

@@ -278,6 +278,34 @@ namespace Dashboard_Professional
             }
         }
 
+        private sealed partial class ed {
+            public Dashboard_Professional.PlotForm.ec aac;
+            public Dashboard_Professional.PlotForm.eb aad;
+            public Dashboard_Professional.PlotForm aae;
+            public WaitForm wt;
+        }
+
+        /// <summary>
+        /// State of one resample run: the grid step as typed, the save-as name, and the commands
+        /// and tables on database.db (mycommand, dt) and on the data file (cnn1, mycommand1, dt1).
+        /// </summary>
+        private sealed class ec {
+            public string reSample;
+            public string newName;
+            public bool doAction;
+            public int i;
+            public System.Data.SQLite.SQLiteCommand mycommand;
+            public System.Data.DataTable dt;
+            public System.Data.SQLite.SQLiteConnection cnn1;
+            public System.Data.SQLite.SQLiteCommand mycommand1;
+            public System.Data.DataTable dt1;
+        }
+
+        private sealed class eb {
+            public long intStart;
+            public long intEnd;
+        }
+
         /// <summary>
         /// Bounds compared against filetime seconds. The prune loop treats both bounds as
         /// exclusive.

@@ -680,6 +680,16 @@ namespace Dashboard_Professional.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        internal static System.Drawing.Bitmap MIVOTOR_Logo {
+            get {
+                object obj = ResourceManager.GetObject("MIVOTOR_Logo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         internal static System.Drawing.Bitmap MoveDown_Grey_512x512 {
             get {
                 object obj = ResourceManager.GetObject("MoveDown_Grey_512x512", resourceCulture);

@@ -1,0 +1,8 @@
+// Left out of the build: these field declarations repeat ones kept elsewhere (see README, "Left out").
+namespace Dashboard_Professional
+{
+    partial class PlotDialog
+    {
+        private System.Windows.Forms.Panel panelSetupPSG;
+    }
+}

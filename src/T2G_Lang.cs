@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+
+namespace Dashboard_Professional
+{
+    /// <summary>
+    /// One firmware upload to a TORTUGO (upload_hex): the open files, the report body, the wait form and
+    /// the result. drawload is the worker.
+    /// </summary>
+    public class T2G_Lang
+    {
+        public BinaryReader hexinput;
+        public BinaryReader configinput;
+        public BinaryReader setupinput;
+        public BinaryReader t2gexeinput;
+        public MainForm main_form;
+        public bool success;
+        public string body;
+        public WaitForm wt;
+
+        public void drawload()
+        {
+            throw new NotImplementedException("Firmware and software upload, calibration to the gauge, status e-mail and update check — against stand-ins");
+        }
+    }
+}
