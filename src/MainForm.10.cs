@@ -363,7 +363,7 @@ namespace Dashboard_Professional
                     //Make sure the file name is valid
                     if (textFileName.Text == "")
                         System.Windows.Forms.MessageBox.Show("Please enter a valid file name!!", "Warning!!");
-                    else if (file_download != "" && System.IO.File.Exists(System.IO.Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + textFileName.Text + ".KC3"))
+                    else if (file_download != "" && System.IO.File.Exists(System.IO.Path.GetPathRoot(System.IO.Directory.GetCurrentDirectory()) + "KC3 Data\\" + textFileName.Text + ".KC3"))
                         System.Windows.Forms.MessageBox.Show("File name already exists. Please use a different file name!!", "Warning!!");
                     else if (textFileName.Text.Contains("."))
                         System.Windows.Forms.MessageBox.Show("File name cannot contain '.'!!", "Warning!!");
@@ -415,31 +415,7 @@ namespace Dashboard_Professional
                                 try
                                 {
                                     if (file_download != "")
-                                    {
-                                        System.Data.SQLite.SQLiteConnection sqlite_conn;
-                                        System.Data.SQLite.SQLiteCommand sqlite_cmd;
-                                        sqlite_conn = new System.Data.SQLite.SQLiteConnection("Data Source=" + cur_dir + "database.db");
-                                        sqlite_conn.Open();
-                                        sqlite_cmd = new System.Data.SQLite.SQLiteCommand(sqlite_conn);
-
-                                        //Insert job only
-                                        sqlite_cmd.CommandText = "begin transaction";
-                                        sqlite_cmd.ExecuteNonQuery();
-                                        // Only the job's text columns are inserted, each with
-                                        // single quotes doubled. The gauge serial number goes into
-                                        // toolsn.
-                                        sqlite_cmd.CommandText = "insert into jobtable(job_name, wellname, uwi, field, formation, oil_company, survey_type," +
-                                            "gauge_pos, toolsn, notes) values" +
-                                            "('" + fileName.Replace("'", "''") + "', '" + fields[0].Replace("'", "''") + "', '" + fields[1].Replace("'", "''") + "', '" + fields[2].Replace("'", "''") + "', '" + fields[3].Replace("'", "''") + "', '" + fields[4].Replace("'", "''") + "', '" + fields[5].Replace("'", "''") + "'" +
-                                            ", '" + fields[6].Replace("'", "''") + "', '" + textGagueSN.Text.Replace("'", "''") + "', '" + fields[7].Replace("'", "''") + "')";
-                                        sqlite_cmd.ExecuteNonQuery();
-                                        sqlite_cmd.CommandText = "commit";
-                                        sqlite_cmd.ExecuteNonQuery();
-
-                                        sqlite_conn.Close();
-                                        sqlite_conn.Dispose();
-                                        sqlite_cmd.Dispose();
-                                    }
+                                        save_kc3_backup(fileName, wt, fields);
                                 }
                                 catch { }
                             });

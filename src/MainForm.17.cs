@@ -53,10 +53,8 @@ namespace Dashboard_Professional
 
                 listF = Directory.GetFiles(cur_dir + "data");
 
-                // Assumes the file name is the fifth backslash-separated part of the path. A
-                // different nesting of cur_dir changes which part is parsed, and a non-numeric
-                // name throws.
-                for (int j = 0; j < listF.Count(); j++) listI[j] = Convert.ToInt32(listF[j].Split('\\')[4]);
+                // A non-numeric file name throws.
+                for (int j = 0; j < listF.Count(); j++) listI[j] = Convert.ToInt32(Path.GetFileName(listF[j]));
 
                 int z;
                 // The new raw database gets the next free number, or 0 if data is empty. z1 is
@@ -302,7 +300,7 @@ namespace Dashboard_Professional
                         s_cmd.ExecuteNonQuery();
                     }
 
-                    string[] fD = filename.Split('\\');
+                    string[] fD = filename.Split('\\', '/');
                     string fName = fD[fD.Count() - 1];
                     // Drops the last four characters, which removes a three-letter extension and
                     // its dot.
@@ -337,13 +335,6 @@ namespace Dashboard_Professional
                 s_con.Close();
                 s_cmd.Dispose();
                 s_con.Dispose();
-
-                // Only closed when called off the UI thread. On the UI thread the wait form is
-                // neither shown nor closed here.
-                if (wt.InvokeRequired)
-                {
-                    wt.BeginInvoke((Action)(() => { wt.Close(); }));
-                }
 
                 // Creates or overwrites an empty database file for this job's samples, named by z.
                 SQLiteConnection.CreateFile(cur_dir + "data\\" + z);
@@ -697,11 +688,6 @@ namespace Dashboard_Professional
 
                 if (!ex)
                 {
-                    if (wt.InvokeRequired)
-                    {
-                        wt.BeginInvoke((Action)(() => { wt.Close(); }));
-                    }
-
                     // Runs on the calling thread. Only the table refresh is marshalled to the UI
                     // thread, and only when Invoke is required.
                     calculate_values(newCalib.CalibUID, z.ToString(), z1.ToString(), newConfig.SelectedHW);

@@ -515,11 +515,9 @@ namespace Dashboard_Professional
             file_name = Directory.GetFiles(cur_dir + "data");
             for (int i = 0; i < file_name.Count(); i++)
             {
-              // Takes the fifth path segment as the file number. With cur_dir "C:\a\b\" the file
-              // "C:\a\b\data\7" splits into C:, a, b, data, 7, so it gives 7. This depends on the
-              // depth of cur_dir. A name that is not a plain integer throws, which aborts the
-              // whole apply.
-              lt_int[i] = Convert.ToInt32(file_name[i].Split('\\')[4]);
+              // The file name is the file number. A name that is not a plain integer throws,
+              // which aborts the whole apply.
+              lt_int[i] = Convert.ToInt32(Path.GetFileName(file_name[i]));
             }
 
             int calc_ind;DataTable dt; string cal_str;

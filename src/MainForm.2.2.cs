@@ -649,7 +649,7 @@ namespace Dashboard_Professional
 
             for (int i = 0; i < data_files.Count(); i++)
             {
-                numCheck[i] = Convert.ToInt32(data_files[i].Split('\\')[4]);
+                numCheck[i] = Convert.ToInt32(Path.GetFileName(data_files[i]));
             }
 
             if (numCheck.Count() != 0) maxDataCount = numCheck.Max() + 1;

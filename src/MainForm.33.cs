@@ -143,10 +143,9 @@ namespace Dashboard_Professional
 
             try
             {
-                // The first two characters of the working directory give the drive, for example
-                // "C:".
-                string drive = Directory.GetCurrentDirectory().Substring(0, 2);
-                existing.AddRange(Directory.GetFiles(drive + "\\KC3 Data\\", "Bootload (*"));
+                // The root of the working directory's drive, for example "C:\\".
+                string drive = Path.GetPathRoot(Directory.GetCurrentDirectory());
+                existing.AddRange(Directory.GetFiles(drive + "KC3 Data\\", "Bootload (*"));
 
                 // The highest number found becomes the offset. With "Bootload (3)" and "Bootload
                 // (7)" present, new files are numbered 8, 9, and so on.
@@ -176,7 +175,7 @@ namespace Dashboard_Professional
                     {
                         // File.Copy does not overwrite, so an existing target throws. That job is
                         // then skipped, and its number is left unused.
-                        string target = Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\Bootload (" + (offset + i + 1) + ").KC3";
+                        string target = Path.GetPathRoot(Directory.GetCurrentDirectory()) + "KC3 Data\\Bootload (" + (offset + i + 1) + ").KC3";
                         File.Copy(job_list[i], target);
                         // Setting Archive alone replaces all other attributes, such as read-only.
                         File.SetAttributes(target, FileAttributes.Archive);

@@ -236,7 +236,7 @@ namespace Dashboard_Professional
                         paths = Directory.GetFiles(cur_dir + "data");
                         for (int i = 0; i < paths.Count(); i++)
                         {
-                            job[i] = Convert.ToInt32(paths[i].Split('\\')[4]);
+                            job[i] = Convert.ToInt32(Path.GetFileName(paths[i]));
                         }
 
                         int rawjobnum;
@@ -489,8 +489,8 @@ namespace Dashboard_Professional
                             // which strips a three-letter extension: run12.csv gives run12. A name
                             // shorter than four characters throws here and rolls the transaction
                             // back.
-                            string[] temp_import = openImportFile.FileName.Split('\\');
-                            string filename = temp_import[openImportFile.FileName.Split('\\').Count() - 1];
+                            string[] temp_import = openImportFile.FileName.Split('\\', '/');
+                            string filename = temp_import[temp_import.Count() - 1];
                             filename = filename.Remove(filename.Length - 4);
                             configsqlcmd.Parameters.AddWithValue("@filename", filename);
 
@@ -663,7 +663,7 @@ namespace Dashboard_Professional
                         string prompt = "Enter a name for depth data :";
                         string title = "Name";
                         // The default name is the file name up to its first dot: a.b.csv gives a.
-                        string filename = openImportFile.FileName.Split('\\')[openImportFile.FileName.Split('\\').Count() - 1].Split('.')[0];  // Set Default
+                        string filename = Path.GetFileName(openImportFile.FileName).Split('.')[0];  // Set Default
                         // Cancelling the box does not stop the import; the returned text is stored
                         // as the dataset name as is.
                         string value = Interaction.InputBox(prompt, title, filename);
@@ -938,7 +938,7 @@ namespace Dashboard_Professional
                         paths = Directory.GetFiles(cur_dir + "data\\depth");
                         for (int i = 0; i < paths.Count(); i++)
                         {
-                            job[i] = Convert.ToInt32(paths[i].Split('\\')[5]);
+                            job[i] = Convert.ToInt32(Path.GetFileName(paths[i]));
                         }
 
                         int depthname;

@@ -81,9 +81,9 @@ namespace Dashboard_Professional
                     reader.Close();
                     reader.Dispose();
                     //see if kc3 file exists
-                    if (File.Exists(System.IO.Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + maindt.Rows[0].ItemArray[5].ToString() + ".KC3"))
+                    if (File.Exists(System.IO.Path.GetPathRoot(System.IO.Directory.GetCurrentDirectory()) + "KC3 Data\\" + maindt.Rows[0].ItemArray[5].ToString() + ".KC3"))
                     {
-                        File.Copy(System.IO.Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + maindt.Rows[0].ItemArray[5].ToString() + ".KC3", saveExportFile.FileName, true);
+                        File.Copy(System.IO.Path.GetPathRoot(System.IO.Directory.GetCurrentDirectory()) + "KC3 Data\\" + maindt.Rows[0].ItemArray[5].ToString() + ".KC3", saveExportFile.FileName, true);
                     }
                     else
                     {

@@ -53,12 +53,12 @@ namespace Dashboard_Professional
                     else cal_date = new DateTime(Convert.ToInt32(dat_config[50].Substring(19, 4)), second, first);
 
                     string info = "Gauge Name = " + dat_config[1].Substring(16, 3);
-                    if ((psg_gauge != null)) info += "\nFirmware Revision = " + new DriveInfo(psg_gauge).VolumeLabel;
-                    else if ((t2g_gauge != null)) info += "\nFirmware Revision = " + new DriveInfo(t2g_gauge).VolumeLabel;
-                    else if ((kos_gauge != null)) info += "\nFirmware Revision = " + new DriveInfo(kos_gauge).VolumeLabel;
-                    else if ((kc3c_gauge != null)) info += "\nFirmware Revision = " + new DriveInfo(kc3c_gauge).VolumeLabel;
-                    else if ((kc3b_gauge != null)) info += "\nFirmware Revision = " + new DriveInfo(kc3b_gauge).VolumeLabel;
-                    else if ((kc3_gauge != null)) info += "\nFirmware Revision = " + new DriveInfo(kc3_gauge).VolumeLabel;
+                    if ((psg_gauge != null)) info += "\nFirmware Revision = " + Path.GetFileName(new DriveInfo(psg_gauge).VolumeLabel);
+                    else if ((t2g_gauge != null)) info += "\nFirmware Revision = " + Path.GetFileName(new DriveInfo(t2g_gauge).VolumeLabel);
+                    else if ((kos_gauge != null)) info += "\nFirmware Revision = " + Path.GetFileName(new DriveInfo(kos_gauge).VolumeLabel);
+                    else if ((kc3c_gauge != null)) info += "\nFirmware Revision = " + Path.GetFileName(new DriveInfo(kc3c_gauge).VolumeLabel);
+                    else if ((kc3b_gauge != null)) info += "\nFirmware Revision = " + Path.GetFileName(new DriveInfo(kc3b_gauge).VolumeLabel);
+                    else if ((kc3_gauge != null)) info += "\nFirmware Revision = " + Path.GetFileName(new DriveInfo(kc3_gauge).VolumeLabel);
                     else if (bluetooth_gauge) info += "\nFirmware Revision = " + dat_config[3].Substring(11, 11);
                     info += "\nCalibration Date = " + cal_date.ToString(date_frmt);
                     info += "\nCal. Max. Pressure = " + convert_pressure(Convert.ToDouble(dat_config[51].Substring(15)), gauge_press, comboGaugePressUnit.SelectedIndex).ToString("0.".PadRight(Dashboard_Professional.Properties.Settings.Default.settingDecimal + 2, '0')) + " " + get_pressure_str(comboGaugePressUnit.SelectedIndex);
@@ -491,7 +491,7 @@ namespace Dashboard_Professional
                             {
                                 if (drive.VolumeLabel.Contains("PSG") && (drive.VolumeLabel.Contains(".")))
                                 {
-                                    psg_gauge = drive.Name;
+                                    psg_gauge = drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     StreamReader sr = new StreamReader(psg_gauge + "CONFIG.DAT");
                                     int i = 0;
                                     while (!sr.EndOfStream)
@@ -525,7 +525,7 @@ namespace Dashboard_Professional
                                 }
                                 else if (drive.VolumeLabel.Contains("TORTUGO") && (drive.VolumeLabel.Contains(".")))
                                 {
-                                    t2g_gauge = drive.Name;
+                                    t2g_gauge = drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     StreamReader sr = new StreamReader(t2g_gauge + "CONFIG.DAT");
                                     int i = 0;
                                     while (!sr.EndOfStream)
@@ -551,7 +551,7 @@ namespace Dashboard_Professional
                                 else if (drive.VolumeLabel.Contains("KOS") && (drive.VolumeLabel.Contains(".")))
                                 {
 
-                                    kos_gauge = drive.Name;
+                                    kos_gauge = drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     StreamReader sr = new StreamReader(kos_gauge + "CONFIG.DAT");
                                     int i = 0;
                                     while (!sr.EndOfStream)
@@ -568,7 +568,7 @@ namespace Dashboard_Professional
                                 else if (drive.VolumeLabel.Contains("KC3C") && (drive.VolumeLabel.Contains(".")))
                                 {
 
-                                    kc3c_gauge = drive.Name;
+                                    kc3c_gauge = drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     StreamReader sr = new StreamReader(kc3c_gauge + "CONFIG.DAT");
                                     int i = 0;
                                     while (!sr.EndOfStream)
@@ -585,7 +585,7 @@ namespace Dashboard_Professional
                                 else if (drive.VolumeLabel.Contains("KC3B") && (drive.VolumeLabel.Contains(".")))
                                 {
 
-                                    kc3b_gauge = drive.Name;
+                                    kc3b_gauge = drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     StreamReader sr = new StreamReader(kc3b_gauge + "CONFIG.DAT");
                                     int i = 0;
                                     while (!sr.EndOfStream)
@@ -601,7 +601,7 @@ namespace Dashboard_Professional
                                 }
                                 else if (drive.VolumeLabel.Contains("KC3") && (drive.VolumeLabel.Contains(".")))
                                 {
-                                    kc3_gauge = drive.Name;
+                                    kc3_gauge = drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     StreamReader sr = new StreamReader(kc3_gauge + "CONFIG.DAT");
                                     int i = 0;
                                     while (!sr.EndOfStream)
@@ -631,7 +631,7 @@ namespace Dashboard_Professional
                             {
                                 if (drive.VolumeLabel.Contains("SAB") && (drive.VolumeLabel.Contains(".")))
                                 {
-                                    sab_device = drive.Name;
+                                    sab_device = drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     StreamReader sr = new StreamReader(sab_device + "SETUP.DAT");
                                     int i = 0;
                                     while (!sr.EndOfStream)
@@ -671,7 +671,7 @@ namespace Dashboard_Professional
                             {
                                 if (drive.VolumeLabel.Contains("BT_CON") && (drive.VolumeLabel.Contains(".")))
                                 {
-                                    bt_con = drive.Name;
+                                    bt_con = drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     StreamReader sr = new StreamReader(bt_con + "SETUP.DAT");
                                     int i = 0;
                                     while (!sr.EndOfStream)
@@ -700,10 +700,10 @@ namespace Dashboard_Professional
             }
             if ((drop_name != "") && (gauge_test == true))
             {
-                string drop_filename = drop_name.ToUpper();
+                string drop_filename = drop_name;
                 drop_name = "";
                 gauge_test = false;
-                if ((drop_filename.EndsWith(".KC3") == true))
+                if ((drop_filename.ToUpper().EndsWith(".KC3") == true))
                 {
                     listGaugeData.ClearSelected();
                     treeViewDB.SelectedNode = null;
@@ -712,22 +712,22 @@ namespace Dashboard_Professional
                     btnMenuDatabase_Click(new System.Object(), new System.EventArgs());
                     buttonEdit_Click(new System.Object(), new System.EventArgs());
                 }
-                else if ((drop_filename.EndsWith(".SRO") == true))
+                else if ((drop_filename.ToUpper().EndsWith(".SRO") == true))
                 {
                 }
-                else if ((drop_filename.EndsWith(".HP-DATA") == true))
+                else if ((drop_filename.ToUpper().EndsWith(".HP-DATA") == true))
                 {
                     import_data(drop_filename);
                 }
-                else if ((drop_filename.EndsWith(".DAT") == true))
+                else if ((drop_filename.ToUpper().EndsWith(".DAT") == true))
                 {
                     upload_dat(drop_filename);
                 }
-                else if ((drop_filename.EndsWith(".HEX") == true))
+                else if ((drop_filename.ToUpper().EndsWith(".HEX") == true))
                 {
                     upload_hex(drop_filename);
                 }
-                else if ((drop_filename.EndsWith(".EXE") == true))
+                else if ((drop_filename.ToUpper().EndsWith(".EXE") == true))
                 {
                     if ((MessageBox.Show("Are you sure you want to replace on-board software?", "Executable Upload", MessageBoxButtons.YesNo) == DialogResult.Yes))
                         replace_exe(drop_filename);

@@ -478,13 +478,13 @@ namespace Dashboard_Professional
             try
             {
                 // Only the first dropped file is considered. Upper-casing makes the extension test
-                // case-insensitive, and drop_name is stored upper-cased.
-                files[0] = files[0].ToUpper();
+                // case-insensitive; drop_name keeps the path as given.
+                string upper = files[0].ToUpper();
 
                 // This extension list must match the one in DragEnter. A file accepted there but
                 // rejected here shows its name yet sets nothing.
-                if (files[0].EndsWith(".EXE") || files[0].EndsWith(".DAT") || files[0].EndsWith(".HEX") || files[0].EndsWith(".KC3") || files[0].EndsWith(".SRO") ||
-                    files[0].EndsWith(".HP-DATA"))
+                if (upper.EndsWith(".EXE") || upper.EndsWith(".DAT") || upper.EndsWith(".HEX") || upper.EndsWith(".KC3") || upper.EndsWith(".SRO") ||
+                    upper.EndsWith(".HP-DATA"))
                 {
                     gauge_test = true;
                     drop_name = files[0];
@@ -509,15 +509,15 @@ namespace Dashboard_Professional
 
                 try
                 {
-                    files[0] = files[0].ToUpper();
+                    string upper = files[0].ToUpper();
 
-                    if (files[0].EndsWith(".EXE") || files[0].EndsWith(".DAT") || files[0].EndsWith(".HEX") || files[0].EndsWith(".KC3") || files[0].EndsWith(".SRO") ||
-                        files[0].EndsWith(".HP-DATA"))
+                    if (upper.EndsWith(".EXE") || upper.EndsWith(".DAT") || upper.EndsWith(".HEX") || upper.EndsWith(".KC3") || upper.EndsWith(".SRO") ||
+                        upper.EndsWith(".HP-DATA"))
                     {
                         e.Effect = DragDropEffects.Copy;
                         labelDropFile.Visible = true;
-                        // Shows just the file name after the last backslash.
-                        labelDropFile.Text = files[0].Split('\\')[files[0].Split('\\').Count() - 1];
+                        // Shows just the file name.
+                        labelDropFile.Text = Path.GetFileName(files[0]);
                     }
                 }
                 catch (Exception ex)

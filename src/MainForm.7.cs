@@ -299,10 +299,9 @@ namespace Dashboard_Professional
 
 
 
-                    // Substring(3) strips the drive root, assuming the gauge path is three
-                    // characters like "E:\", so the list shows bare file names.
+                    // The drive root is stripped, so the list shows bare file names.
                     for (int i = 0; i < arr.Length; i++)
-                        arr[i] = arr[i].Substring(3);
+                        arr[i] = Path.GetFileName(arr[i]);
                     listGaugeData.Items.AddRange(arr);
                 }
 

@@ -305,7 +305,7 @@ namespace Dashboard_Professional
                         {
                             // The gauge fields are compared with DriveInfo.Name, a root path.
                             // config_save appends "CONFIG.DAT" straight onto the same value.
-                            if (drive.Name == MainForm.psg_gauge)
+                            if (drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar == MainForm.psg_gauge)
                             {
                                 count_val = (double)drive.AvailableFreeSpace;
                                 cycleSec = 3600;
@@ -465,20 +465,20 @@ namespace Dashboard_Professional
                                     }
                                 }
                             }
-                            else if (drive.Name == MainForm.t2g_gauge)
+                            else if (drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar == MainForm.t2g_gauge)
                                 count_val = (double)drive.AvailableFreeSpace;
-                            else if (drive.Name == MainForm.kos_gauge)
+                            else if (drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar == MainForm.kos_gauge)
                                 count_val = (double)drive.AvailableFreeSpace;
-                            else if (drive.Name == MainForm.kc3c_gauge)
+                            else if (drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar == MainForm.kc3c_gauge)
                             {
                                 // AIOff is read from column 18 of dat_config[53]. In the day loops
                                 // it selects the KC3C daily charge tier.
                                 AIOff = Convert.ToDouble(dat_config[53].Substring(18));
                                 count_val = (double)drive.AvailableFreeSpace;
                             }
-                            else if (drive.Name == MainForm.kc3b_gauge)
+                            else if (drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar == MainForm.kc3b_gauge)
                                 count_val = (double)drive.AvailableFreeSpace;
-                            else if (drive.Name == MainForm.kc3_gauge)
+                            else if (drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar == MainForm.kc3_gauge)
                                 count_val = (double)drive.AvailableFreeSpace;
                         }
                         catch
@@ -950,17 +950,17 @@ namespace Dashboard_Professional
                             dat_config[3] = "FIRMWARE = ";
 
                             if (MainForm.psg_gauge != null)
-                                dat_config[3] += new DriveInfo(MainForm.psg_gauge).VolumeLabel.Substring(0, 11);
+                                dat_config[3] += Path.GetFileName(new DriveInfo(MainForm.psg_gauge).VolumeLabel).Substring(0, 11);
                             if (MainForm.t2g_gauge != null)
-                                dat_config[3] += new DriveInfo(MainForm.t2g_gauge).VolumeLabel.Substring(0, 11);
+                                dat_config[3] += Path.GetFileName(new DriveInfo(MainForm.t2g_gauge).VolumeLabel).Substring(0, 11);
                             else if (MainForm.kos_gauge != null)
-                                dat_config[3] += new DriveInfo(MainForm.kos_gauge).VolumeLabel.Substring(0, 11);
+                                dat_config[3] += Path.GetFileName(new DriveInfo(MainForm.kos_gauge).VolumeLabel).Substring(0, 11);
                             else if (MainForm.kc3c_gauge != null)
-                                dat_config[3] += new DriveInfo(MainForm.kc3c_gauge).VolumeLabel.Substring(0, 11);
+                                dat_config[3] += Path.GetFileName(new DriveInfo(MainForm.kc3c_gauge).VolumeLabel).Substring(0, 11);
                             else if (MainForm.kc3b_gauge != null)
-                                dat_config[3] += new DriveInfo(MainForm.kc3b_gauge).VolumeLabel.Substring(0, 11);
+                                dat_config[3] += Path.GetFileName(new DriveInfo(MainForm.kc3b_gauge).VolumeLabel).Substring(0, 11);
                             else if (MainForm.kc3_gauge != null)
-                                dat_config[3] += new DriveInfo(MainForm.kc3_gauge).VolumeLabel.Substring(0, 11);                            
+                                dat_config[3] += Path.GetFileName(new DriveInfo(MainForm.kc3_gauge).VolumeLabel).Substring(0, 11);                            
                         }
 
                         // The save runs only when no check above set conversion.
@@ -1001,7 +1001,7 @@ namespace Dashboard_Professional
 
                         for (i = 0; i < 84; i++)
                         {
-                            config.WriteLine(dat_config[i]);
+                            config.Write(dat_config[i] + "\r\n");
                         }
                         config.Close();
                     }
@@ -1014,7 +1014,7 @@ namespace Dashboard_Professional
 
                         for (i = 0; i < 84; i++)
                         {
-                            config.WriteLine(dat_config[i]);
+                            config.Write(dat_config[i] + "\r\n");
                         }
                         config.Close();
                     }
@@ -1027,7 +1027,7 @@ namespace Dashboard_Professional
 
                         for (i = 0; i < 84; i++)
                         {
-                            config.WriteLine(dat_config[i]);
+                            config.Write(dat_config[i] + "\r\n");
                         }
                         config.Close();
                     }
@@ -1040,7 +1040,7 @@ namespace Dashboard_Professional
 
                         for (i = 0; i < 84; i++)
                         {
-                            config.WriteLine(dat_config[i]);
+                            config.Write(dat_config[i] + "\r\n");
                         }
                         config.Close();
                     }
@@ -1053,7 +1053,7 @@ namespace Dashboard_Professional
 
                         for (i = 0; i < 84; i++)
                         {
-                            config.WriteLine(dat_config[i]);
+                            config.Write(dat_config[i] + "\r\n");
                         }
                         config.Close();
                     }
@@ -1066,7 +1066,7 @@ namespace Dashboard_Professional
 
                         for (i = 0; i < 84; i++)
                         {
-                            config.WriteLine(dat_config[i]);
+                            config.Write(dat_config[i] + "\r\n");
                         }
                         config.Close();
                     }

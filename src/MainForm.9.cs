@@ -109,7 +109,7 @@ namespace Dashboard_Professional
 
                 t = new Thread(() =>
                 {
-                    listGaugeThread();
+                    listGaugeThread(wt);
                 });
                 t.CurrentCulture = enCI;
                 t.CurrentUICulture = enCI;
@@ -183,7 +183,7 @@ namespace Dashboard_Professional
 
                 t = new Thread(() =>
                 {
-                    listGaugeThread();
+                    listGaugeThreadAll(wt);
                 });
                 t.CurrentCulture = enCI;
                 t.CurrentUICulture = enCI;
@@ -195,13 +195,6 @@ namespace Dashboard_Professional
             }
         }
 
-        /// <summary>
-        /// Worker after a job delete: waits for the gauge, re-reads its files and closes the wait form.
-        /// </summary>
-        private void listGaugeThread()
-        {
-            throw new NotImplementedException("Gauge panel jobs, run against a stand-in gauge drive");
-        }
         #endregion
 
         #region Database Button Panel
@@ -535,7 +528,7 @@ namespace Dashboard_Professional
                     byte[] buffer = new byte[3];
                     int pass;
 
-                    textFileName.Text = filename.Split('\\')[filename.Split('\\').Count() - 1].Split('.')[0];
+                    textFileName.Text = Path.GetFileName(filename).Split('.')[0];
 
                     FPos = new FileInfo(filename).Length;
                     CharCnt = 1;
@@ -569,7 +562,7 @@ namespace Dashboard_Professional
                         }
                         else endLoop = false;
                         CharCnt += pass;
-                        if (((FPos - CharCnt - 6) % 65536) == 0) CharCnt += 6;
+                        if (((FPos - CharCnt - 5) % 65536) == 0) CharCnt += 6;
                     }
 
                     sr.Close();

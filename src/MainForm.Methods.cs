@@ -31,6 +31,7 @@ namespace Dashboard_Professional
         {
             try
             {
+                Directory.CreateDirectory(Path.GetPathRoot(Directory.GetCurrentDirectory()) + "KC3 Data");
                 if (bluetooth_gauge)
                 {
                     if (btDongleState == 2)
@@ -38,9 +39,9 @@ namespace Dashboard_Professional
                         string progress_mode = BluetoothClassic.btStatusString;
                         // IndexOf gives -1 when file_download is not among job_names.
                         BluetoothClassic.cur_job_pos = BluetoothClassic.job_names.IndexOf(file_download);
-                        // Substring(0, 2) keeps the drive of the current directory; for example
-                        // "D:\App" gives "D:\KC3 Data\name.KC3".
-                        BluetoothClassic.fileName = Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + fileName + ".KC3";
+                        // The root of the current directory's drive; for example "D:\App" gives
+                        // "D:\KC3 Data\name.KC3".
+                        BluetoothClassic.fileName = Path.GetPathRoot(Directory.GetCurrentDirectory()) + "KC3 Data\\" + fileName + ".KC3";
                         BluetoothClassic.btDevices[btPausedHandle].busy = true;
                         // The classic stack takes the handle plus one, while the service call
                         // below takes no argument.
@@ -64,7 +65,7 @@ namespace Dashboard_Professional
                     {
                         string progress_mode = BluetoothService.btStatusString;
                         BluetoothService.btDevices[btPausedHandle].service.cur_job_pos = BluetoothService.btDevices[btPausedHandle].service.job_names.IndexOf(file_download);
-                        BluetoothService.btDevices[btPausedHandle].service.fileName = Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + fileName + ".KC3";
+                        BluetoothService.btDevices[btPausedHandle].service.fileName = Path.GetPathRoot(Directory.GetCurrentDirectory()) + "KC3 Data\\" + fileName + ".KC3";
                         BluetoothService.btDevices[btPausedHandle].service.busy = true;
                         BluetoothService.btDevices[btPausedHandle].service.btStackDownload();
 
@@ -91,13 +92,13 @@ namespace Dashboard_Professional
 
                 // File.Copy without overwrite throws if the target already exists.
                 if (!bluetooth_gauge)
-                    File.Copy(file_download, Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + fileName + ".KC3");
+                    File.Copy(file_download, Path.GetPathRoot(Directory.GetCurrentDirectory()) + "KC3 Data\\" + fileName + ".KC3");
 
                 // Setting the attributes to Archive alone clears ReadOnly, so the open below can
                 // write.
-                File.SetAttributes(Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + fileName + ".KC3", FileAttributes.Archive);
+                File.SetAttributes(Path.GetPathRoot(Directory.GetCurrentDirectory()) + "KC3 Data\\" + fileName + ".KC3", FileAttributes.Archive);
 
-                StreamWriter st = new StreamWriter(File.Open(Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + fileName + ".KC3", FileMode.Open));
+                StreamWriter st = new StreamWriter(File.Open(Path.GetPathRoot(Directory.GetCurrentDirectory()) + "KC3 Data\\" + fileName + ".KC3", FileMode.Open));
 
                 long data_size = st.BaseStream.Length;
                 long count = 1;
@@ -123,7 +124,7 @@ namespace Dashboard_Professional
 
                     count += interval_size;
 
-                    if ((data_size - count - 6) % 0x10000 == 0)
+                    if ((data_size - count - 5) % 0x10000 == 0)
                         count += 6;
                 }
                 count -= interval_size;
@@ -145,7 +146,7 @@ namespace Dashboard_Professional
 
                         // For 10-byte records, reaching a 0x10000 multiple moves later writes 6
                         // bytes on, matching the 6-byte skip in the scan.
-                        if (((interval_size == 0xA) && (((data_size - count) + occ) % 0x10000) == 0))
+                        if (((interval_size == 0xA) && (((data_size - count) + occ + 1) % 0x10000) == 0))
                             count -= 6;
 
                         occ++;
@@ -173,7 +174,7 @@ namespace Dashboard_Professional
                 st.Close();
                 st.Dispose();
 
-                this.upload_kc3(Directory.GetCurrentDirectory().Substring(0, 2) + "\\KC3 Data\\" + fileName + ".KC3", wt, fields);
+                this.upload_kc3(Path.GetPathRoot(Directory.GetCurrentDirectory()) + "KC3 Data\\" + fileName + ".KC3", wt, fields);
             }
             catch (Exception ex)
             {

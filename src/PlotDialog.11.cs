@@ -625,7 +625,7 @@ namespace Dashboard_Professional {
                         // a null, and a null gap cuts off everything after it. The existing file
                         // is overwritten, not appended to.
                         while (MainForm.psg_setup[cnt] != null) {
-                            file.WriteLine(MainForm.psg_setup[cnt]);
+                            file.Write(MainForm.psg_setup[cnt] + "\r\n");
                             cnt++;
                         }
                         file.Close();

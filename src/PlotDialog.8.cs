@@ -177,7 +177,7 @@ namespace Dashboard_Professional
                     {
                         PdfReader reader = new PdfReader(f);
                         for (int i = 0; i < reader.NumberOfPages; i++)
-                            dataGridViewPDF.Rows.Add(true, i + 1, f.Split('\\')[f.Split('\\').Count() - 1], f);
+                            dataGridViewPDF.Rows.Add(true, i + 1, Path.GetFileName(f), f);
                         reader.Close();
                         reader.Dispose();
                     }

@@ -615,9 +615,15 @@ namespace Dashboard_Professional
             public string juid;
         }
 
+        /// <summary>
+        /// Makes sure the job's calc data set exists (MainForm.apply_smoothing), then closes wt once
+        /// its ShowDialog is up; addtoplot reads the data itself afterwards.
+        /// </summary>
         private void load_dataset(ds pars, WaitForm wt)
         {
-            throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print");
+            MainForm.apply_smoothing(pars.juid);
+            while (!wt.IsHandleCreated) Thread.Sleep(10);
+            wt.BeginInvoke(new Action(() => wt.Close()));
         }
     }
 }

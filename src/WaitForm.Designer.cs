@@ -19,6 +19,7 @@ namespace Dashboard_Professional
             this.label1 = new System.Windows.Forms.Label();
             this.progressBar = new System.Windows.Forms.ProgressBar();
             this.timerProgress = new System.Windows.Forms.Timer(this.components);
+            this.buttonCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // label1
@@ -43,6 +44,15 @@ namespace Dashboard_Professional
             this.timerProgress.Interval = 1000;
             this.timerProgress.Tick += new System.EventHandler(this.timerProgress_Tick);
             // 
+            // buttonCancel
+            // 
+            this.buttonCancel.Location = new System.Drawing.Point(140, 80);
+            this.buttonCancel.Name = "buttonCancel";
+            this.buttonCancel.Size = new System.Drawing.Size(80, 25);
+            this.buttonCancel.Text = "Cancel";
+            this.buttonCancel.Visible = false;
+            this.buttonCancel.Click += new System.EventHandler(this.buttonCancel_Click);
+            // 
             // WaitForm
             // 
             this.BackColor = System.Drawing.Color.White;
@@ -50,6 +60,7 @@ namespace Dashboard_Professional
             this.ControlBox = false;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.progressBar);
+            this.Controls.Add(this.buttonCancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "WaitForm";
             this.ShowInTaskbar = false;
@@ -62,5 +73,6 @@ namespace Dashboard_Professional
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ProgressBar progressBar;
         private System.Windows.Forms.Timer timerProgress;
+        private System.Windows.Forms.Button buttonCancel;
     }
 }

@@ -20,7 +20,8 @@ namespace Dashboard_Professional
 
         /// <summary>
         /// The second argument of WaitForm(string, int): 0 is an endless marquee; a positive value is
-        /// the expected length in seconds, counted off on the progress bar.
+        /// the expected length in seconds, counted off on the progress bar, and the wait can be
+        /// cancelled (the caller then aborts its worker).
         /// </summary>
         public enum DialogType { DIALOG_VALUE_FULLMARQUEE = 0 }
 
@@ -38,6 +39,8 @@ namespace Dashboard_Professional
                 progressBar.Style = ProgressBarStyle.Blocks;
                 progressBar.Maximum = value;
                 timerProgress.Start();
+                ClientSize = new Size(ClientSize.Width, 115);
+                buttonCancel.Visible = true;
             }
         }
 
@@ -66,6 +69,11 @@ namespace Dashboard_Professional
         public void print() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
         public void diff() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
         public void grad() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
+
+        private void buttonCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
 
         private void timerProgress_Tick(object sender, EventArgs e)
         {

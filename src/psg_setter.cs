@@ -1,10 +1,9 @@
-using System;
-
 namespace Dashboard_Professional
 {
     /// <summary>
-    /// Sets up a PSG after a battery reset (new_gauge): the form, the configuration lines and the
-    /// wait form that psg_set closes.
+    /// Sets up a PSG after a battery reset (new_gauge), once the cleared configuration is saved:
+    /// the gauge takes it up through the same refresh as after a job delete, which reloads its
+    /// files and closes wt.
     /// </summary>
     public class psg_setter
     {
@@ -14,7 +13,7 @@ namespace Dashboard_Professional
 
         public void psg_set()
         {
-            throw new NotImplementedException("Gauge panel jobs, run against a stand-in gauge drive");
+            hf.listGaugeThread(wt);
         }
     }
 }

@@ -148,15 +148,14 @@ namespace Dashboard_Professional.Forms
                 else
                     PlotDialog.APNPassword = textAPNPassword.Text;
 
-                // The limit applied is 30 characters.
-                if (textAPNDNS1.Text.Length > 30)
+                if (textAPNDNS1.Text.Length > 15)
                     throw new InvalidOperationException("DNS1 cannot be greater that 15 characters.(000.000.000.000)");
                 else if (textAPNDNS1.Text.Contains(" "))
                     throw new InvalidOperationException("DNS1 cannot contain spaces.");
                 else
                     PlotDialog.APNDNS1 = textAPNDNS1.Text;
 
-                if (textAPNDNS2.Text.Length > 30)
+                if (textAPNDNS2.Text.Length > 15)
                     throw new InvalidOperationException("DNS2 cannot be greater that 15 characters.(000.000.000.000)");
                 else if (textAPNDNS2.Text.Contains(" "))
                     throw new InvalidOperationException("DNS2 cannot contain spaces.");
@@ -165,7 +164,7 @@ namespace Dashboard_Professional.Forms
 
                 PlotDialog.APNAuthType = comboAPNAuthType.SelectedIndex;
 
-                if (textAPNStaticIP.Text.Length > 30)
+                if (textAPNStaticIP.Text.Length > 15)
                     throw new InvalidOperationException("Static IP cannot be greater that 15 characters.(000.000.000.000)");
                 else if (textAPNStaticIP.Text.Contains(" "))
                     throw new InvalidOperationException("Static IP cannot contain spaces.");

@@ -85,11 +85,13 @@ namespace Microsoft.VisualBasic.PowerPacks
 
         public ShapeCollection Shapes { get; private set; }
 
+        // The first shape of the collection is the front-most, so the shapes are painted last to first.
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            foreach (Shape s in Shapes.Items)
-                if (s.Visible) s.Paint(e.Graphics);
+            List<Shape> shapes = new List<Shape>(Shapes.Items);
+            for (int i = shapes.Count - 1; i >= 0; i--)
+                if (shapes[i].Visible) shapes[i].Paint(e.Graphics);
         }
     }
 }

@@ -10,17 +10,21 @@ the program reads them, and mounts the folder where the program looks for drives
   gauge.py detach MOUNTPOINT                             unmount it and remove the mount point
 
 The program matches the drive's label against the mount path (type name and a "."), so name the mount point
-"<TYPE> v<firmware>", e.g. "PSG v3.2.07"; attach's default is /media/<name of FOLDER>.
+"<TYPE> v<firmware>", at least 11 characters (the program copies the first 11 into CONFIG.DAT's FIRMWARE
+line), e.g. "PSG v3.2.07" or "KC3 v1.0.03"; attach's default is /media/<name of FOLDER>. The memory bar shows
+the used space of the mounted volume (for a bind mount, the filesystem FOLDER is on).
 
 Job samples come from a formula, not from canned data: for t seconds after the job start
-  pressure    p(t) = p0 + (p1 - p0) * (1 - exp(-t / tau)) + amp * sin(2 pi t / period)   [psi]
+  pressure    p(t) = p0 + (p1 - p0) * (1 - exp(-t / tau)) + amp * sin(2 pi t / period)   [psi, p1 +100 a job]
   temperature T(t) = t0 + (t1 - t0) * t / duration                                       [deg C]
-and are stored as counts that the program's calculate_values (pressure and temperature polynomials with the
-calibration below) turns back into these values, to within a count.
+stored as counts that the program's calculate_values (pressure and temperature polynomials with the
+calibration below) turns back into these values to within a count, before its smoothing. The JSON summary
+gives per job the sample count, times, first/last values and counts, and a tolerance for the smoothed values.
 """
 import argparse, json, math, os, subprocess, sys
 from datetime import datetime, timedelta
 
+# Character 22 of SELECTED HARDWARE (C = PSG, D and B as check_latest reads them; 0, K, T for the others).
 TYPE_CODE = {"KC3": "0", "KC3B": "B", "KC3C": "D", "KOS": "K", "TORTUGO": "T", "PSG": "C"}
 FIRMWARE = {"KC3": "1.0.03", "KC3B": "1.0.3", "KC3C": "1.0.3", "KOS": "1.0.03", "TORTUGO": "1.0.0", "PSG": "3.2.07"}
 
@@ -52,7 +56,7 @@ def config_lines(a, label, clock, logging, create_job, pressure, temperature, to
          "PRESSURE TRIGGER STOP = 00000", "CREATE JOB = %d" % create_job, "VARIABLE", "SAMPLE RATE,NUMBER OF SAMPLES"]
     l += ["%05d, %07d" % v for v in (a.var + [(0, 0)] * 10)[:10]]
     l += ["", "[CALIBRATION DATA]", "CALIB ID = %05d%s" % (a.calib_id, "G" if a.punit > 7 else "A")]
-    l += ["PRESS COEFF[%d]%s = %s" % (i, "  " if i < 10 else " ", e(pc[i])) for i in range(15)]
+    l += ["PRESS COEFF[%d]%s= %s" % (i, "  " if i < 10 else " ", e(pc[i])) for i in range(15)]
     l += ["TEMP COEFF[%d] = %s" % (i, e(tc[i])) for i in range(10)]
     l += ["CALIB DATE = " + a.calib_date, "MAX PRESSURE = %05d" % a.max_pressure, "MIN PRESSURE = " + minp,
           "MAX TEMPERATURE = %+04d" % a.max_temp, "MIN TEMPERATURE = %+04d" % a.min_temp,
@@ -222,10 +226,16 @@ def make(a):
             f.write(data)
         done += len(rows)
         secs = lambda t: int((s + timedelta(seconds=t) - datetime(1, 1, 1)).total_seconds())
+        # calculate_values smooths: the first sample stays, inner ones move by at most 0.005 % of the
+        # pressure span (0.01 % of the temperature span), the first and last ten lag by a few steps.
+        # tol bounds the smoothed last sample.
+        step = lambda c: max([abs(x[c] - y[c]) for x, y in zip(rows[-11:], rows[-10:])] or [0])
+        tol = {"pressure": 5 * step(1) + 5e-5 * (a.max_pressure - a.min_pressure) + 0.01,
+               "temperature": 5 * step(2) + 1e-4 * (a.max_temp - a.min_temp) + 0.001}
         summary["jobs"].append({
             "file": name, "bytes": len(data), "samples": len(rows), "info": info,
             "start": s.isoformat(" "), "last_sample": (s + timedelta(seconds=rows[-1][0])).isoformat(" "),
-            "first_filetime": secs(0), "last_filetime": secs(rows[-1][0]),
+            "first_filetime": secs(0), "last_filetime": secs(rows[-1][0]), "last_tolerance": tol,
             "first": {"pressure": rows[0][1], "temperature": rows[0][2], "counts": rows[0][3:5],
                       "calc_pressure": rows[0][5], "calc_temperature": rows[0][6]},
             "last": {"pressure": rows[-1][1], "temperature": rows[-1][2], "counts": rows[-1][3:5],
