@@ -1,25 +1,29 @@
-using System;
 using System.IO;
 
 namespace Dashboard_Professional
 {
-    /// <summary>
-    /// One firmware upload to a BT_CON (upload_hex): the open files, the report body, the wait form and
-    /// the result. drawload is the worker.
-    /// </summary>
-    public class App_Lang_BT
+    public partial class MainForm
     {
-        public BinaryReader hexinput;
-        public BinaryReader setupinput;
-        public BinaryReader btconexeinput;
-        public MainForm main_form;
-        public bool success;
-        public string body;
-        public WaitForm wt;
-
-        public void drawload()
+        /// <summary>
+        /// One firmware upload to a BT_CON (upload_hex): the open files, the report body, the wait form and
+        /// the result. drawload is the worker: BtConUpload.Upload (MainForm.32.cs).
+        /// </summary>
+        public class App_Lang_BT
         {
-            throw new NotImplementedException("Firmware and software upload, calibration to the gauge, status e-mail and update check — against stand-ins");
+            public BinaryReader hexinput;
+            public BinaryReader setupinput;
+            public BinaryReader btconexeinput;
+            public MainForm main_form;
+            public bool success;
+            public string body;
+            public WaitForm wt;
+
+            public void drawload()
+            {
+                BtConUpload upload = new BtConUpload { files = new BtConFiles { hexinput = hexinput, setupinput = setupinput, btconexeinput = btconexeinput }, owner = main_form, body = body, wt = wt };
+                upload.Upload();
+                success = upload.success;
+            }
         }
     }
 }

@@ -1,25 +1,29 @@
-using System;
 using System.IO;
 
 namespace Dashboard_Professional
 {
-    /// <summary>
-    /// One firmware upload to a KC3B (upload_hex): the open files, the report body, the wait form and
-    /// the result. drawload is the worker.
-    /// </summary>
-    public class App_Lang_KC3B
+    public partial class MainForm
     {
-        public BinaryReader hexinput;
-        public BinaryReader configinput;
-        public BinaryReader kc3bexeinput;
-        public MainForm main_form;
-        public bool success;
-        public string body;
-        public WaitForm wt;
-
-        public void drawload()
+        /// <summary>
+        /// One firmware upload to a KC3B (upload_hex): the open files, the report body, the wait form and
+        /// the result. drawload is the worker: Kc3bUpload.Upload (MainForm.32.cs).
+        /// </summary>
+        public class App_Lang_KC3B
         {
-            throw new NotImplementedException("Firmware and software upload, calibration to the gauge, status e-mail and update check — against stand-ins");
+            public BinaryReader hexinput;
+            public BinaryReader configinput;
+            public BinaryReader kc3bexeinput;
+            public MainForm main_form;
+            public bool success;
+            public string body;
+            public WaitForm wt;
+
+            public void drawload()
+            {
+                Kc3bUpload upload = new Kc3bUpload { files = new Kc3bFiles { hexinput = hexinput, configinput = configinput, kc3bexeinput = kc3bexeinput }, owner = main_form, body = body, wt = wt };
+                upload.Upload();
+                success = upload.success;
+            }
         }
     }
 }

@@ -1,25 +1,29 @@
-using System;
 using System.IO;
 
 namespace Dashboard_Professional
 {
-    /// <summary>
-    /// One firmware upload to a KC3C (upload_hex): the open files, the report body, the wait form and
-    /// the result. drawload is the worker.
-    /// </summary>
-    public class App_Lang_KC3C
+    public partial class MainForm
     {
-        public BinaryReader hexinput;
-        public BinaryReader configinput;
-        public BinaryReader kc3cexeinput;
-        public MainForm main_form;
-        public bool success;
-        public string body;
-        public WaitForm wt;
-
-        public void drawload()
+        /// <summary>
+        /// One firmware upload to a KC3C (upload_hex): the open files, the report body, the wait form and
+        /// the result. drawload is the worker: Kc3cUpload.Upload (MainForm.32.cs).
+        /// </summary>
+        public class App_Lang_KC3C
         {
-            throw new NotImplementedException("Firmware and software upload, calibration to the gauge, status e-mail and update check — against stand-ins");
+            public BinaryReader hexinput;
+            public BinaryReader configinput;
+            public BinaryReader kc3cexeinput;
+            public MainForm main_form;
+            public bool success;
+            public string body;
+            public WaitForm wt;
+
+            public void drawload()
+            {
+                Kc3cUpload upload = new Kc3cUpload { files = new Kc3cFiles { hexinput = hexinput, configinput = configinput, kc3cexeinput = kc3cexeinput }, owner = main_form, body = body, wt = wt };
+                upload.Upload();
+                success = upload.success;
+            }
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using InTheHand.Net.Bluetooth;
 
 namespace Dashboard_Professional
 {
@@ -11,14 +12,34 @@ namespace Dashboard_Professional
         public BTThreadIO infoThread;
         public int errorCode;
 
+        /// <summary>
+        /// Radio: pairs infoThread.btDeviceInfo with infoThread.btPin.
+        /// </summary>
         public void btPairThread()
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            try
+            {
+                if (!BluetoothSecurity.PairRequest(infoThread.btDeviceInfo.DeviceAddress, infoThread.btPin))
+                    errorCode = 2;
+            }
+            catch { errorCode = 4; }
+            BTThreadIO.closeWait(infoThread.wt);
         }
 
+        /// <summary>
+        /// BT900: answers the dongle's PIN request with infoThread.btPin; "Pair Result: 0 " is paired,
+        /// another result a refused PIN, no result a timeout.
+        /// </summary>
         public void btPairThreadDePod()
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            string reply = BluetoothClassic.classicPin(infoThread.btPin);
+            if (reply == "")
+                errorCode = 1;
+            else if (!reply.Contains("Pair Result:"))
+                errorCode = 3;
+            else if (!reply.Contains("Pair Result: 0 "))
+                errorCode = 2;
+            BTThreadIO.closeWait(infoThread.wt);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using InTheHand.Net.Sockets;
 
 namespace Dashboard_Professional
@@ -16,19 +17,56 @@ namespace Dashboard_Professional
         public string reply;
         public WaitForm wt;
 
+        /// <summary>
+        /// Radio: waits while the link buttonBTConnect_Click started to the last listed device is
+        /// connecting (its retries included); service_BluetoothStateChanged marks it available once
+        /// connected.
+        /// </summary>
         public void btConnectToThread()
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            BluetoothService service = BluetoothService.btDevices[BluetoothService.btDevices.Count - 1].service;
+            while (service.getState() == BluetoothService.STATE_CONNECTING)
+                Thread.Sleep(5);
+            closeWait(wt);
         }
 
+        /// <summary>
+        /// BT900: opens an SPP link to btAddress; reply is the dongle's answer (null: none).
+        /// </summary>
         public void btConnectToThreadDePod()
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            reply = BluetoothClassic.classicConnect(btAddress);
+            closeWait(wt);
         }
 
+        /// <summary>
+        /// BT900: asks to pair with btAddress; reply is the dongle's answer ("Pair Result:", "PIN Req:").
+        /// </summary>
         public void btPairThreadDePod()
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            reply = BluetoothClassic.classicPair(btAddress);
+            closeWait(wt);
+        }
+
+        /// <summary>
+        /// Ends a wait form's ShowDialog from its worker, once ShowDialog has made the form's window.
+        /// </summary>
+        internal static void closeWait(WaitForm wt)
+        {
+            while (!wt.IsHandleCreated)
+                Thread.Sleep(10);
+            wt.Invoke(wt.closeDelegate);
+        }
+
+        /// <summary>
+        /// One 5 ms wait of a worker: shows the stack's status text on its wait form when it changed.
+        /// </summary>
+        internal static string showStatus(WaitForm wt, string shown, string status)
+        {
+            if (shown != status && wt.IsHandleCreated)
+                wt.BeginInvoke(new Action<string>(wt.update_text), status);
+            Thread.Sleep(5);
+            return status;
         }
     }
 }

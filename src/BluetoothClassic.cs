@@ -26,9 +26,17 @@ namespace Dashboard_Professional
             public LiveSample liveData;
             public int pendingAction;
 
+            /// <summary>
+            /// Writes cur_con to this slot's gauge (btStackSaveConfig) and waits for the chain to end:
+            /// 1 when the gauge took all four chunks, 0 when the link dropped first.
+            /// </summary>
             public int setCONFIG()
             {
-                throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+                busy = true;
+                btStackSaveConfig(Array.IndexOf(btDevices, this) + 1);
+                while (busy && available)
+                    Thread.Sleep(5);
+                return busy ? 0 : 1;
             }
         }
         public static BtDevice[] btDevices = new BtDevice[8];
@@ -136,9 +144,18 @@ namespace Dashboard_Professional
             }
         }
 
+        /// <summary>
+        /// Opens the dongle on comPort (classicDongle, up to retry tries) and lists its paired
+        /// addresses: "+SPPREMOTEADD:" + addresses + "\r\nOK\r\n>". null when the dongle does not answer.
+        /// </summary>
         public static string connectBtClassicDevice(string comPort, int retry)
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            string reply = null;
+            for (int i = 0; i < retry && (reply == null || !reply.Contains("OK\r\n>")); i++)
+                reply = classicDongle(comPort);
+            if (reply == null || !reply.Contains("OK\r\n>"))
+                return null;
+            return "+SPPREMOTEADD:" + classicPairedAddresses() + "\r\nOK\r\n>";
         }
 
         public static string classicDongle(string comPort)
@@ -148,7 +165,7 @@ namespace Dashboard_Professional
                 if (classicBTPort != null && classicBTPort.IsOpen)
                     classicBTPort.Close();
                 classicBTPort = new SerialPort(comPort, 115200);
-                classicBTPort.NewLine = "";
+                classicBTPort.NewLine = "\n";
                 classicBTPort.WriteTimeout = 1000;
                 classicBTPort.RtsEnable = true;
                 classicBTPort.DtrEnable = true;
@@ -465,7 +482,7 @@ namespace Dashboard_Professional
                                 btStackSendData(GET_CONTROLLER, null, 0, handle);
                                 break;
                             case STATUS_PSG_LIVE:
-                                if (handle != MainForm.btPausedHandle)
+                                if (handle - 1 != MainForm.btPausedHandle)
                                 {
                                     btDevices[handle - 1].protocolState = 0;
                                     btStackSendData(START_WELLHEAD, null, 0, handle);
@@ -475,7 +492,7 @@ namespace Dashboard_Professional
                                     btDevices[handle - 1].busy = false;
                                 break;
                             case STATUS_PSG_PAUSED:
-                                if (handle == MainForm.btPausedHandle)
+                                if (handle - 1 == MainForm.btPausedHandle)
                                 {
                                     btStatusString = btDevices[handle - 1].deviceName + " -> Entering pause mode...";
                                     btDevices[handle - 1].protocolState = GET_CONFIG;

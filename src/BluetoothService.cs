@@ -323,11 +323,12 @@ namespace Dashboard_Professional
                 {
                     if (failedConnection) connectionFailed();                        
                 });
-            mConnectThread.RunWorkerAsync();
             // Each attempt counts toward BT_MAX_RETRY. connectionFailed reconnects only while
-            // mRetry is between 1 and BT_MAX_RETRY-1.
+            // mRetry is between 1 and BT_MAX_RETRY-1. The state is set before the worker starts,
+            // which waits while it is STATE_CONNECTING.
             mRetry++;
             setState(STATE_CONNECTING);
+            mConnectThread.RunWorkerAsync();
         }
 
         public void disconnect()
@@ -1105,9 +1106,17 @@ namespace Dashboard_Professional
             }
         }
 
+        /// <summary>
+        /// Writes cur_con to the gauge (btStackSaveConfig) and waits for the chain to end: 1 when the
+        /// gauge took all four chunks, 0 when the link dropped first.
+        /// </summary>
         public int setCONFIG()
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            busy = true;
+            btStackSaveConfig();
+            while (busy && mState == STATE_CONNECTED)
+                System.Threading.Thread.Sleep(5);
+            return busy ? 0 : 1;
         }
 
         /// <summary>

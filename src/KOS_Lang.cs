@@ -1,25 +1,29 @@
-using System;
 using System.IO;
 
 namespace Dashboard_Professional
 {
-    /// <summary>
-    /// One firmware upload to a KOS (upload_hex): the open files, the report body, the wait form and
-    /// the result. drawload is the worker.
-    /// </summary>
-    public class KOS_Lang
+    public partial class MainForm
     {
-        public BinaryReader hexinput;
-        public BinaryReader configinput;
-        public BinaryReader kosexeinput;
-        public MainForm main_form;
-        public bool success;
-        public string body;
-        public WaitForm wt;
-
-        public void drawload()
+        /// <summary>
+        /// One firmware upload to a KOS (upload_hex): the open files, the report body, the wait form and
+        /// the result. drawload is the worker: aq.UploadKosFiles (MainForm.32.cs).
+        /// </summary>
+        public class KOS_Lang
         {
-            throw new NotImplementedException("Firmware and software upload, calibration to the gauge, status e-mail and update check — against stand-ins");
+            public BinaryReader hexinput;
+            public BinaryReader configinput;
+            public BinaryReader kosexeinput;
+            public MainForm main_form;
+            public bool success;
+            public string body;
+            public WaitForm wt;
+
+            public void drawload()
+            {
+                aq upload = new aq { mp = main_form, mo = this, body = body, wt = wt };
+                upload.UploadKosFiles();
+                success = upload.success;
+            }
         }
     }
 }

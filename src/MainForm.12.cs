@@ -203,7 +203,7 @@ namespace Dashboard_Professional
                                 string subject = "Dashboard Pro update from " + tstr + " to " + av3_list[1];
                                 string message = System.Environment.MachineName;
 
-                                send_mail(message, subject);
+                                send_mail(subject, message);
                             }
                             catch
                             {

@@ -33,8 +33,8 @@ namespace Dashboard_Professional
   {
     /// <summary>
     /// Imports the first entry of a zipped honeypot archive as 12-byte records. The work runs on a
-    /// background thread while a modal WaitForm blocks the UI. It fills fields_out and data_out and
-    /// sets date_frmt and time_frmt from the file.
+    /// background thread while a modal WaitForm blocks the UI. It fills fields_out and data_out,
+    /// sets date_frmt and time_frmt from the file, and opens the ASCII import panel on them.
     /// </summary>
     private void upload_hpdata(string filename)
     {
@@ -188,8 +188,8 @@ namespace Dashboard_Professional
                     if (!BitConverter.IsLittleEndian)
                       Array.Reverse(b);
 
-                    data_out[0] = c[i + 3].ToString("X2") + c[i + 2].ToString("X2") + c[i + 1].ToString("X2") + c[i + 0].ToString("X2") + "," + c[i + 5].ToString("X2") + c[i + 4].ToString("X2") + "," + c[i + 7].ToString("X2") + c[i + 6].ToString("X2") + "," + BitConverter.ToUInt16(b, 0).ToString() + "," + BitConverter.ToUInt16(a, 0).ToString() + "," + Marshal.SizeOf(typeof(DateTime)) + "\r\n";
-                    data_out[0] = (long.Parse(data_out[0].Split(',')[0], System.Globalization.NumberStyles.AllowHexSpecifier) - strt_date).ToString() + "," + data_out[0];
+                    data_out[0] = c[i + 3].ToString("X2") + c[i + 2].ToString("X2") + c[i + 1].ToString("X2") + c[i + 0].ToString("X2") + "," + c[i + 5].ToString("X2") + c[i + 4].ToString("X2") + "," + c[i + 7].ToString("X2") + c[i + 6].ToString("X2") + "," + BitConverter.ToUInt16(b, 0).ToString() + "," + BitConverter.ToUInt16(a, 0).ToString() + "," + Marshal.SizeOf(typeof(long)) + "\r\n";
+                    data_out[0] = TimeSpan.FromTicks(end_date - strt_date).TotalSeconds.ToString() + "," + data_out[0];
                   }
                 }
                 else
@@ -214,8 +214,8 @@ namespace Dashboard_Professional
 
                   // Indexed by record number, so skipped 0xFFFF records leave null slots in
                   // data_out.
-                  data_out[i / 12] = c[i + 3].ToString("X2") + c[i + 2].ToString("X2") + c[i + 1].ToString("X2") + c[i + 0].ToString("X2") + "," + c[i + 5].ToString("X2") + c[i + 4].ToString("X2") + "," + c[i + 7].ToString("X2") + c[i + 6].ToString("X2") + "," + BitConverter.ToUInt16(b, 0).ToString() + "," + BitConverter.ToUInt16(a, 0).ToString() + "," + Marshal.SizeOf(typeof(DateTime)) + "\r\n";
-                  data_out[i / 12] = (long.Parse(data_out[i / 12].Split(',')[0], System.Globalization.NumberStyles.AllowHexSpecifier) - strt_date).ToString() + "," + data_out[i / 12];
+                  data_out[i / 12] = c[i + 3].ToString("X2") + c[i + 2].ToString("X2") + c[i + 1].ToString("X2") + c[i + 0].ToString("X2") + "," + c[i + 5].ToString("X2") + c[i + 4].ToString("X2") + "," + c[i + 7].ToString("X2") + c[i + 6].ToString("X2") + "," + BitConverter.ToUInt16(b, 0).ToString() + "," + BitConverter.ToUInt16(a, 0).ToString() + "," + Marshal.SizeOf(typeof(long)) + "\r\n";
+                  data_out[i / 12] = TimeSpan.FromTicks(end_date - strt_date).TotalSeconds.ToString() + "," + data_out[i / 12];
                 }
               }
             }
@@ -250,6 +250,8 @@ namespace Dashboard_Professional
           MessageBox.Show(ex.Message + "\n\nClosing Application.");
         }
 
+        while (!wt.IsHandleCreated) Thread.Sleep(10);
+        wt.Invoke(new MethodInvoker(wt.Close));
       });
       // The worker parses and formats with MainForm.enCI, independent of the user's culture.
       t1.CurrentCulture = MainForm.enCI;
@@ -262,6 +264,15 @@ namespace Dashboard_Professional
       wt.ShowDialog();
 
       if (t1.IsAlive)t1.Abort();
+
+      // The header lines and records become a text file that the ASCII import panel reads.
+      if (fields_out[5] != null)
+      {
+        string txt = cur_dir + Path.GetFileNameWithoutExtension(filename) + ".txt";
+        File.WriteAllText(txt, string.Join("\r\n", fields_out.Where(f => f != null)) + "\r\n" + string.Concat(data_out));
+        openImportFile.FileName = txt;
+        import_data(txt);
+      }
     }
     /// <summary>
     /// Chooses the importer by extension, ignoring case. Any other extension opens the ASCII import
@@ -297,7 +308,8 @@ namespace Dashboard_Professional
         t1.CurrentUICulture = MainForm.enCI;
         t1.IsBackground = true;
 
-        t1.Start();
+        // The import starts once the wait form is up: one that ended before could not close it.
+        wt.Shown += delegate { t1.Start(); };
         wt.ShowDialog();
 
         if (t1.IsAlive) t1.Abort();
@@ -414,7 +426,8 @@ namespace Dashboard_Professional
           t1.CurrentUICulture = MainForm.enCI;
           t1.IsBackground = true;
 
-          t1.Start();
+          // The copy starts once the wait form is up: a copy that ended before could not close it.
+          wt.Shown += delegate { t1.Start(); };
           wt.ShowDialog();
 
           if (t1.IsAlive) t1.Abort();
@@ -599,7 +612,7 @@ namespace Dashboard_Professional
             t1.CurrentUICulture = MainForm.enCI;
             t1.IsBackground = true;
 
-            t1.Start();
+            wt.Shown += delegate { t1.Start(); };
             wt.ShowDialog();
 
             if (t1.IsAlive) t1.Abort();
@@ -834,13 +847,13 @@ namespace Dashboard_Professional
             Param_Calc res = new Param_Calc();
             res.juid = juid;
             new co { ud = res, ue = this, wt = wt }.uf();
-            update_maingrid((string)res.ret);
+            this.BeginInvoke((Action)(() => { update_maingrid((string)res.ret); }));
           });
           t1.CurrentCulture = MainForm.enCI;
           t1.CurrentUICulture = MainForm.enCI;
           t1.IsBackground = true;
 
-          t1.Start();
+          wt.Shown += delegate { t1.Start(); };
           wt.ShowDialog();
 
           if (t1.IsAlive) t1.Abort();
@@ -947,7 +960,7 @@ namespace Dashboard_Professional
       t1.CurrentUICulture = MainForm.enCI;
       t1.IsBackground = true;
 
-      t1.Start();
+      wt.Shown += delegate { t1.Start(); };
       wt.ShowDialog();
       if (t1.IsAlive) t1.Abort();      
     }

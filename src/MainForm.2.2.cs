@@ -320,7 +320,9 @@ namespace Dashboard_Professional
             // settings are saved.
             if (labelBTConnect.Text.Equals("Disconnect")) buttonBTConnect_Click(sender, e);
             saveSettings();
-            Application.Exit();
+            // Mono's Application.Exit raises FormClosing again on this form (ApplicationExitCall);
+            // .NET does not re-enter, so the call is made once either way.
+            if (e.CloseReason != CloseReason.ApplicationExitCall) Application.Exit();
         }
         // Used for device changed usb dongle checker
         protected override void WndProc(ref Message m)

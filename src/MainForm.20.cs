@@ -555,8 +555,8 @@ namespace Dashboard_Professional
 
                                 sw.Close();
 
-                                // Opens a new Explorer window with the exported file selected.
-                                Process.Start("explorer.exe", "/n, /select, \"" + file_name + "\"");
+                                // Opens a new Explorer window with the exported file selected (Windows only).
+                                if (Environment.OSVersion.Platform == PlatformID.Win32NT) Process.Start("explorer.exe", "/n, /select, \"" + file_name + "\"");
                                 
 
 

@@ -248,17 +248,143 @@ namespace Dashboard_Professional
 
         private void buttonPlotReport_Click(object sender, System.EventArgs e)
         {
-            throw new System.NotImplementedException("Reports panel and report chart jobs: well/test/perforation data, events, gradient analysis, PAS export, final report PDF");
+            try
+            {
+                if (this.dataGridViewReport.SelectedRows.Count == 0) System.Windows.Forms.MessageBox.Show("Please select a report first!", "Warning!");
+                // "Plot" while browsing opens the report layout with the report's jobs and events;
+                // "Events" while editing opens the events dialog on the selected job of the report.
+                else if (this.labelPlotReport.Text == "Plot")
+                {
+                    string id = this.dataGridViewReport.SelectedRows[0].Cells["ID"].Value.ToString();
+                    System.Data.DataTable jobs = new System.Data.DataTable();
+                    using (System.Data.SQLite.SQLiteConnection con = new System.Data.SQLite.SQLiteConnection("Data Source=" + cur_dir + "database.db"))
+                    {
+                        con.Open();
+                        System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select count(*) from sqlite_master where type='table' and name='repjobtable'", con);
+                        if (System.Convert.ToInt32(cmd.ExecuteScalar()) != 0)
+                        {
+                            cmd.CommandText = "select jobuid from repjobtable where repuid = @repuid order by repjobuid";
+                            cmd.Parameters.AddWithValue("@repuid", id);
+                            jobs.Load(cmd.ExecuteReader());
+                        }
+                    }
+                    if (jobs.Rows.Count == 0) System.Windows.Forms.MessageBox.Show("Please add data to the report first!", "Warning!");
+                    else
+                    {
+                        saveSettings();
+                        PlotForm plt_form = new PlotForm();
+                        plt_form.repuid = id;
+                        foreach (System.Data.DataRow job in jobs.Rows) plt_form.addtoplot(job[0].ToString());
+                        plt_form.populate_events();
+                        plt_form.ShowDialog();
+                        plt_form.Dispose();
+                    }
+                }
+                else if (job_array.Count == 0) System.Windows.Forms.MessageBox.Show("Please add data to the report first!", "Warning!");
+                else
+                {
+                    int index = this.treeViewJobDB.SelectedNode == null ? 0 : this.treeViewJobDB.SelectedNode.Index;
+                    PlotDialog.juid = job_array[index];
+                    PlotDialog.search_str = "";
+                    PlotDialog.depthuid = "";
+                    PlotDialog.repuid = this.dataGridViewReport.SelectedRows[0].Cells["ID"].Value.ToString();
+                    using (System.Data.SQLite.SQLiteConnection con = new System.Data.SQLite.SQLiteConnection("Data Source=" + cur_dir + "database.db"))
+                    {
+                        con.Open();
+                        System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand("select caltable.minpress from jobtable, caltable where jobtable.jobuid = @jobuid and jobtable.calibuid = caltable.calibuid", con);
+                        cmd.Parameters.AddWithValue("@jobuid", PlotDialog.juid);
+                        PlotDialog.min_press = System.Convert.ToDouble(cmd.ExecuteScalar());
+                    }
+                    PlotDialog event_form = new PlotDialog(3);
+                    PlotDialog.editEUID = null;
+                    event_form.ShowDialog();
+                    event_form.Dispose();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Error :(");
+            }
         }
 
         private void buttonDeleteCancelReport_Click(object sender, System.EventArgs e)
         {
-            throw new System.NotImplementedException("Reports panel and report chart jobs: well/test/perforation data, events, gradient analysis, PAS export, final report PDF");
+            try
+            {
+                if (this.labelDeleteCancelReport.Text == "Delete")
+                {
+                    if (this.dataGridViewReport.SelectedRows.Count == 0) System.Windows.Forms.MessageBox.Show("Please select a report first!", "Warning!");
+                    else if (System.Windows.Forms.MessageBox.Show("Are you sure you want to delete report?", this.dataGridViewReport.SelectedRows[0].Cells["Name"].Value.ToString(), System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+                    {
+                        // The report's rows go from every report table that exists.
+                        using (System.Data.SQLite.SQLiteConnection con = new System.Data.SQLite.SQLiteConnection("Data Source=" + cur_dir + "database.db"))
+                        {
+                            con.Open();
+                            System.Data.SQLite.SQLiteCommand cmd = new System.Data.SQLite.SQLiteCommand(con);
+                            cmd.Parameters.AddWithValue("@repuid", this.dataGridViewReport.SelectedRows[0].Cells["ID"].Value);
+                            foreach (string table in new string[] { "reptable", "repjobtable", "prodtable", "eventstable" })
+                            {
+                                cmd.CommandText = "select count(*) from sqlite_master where type='table' and name='" + table + "'";
+                                if (System.Convert.ToInt32(cmd.ExecuteScalar()) == 0) continue;
+                                cmd.CommandText = "delete from " + table + " where repuid = @repuid";
+                                cmd.ExecuteNonQuery();
+                            }
+                        }
+                        this.update_reportgrid();
+                    }
+                }
+                else
+                {
+                    // Cancel ends the edit without saving, as Save does once it has written.
+                    this.dataGridViewReport.Enabled = true;
+                    this.dataGridViewReport.Visible = true;
+                    this.treeViewJobDB.Visible = false;
+                    this.labelReports.Text = "Report(s) in Database";
+                    this.enableWellInfo(false);
+                    this.enableTestInfo(false);
+                    this.enableProdInfo(false);
+                    this.enableGaugeInfo(false);
+                    this.buttonNewAddReport.BackgroundImage = Dashboard_Professional.Properties.Resources.NewReport_Red_512x512;
+                    this.labelNewAddReport.Text = "New";
+                    this.buttonCopyRemoveReport.BackgroundImage = Dashboard_Professional.Properties.Resources.CopyReport_Red_512x512;
+                    this.labelCopyRemoveReport.Text = "Copy";
+                    this.buttonEditSaveReport.BackgroundImage = Dashboard_Professional.Properties.Resources.Edit_RedOnWhite_512x512;
+                    this.labelEditSaveReport.Text = "Edit";
+                    this.buttonDeleteCancelReport.BackgroundImage = Dashboard_Professional.Properties.Resources.Delete_RedOnWhite_512x512;
+                    this.labelDeleteCancelReport.Text = "Delete";
+                    this.buttonPlotReport.BackgroundImage = Dashboard_Professional.Properties.Resources.Plot_RedOnWhite_512x512;
+                    this.labelPlotReport.Text = "Plot";
+                    this.buttonFinalReport.Enabled = true;
+                    this.update_reportgrid();
+                    this.splitMenu.Panel1.Enabled = true;
+                    this.comboFinalDepthUnit.Enabled = true;
+                    this.buttonPlotReport.Enabled = true;
+                }
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Error :(");
+            }
         }
 
         private void buttonFinalReport_Click(object sender, System.EventArgs e)
         {
-            throw new System.NotImplementedException("Reports panel and report chart jobs: well/test/perforation data, events, gradient analysis, PAS export, final report PDF");
+            try
+            {
+                if (this.dataGridViewReport.SelectedRows.Count == 0) System.Windows.Forms.MessageBox.Show("Please select a report first!", "Warning!");
+                else
+                {
+                    // The header pages are built from the report's rows, so repuid is set first.
+                    PlotDialog.repuid = this.dataGridViewReport.SelectedRows[0].Cells["ID"].Value.ToString();
+                    PlotDialog final_form = new PlotDialog(5);
+                    final_form.ShowDialog();
+                    final_form.Dispose();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Error :(");
+            }
         }
 
         /// <summary>

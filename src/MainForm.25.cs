@@ -290,11 +290,12 @@ namespace Dashboard_Professional
                                         pairedAddresses = Microsoft.VisualBasic.Strings.Left(pairedAddresses, pairedAddresses.IndexOf("OK\r\n>") - 2);
                                     }
                                 }
+                                BTThreadIO.closeWait(wait);
                             })) { CurrentCulture = enCI, CurrentUICulture = enCI, IsBackground = true };
                             connectingBTClassicThread.Start();
-                            // ShowDialog blocks the UI thread until the wait form closes. The
-                            // worker writes reply and pairedAddresses, and this thread reads them
-                            // only after that.
+                            // ShowDialog blocks the UI thread until the worker closes the wait
+                            // form. The worker writes reply and pairedAddresses, and this thread
+                            // reads them only after that.
                             wait.ShowDialog();
                             // A worker still running when the form closes is aborted, and reply
                             // may then still be null.

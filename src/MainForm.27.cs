@@ -632,9 +632,10 @@ namespace Dashboard_Professional
 			{
 				if (dgvBTDevices.SelectedRows.Count == 1)
 				{
-					// Toggles the check box in column 0 of the single selected row. A null cell
-					// value makes the cast throw, and the catch leaves the row unchanged.
-					dgvBTDevices.SelectedRows[0].Cells[0].Value = !(bool)dgvBTDevices.SelectedRows[0].Cells[0].Value;
+					// Toggles the check box in column 0 of the clicked row (Mono raises CellClick
+					// before the click selects it). A null cell value makes the cast throw, and the
+					// catch leaves the row unchanged.
+					dgvBTDevices.Rows[e.RowIndex].Cells[0].Value = !(bool)dgvBTDevices.Rows[e.RowIndex].Cells[0].Value;
 				}
 			}
 			catch

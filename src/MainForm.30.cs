@@ -510,10 +510,11 @@ namespace Dashboard_Professional
             }
             catch (Exception ex)
             {
-                // The message box is posted to the UI thread, and the cleanup below still runs
+                // The message box is shown on the UI thread (Invoke waits for it: on Mono a box still
+                // open when the wait form closes leaves its ShowDialog hanging); the cleanup below runs
                 // afterwards.
                 if (this.InvokeRequired)
-                    this.BeginInvoke(new Action(() => MessageBox.Show(ex.Message, "Error - sendReport :(")));
+                    this.Invoke(new Action(() => MessageBox.Show(ex.Message, "Error - sendReport :(")));
             }
             // Reached after success and after a caught exception alike.
             gauge_test = false;

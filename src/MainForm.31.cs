@@ -20,8 +20,9 @@ namespace Dashboard_Professional
 {
     public partial class MainForm : Form
     {
-        // Open files of a firmware upload, read by the upload_hex* workers below.
-        private BinaryReader hexinput, configinput, setupinput, psgexeinput, t2gexeinput, kosexeinput;
+        // Open files of a firmware upload, set by App_Lang/T2G_Lang.drawload for upload_hex and
+        // upload_hex_t2g below.
+        private BinaryReader hexinput, configinput, setupinput, psgexeinput, t2gexeinput;
 
         private void sync_data(string juid_s, string juid_m)
         {
@@ -339,20 +340,18 @@ namespace Dashboard_Professional
         /// <summary>
         /// Copies BOOT.HEX, CONFIG.DAT, SETUP.DAT and PSG.EXE from the hexinput, configinput,
         /// setupinput and psgexeinput readers to the gauge, then mails a summary. psg_gauge is used
-        /// as a bare path prefix, so it must end with a separator.
+        /// as a bare path prefix, so it must end with a separator. App_Lang.drawload runs it on its
+        /// worker thread and wt is its wait form; returns whether all went through.
         /// </summary>
-        private void upload_hex(string psgexe_file, string hex_file, bool opt = false)
+        private bool upload_hex(WaitForm wt)
         {
             bool success = false;
-            // Characters 16-18 of dat_config[1] identify the sender, so that line needs at least
-            // 19 characters. This runs on the calling thread before the wait form appears, so a
-            // shorter line throws to the caller.
-            string body = "From: " + dat_config[1].Substring(16, 3) + " - " + psg_setup[1][2] + " - " + psg_setup[2][2] + "\n";
-            WaitForm wt = new WaitForm();
-            new Thread(delegate ()
             {
                 try
                 {
+                    // Characters 16-18 of dat_config[1] identify the sender, so that line needs at
+                    // least 19 characters.
+                    string body = "From: " + dat_config[1].Substring(16, 3) + " - " + psg_setup[1][2] + " - " + psg_setup[2][2] + "\n";
                     // ReadBytes takes an int count, so each file must fit in an int-sized length.
                     byte[] array = new byte[hexinput.BaseStream.Length];
                     array = hexinput.ReadBytes((int)hexinput.BaseStream.Length);
@@ -519,7 +518,7 @@ namespace Dashboard_Professional
                 {
                     if (InvokeRequired)
                     {
-                        BeginInvoke(new Action(() => MessageBox.Show(ex.Message, "Error - upload_hex :(")));
+                        Invoke(new Action(() => MessageBox.Show(ex.Message, "Error - upload_hex :(")));
                     }
                 }
                 // The status label is cleared whether or not the upload succeeded.
@@ -532,24 +531,22 @@ namespace Dashboard_Professional
                     wt.BeginInvoke(new Action(() => wt.Close()));
                     wt.BeginInvoke(new Action(() => wt.Dispose()));
                 }
-            }).Start();
-            // ShowDialog blocks this method until the worker closes the wait form.
-            wt.ShowDialog();
+            }
+            return success;
         }
 
         /// <summary>
-        /// Same sequence as upload_hex, for the gauge at t2g_gauge and ending with TORTUGO.EXE.
-        /// SETUP.DAT is always copied as read from setupinput, with no settings carried over.
+        /// Same sequence as upload_hex, for the gauge at t2g_gauge and ending with TORTUGO.EXE, run
+        /// by T2G_Lang.drawload. SETUP.DAT is always copied as read from setupinput, with no
+        /// settings carried over.
         /// </summary>
-        private void upload_hex_t2g(string t2gexe_file, string hex_file)
+        private bool upload_hex_t2g(WaitForm wt)
         {
             bool success = false;
-            string body = "From: " + dat_config[1].Substring(16, 3) + " - " + t2g_setup[1][2] + " - " + t2g_setup[2][2] + "\n";
-            WaitForm wt = new WaitForm();
-            new Thread(delegate ()
             {
                 try
                 {
+                    string body = "From: " + dat_config[1].Substring(16, 3) + " - " + t2g_setup[1][2] + " - " + t2g_setup[2][2] + "\n";
                     byte[] array = new byte[hexinput.BaseStream.Length];
                     array = hexinput.ReadBytes((int)hexinput.BaseStream.Length);
                     byte[] array2 = new byte[configinput.BaseStream.Length];
@@ -594,7 +591,7 @@ namespace Dashboard_Professional
                 {
                     if (InvokeRequired)
                     {
-                        BeginInvoke(new Action(() => MessageBox.Show(ex.Message, "Error - upload_hex :(")));
+                        Invoke(new Action(() => MessageBox.Show(ex.Message, "Error - upload_hex :(")));
                     }
                 }
                 if (InvokeRequired)
@@ -606,77 +603,8 @@ namespace Dashboard_Professional
                     wt.BeginInvoke(new Action(() => wt.Close()));
                     wt.BeginInvoke(new Action(() => wt.Dispose()));
                 }
-            }).Start();
-            wt.ShowDialog();
-        }
-
-        /// <summary>
-        /// Same sequence for kos_gauge without a SETUP.DAT: BOOT.HEX, then CONFIG.DAT, then
-        /// KOSWIN.EXE.
-        /// </summary>
-        private void upload_hex_kos(string kosexe_file, string hex_file)
-        {
-            bool success = false;
-            string body = "Upload from " + dat_config[1].ToString().Substring(16, 3) + " to ";
-            WaitForm wt = new WaitForm();
-            new Thread(delegate ()
-            {
-                try
-                {
-                    byte[] array = new byte[hexinput.BaseStream.Length];
-                    array = hexinput.ReadBytes((int)hexinput.BaseStream.Length);
-                    byte[] array2 = new byte[configinput.BaseStream.Length];
-                    array2 = configinput.ReadBytes((int)configinput.BaseStream.Length);
-                    byte[] array3 = new byte[kosexeinput.BaseStream.Length];
-                    array3 = kosexeinput.ReadBytes((int)kosexeinput.BaseStream.Length);
-                    body = body + new DriveInfo(kos_gauge).VolumeLabel + " to ";
-                    BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(kos_gauge + "BOOT.HEX"));
-                    try
-                    {
-                        gauge_test = true;
-                        binaryWriter.Write(array);
-                        binaryWriter.Close();
-                    }
-                    catch
-                    {
-                    }
-                    Thread.Sleep(1000);
-                    while (!Directory.Exists(kos_gauge))
-                    {
-                    }
-                    BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(kos_gauge + "CONFIG.DAT"));
-                    binaryWriter2.Write(array2);
-                    binaryWriter2.Close();
-                    BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(kos_gauge + "KOSWIN.EXE"));
-                    binaryWriter3.Write(array3);
-                    binaryWriter3.Close();
-                    gauge_test = false;
-                    body += new DriveInfo(kos_gauge).VolumeLabel;
-                    string title = "Upload Complete";
-                    send_mail(title, body);
-                    success = true;
-                }
-                catch (Exception ex)
-                {
-                    // The full exception text goes to LogError before the message is shown.
-                    LogError(ex.ToString(), "upload_hex_kos");
-                    BeginInvoke(new Action(() => MessageBox.Show(ex.Message, "Error - upload_hex_kos :(", MessageBoxButtons.OK, MessageBoxIcon.Hand)));
-                }
-                if (wt.InvokeRequired)
-                {
-                    wt.BeginInvoke(new Action(() => wt.Close()));
-                    wt.BeginInvoke(new Action(() => wt.Dispose()));
-                }
-            }).Start();
-            wt.ShowDialog();
-        }
-
-        /// <summary>
-        /// Appends the error with its source and time to error.log in the data folder.
-        /// </summary>
-        private void LogError(string error, string source)
-        {
-            File.AppendAllText(cur_dir + "error.log", DateTime.Now.ToString() + " " + source + ": " + error + "\r\n");
+            }
+            return success;
         }
     }
 }

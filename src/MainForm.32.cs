@@ -105,7 +105,9 @@ namespace Dashboard_Professional
 				{
 					Action value = null;
 					// The error box is only shown when this runs off the form's thread. When it
-					// runs on the UI thread, the exception is dropped without a message.
+					// runs on the UI thread, the exception is dropped without a message. Invoke
+					// waits for it: on Mono a box still open when the wait form closes leaves the
+					// wait form's ShowDialog hanging (here and in the classes below).
 					if (this.mp.InvokeRequired)
 					{
 						MainForm form = this.mp;
@@ -116,7 +118,7 @@ namespace Dashboard_Professional
 								MessageBox.Show(ex.Message, "Error - upload_hex :(");
 							};
 						}
-						form.BeginInvoke(value);
+						form.Invoke(value);
 					}
 				}
 				// This runs after both success and failure. ClearStatus touches a control, so it
@@ -236,7 +238,7 @@ namespace Dashboard_Professional
 								MessageBox.Show(ex.Message, "Error - upload_hex :(");
 							};
 						}
-						form.BeginInvoke(value);
+						form.Invoke(value);
 					}
 				}
 				if (this.owner.InvokeRequired)
@@ -351,7 +353,7 @@ namespace Dashboard_Professional
 								MessageBox.Show(ex.Message, "Error - upload_hex :(");
 							};
 						}
-						form.BeginInvoke(value);
+						form.Invoke(value);
 					}
 				}
 				if (this.owner.InvokeRequired)
@@ -466,7 +468,7 @@ namespace Dashboard_Professional
 								MessageBox.Show(ex.Message, "Error - upload_hex :(");
 							};
 						}
-						form.BeginInvoke(value);
+						form.Invoke(value);
 					}
 				}
 				if (this.owner.InvokeRequired)
@@ -578,7 +580,7 @@ namespace Dashboard_Professional
 								MessageBox.Show(ex.Message, "Error - upload_hex :(");
 							};
 						}
-						form.BeginInvoke(value);
+						form.Invoke(value);
 					}
 				}
 				if (this.owner.InvokeRequired)
@@ -688,7 +690,7 @@ namespace Dashboard_Professional
 								MessageBox.Show(ex.Message, "Error - upload_hex :(");
 							};
 						}
-						form.BeginInvoke(value);
+						form.Invoke(value);
 					}
 				}
 				if (this.owner.InvokeRequired)
@@ -780,7 +782,7 @@ namespace Dashboard_Professional
 					// runs on the UI thread.
 					if (!MainForm.autoup && this.target.owner.InvokeRequired)
 					{
-						this.target.owner.BeginInvoke(new Action(delegate
+						this.target.owner.Invoke(new Action(delegate
 						{
 							MessageBox.Show("Dashboard Lite Updated.", "Success :)");
 						}));
@@ -799,7 +801,7 @@ namespace Dashboard_Professional
 								MessageBox.Show(ex.Message, "Error - replace_exe :(");
 							};
 						}
-						form.BeginInvoke(value);
+						form.Invoke(value);
 					}
 				}
 				if (this.target.owner.InvokeRequired)
@@ -871,7 +873,7 @@ namespace Dashboard_Professional
 					this.target.owner.send_mail(subject, body);
 					if (!MainForm.autoup && this.target.owner.InvokeRequired)
 					{
-						this.target.owner.BeginInvoke(new Action(delegate
+						this.target.owner.Invoke(new Action(delegate
 						{
 							MessageBox.Show("Dashboard Lite Updated.", "Success :)");
 						}));
@@ -890,7 +892,7 @@ namespace Dashboard_Professional
 								MessageBox.Show(ex.Message, "Error - replace_exe :(");
 							};
 						}
-						form.BeginInvoke(value);
+						form.Invoke(value);
 					}
 				}
 				if (this.target.owner.InvokeRequired)

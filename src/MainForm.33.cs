@@ -91,14 +91,15 @@ namespace Dashboard_Professional
                 send_mail(subject, body);
 
                 // The success box appears only outside automatic updates and only when this runs
-                // off the UI thread.
+                // off the UI thread. Invoke waits for it: on Mono a box still open when the wait form
+                // closes leaves the wait form's ShowDialog hanging.
                 if (!autoup && InvokeRequired)
-                    BeginInvoke(new Action(() => MessageBox.Show(success_msg, "Success :)")));
+                    Invoke(new Action(() => MessageBox.Show(success_msg, "Success :)")));
             }
             catch (Exception ex)
             {
                 if (InvokeRequired)
-                    BeginInvoke(new Action(() => MessageBox.Show(ex.Message, "Error - replace_exe :(")));
+                    Invoke(new Action(() => MessageBox.Show(ex.Message, "Error - replace_exe :(")));
             }
 
             // This runs after success or failure, so the status is always cleared.

@@ -646,11 +646,11 @@ namespace Dashboard_Professional
                             // Runs on the background task, before the display is refreshed.
                             calculate_values(caliblist.CalibUID, Convert.ToString(rawjobnum), Convert.ToString(calcjobnum), gaugeconfig.SelectedHW);
 
-                            // Inside the task this is normally true. The job list is refreshed
-                            // on the UI thread with the new job selected.
+                            // Inside the task this is normally true. The Database panel comes
+                            // back on the UI thread with the new job selected.
                             if (this.InvokeRequired)
                             {
-                                this.BeginInvoke((Action)delegate() { update_maingrid(JobID); });
+                                this.BeginInvoke((Action)delegate() { buttonASCIICancel_Click(sender, e); update_maingrid(JobID); });
                             }
                         }
                         else
@@ -1016,7 +1016,7 @@ namespace Dashboard_Professional
                                 configsqlcmd.ExecuteNonQuery();
 
 
-                                // Refreshes the depth list on the UI thread.
+                                // Returns to the Database panel on the UI thread.
                                 this.BeginInvoke((Action)delegate() { view_depth(); });
 
                             }
@@ -1078,11 +1078,12 @@ namespace Dashboard_Professional
         }
 
         /// <summary>
-        /// Shows the depth set just imported.
+        /// Returns to the Database panel once a depth set is stored. Depth sets are listed where a
+        /// plot adds a depth log (PlotDialog), not in the job tree.
         /// </summary>
         private void view_depth()
         {
-            throw new NotImplementedException("Database, import, export, calibration and Settings panel jobs");
+            buttonASCIICancel_Click(this, EventArgs.Empty);
         }
     }
 }

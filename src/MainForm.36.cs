@@ -634,9 +634,9 @@ namespace Dashboard_Professional
                         caldt.Dispose();
                     }
                     maindt.Dispose();
-                    // Opens Explorer with the exported file selected. Shell returns without
-                    // waiting.
-                    Interaction.Shell("explorer.exe /n, /select, \"" + saveExportFile.FileName + "\"", AppWinStyle.NormalFocus, false, -1);
+                    // Opens Explorer with the exported file selected (Windows only). Shell returns
+                    // without waiting.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT) Interaction.Shell("explorer.exe /n, /select, \"" + saveExportFile.FileName + "\"", AppWinStyle.NormalFocus, false, -1);
                 }
                 catch (Exception ex)
                 {

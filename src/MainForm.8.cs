@@ -1117,9 +1117,9 @@ namespace Dashboard_Professional
                                 BluetoothService.btDevices[btPausedHandle].service.pendingAction = (int)BTAction.quickDeviceInit;
                         }
 
-                        // The close call is marshalled to the dialog's thread through Invoke. When
-                        // it runs, ShowDialog below returns.
-                        wait.Invoke(wait.closeDelegate); //close dialog - button program
+                        // The close call is marshalled to the dialog's thread once ShowDialog has
+                        // made its window. When it runs, ShowDialog below returns.
+                        BTThreadIO.closeWait(wait); //close dialog - button program
                     });
                     // Both cultures are set to enCI so any formatting done in the worker does not
                     // follow the machine's culture.

@@ -785,7 +785,7 @@ namespace Dashboard_Professional
 			this.buttonTestLive.TabIndex = 81;
 			this.buttonTestLive.Text = "Simulate Live";
 			this.buttonTestLive.UseVisualStyleBackColor = true;
-			this.buttonTestLive.Visible = false;
+			this.buttonTestLive.Visible = true;
 			this.buttonTestLive.Click += new System.EventHandler(this.buttonTestLive_Click);
 			// 
 			// dgvBTDevices

@@ -658,14 +658,55 @@ namespace Dashboard_Professional {
                     }
 
                     WaitForm wt = new WaitForm("Saving Setup...", 0);
-                    // The worker sets and clears busy_bluetooth_gauge at once, then closes the
-                    // wait form through Invoke because the form belongs to the UI thread.
+                    // The worker hands psg_setup to the gauge while busy_bluetooth_gauge is set,
+                    // then closes the wait form through Invoke because the form belongs to the UI
+                    // thread.
                     Thread thr = new Thread(() => {
                         MainForm.busy_bluetooth_gauge = true;
+                        String statusString;
+                        try
+                        {
+                            if (MainForm.btDongleState == 2)
+                            {
+                                statusString = BluetoothClassic.btStatusString;
+                                // Busy is set before the save starts so the wait loop cannot see a
+                                // stale false and end at once.
+                                BluetoothClassic.btDevices[MainForm.btPausedHandle].busy = true;
+                                BluetoothClassic.btStackSaveSetup(MainForm.btPausedHandle + 1);
+                                while (BluetoothClassic.btDevices[MainForm.btPausedHandle].busy)
+                                {
+                                    // Status is forwarded only when it changes, so the wait form is
+                                    // not sent an update every 5 ms.
+                                    if (statusString != BluetoothClassic.btStatusString)
+                                    {
+                                        statusString = BluetoothClassic.btStatusString;
+                                        if (wt.InvokeRequired) wt.BeginInvoke((Action)(()=> wt.update_text(BluetoothClassic.btStatusString)));
+                                    }
+                                    Thread.Sleep(5);
+                                }
+                            }
+                            else
+                            {
+                                statusString = BluetoothService.btStatusString;
+                                BluetoothService.btDevices[MainForm.btPausedHandle].service.busy = true;
+                                BluetoothService.btDevices[MainForm.btPausedHandle].service.btStackSaveSetup();
+                                while (BluetoothService.btDevices[MainForm.btPausedHandle].service.busy)
+                                {
+                                    if (statusString != BluetoothService.btStatusString)
+                                    {
+                                        statusString = BluetoothService.btStatusString;
+                                        if (wt.InvokeRequired) wt.BeginInvoke((Action)(() => wt.update_text(BluetoothService.btStatusString)));
+                                    }
+                                    Thread.Sleep(5);
+                                }
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            if (InvokeRequired) BeginInvoke((Action)(() => MessageBox.Show(ex.Message, "Error - buttonSetupSave_Click :(")));
+                        }
                         MainForm.busy_bluetooth_gauge = false;
-                        wt.Invoke(new Action(() => {
-                            wt.Close();
-                        }));
+                        BTThreadIO.closeWait(wt);
                     });
                     // The worker runs with the enCI culture and as a background thread, so it
                     // cannot keep the process alive.

@@ -68,11 +68,23 @@ namespace Dashboard_Professional
         }
 
         /// <summary>
-        /// Called off the UI thread by the Simulate Live feeder with the rows pushed so far.
+        /// Called off the UI thread by the Simulate Live feeder with the rows pushed so far. The newest
+        /// row (pressure x 1000, temperature x 10, -, battery %, memory %) becomes the live sample of
+        /// every connected device, timed now; btLiveTimer_Tick shows and plots it as a gauge's sample.
         /// </summary>
         public void UpdatePlot(PressData data)
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            int[] row = data.array[data.array.Count - 1];
+            foreach (BluetoothService.BtDevice device in BluetoothService.btDevices)
+                if (device.available)
+                {
+                    device.service.liveData.dateTime = DateTime.Now;
+                    device.service.liveData.pressure = row[0] / 1000.0;
+                    device.service.liveData.temperature = row[1] / 10.0;
+                    device.service.liveData.battLevel = row[3] / 100.0;
+                    device.service.liveData.memLevel = row[4] / 100.0;
+                    device.service.liveData.available = true;
+                }
         }
 
         /// <summary>

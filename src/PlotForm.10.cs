@@ -153,52 +153,10 @@ namespace Dashboard_Professional
                         {
                             //start long job
                             WaitForm wf = new WaitForm("Pruning interval...", 0);
-                            Thread tt = new Thread(delegate()
-                            {
-
-                                DataTable dt_s;
-                                SQLiteConnection cnn1 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + dt.Rows[0].ItemArray[4].ToString());
-                                cnn1.Open();
-                                SQLiteCommand mycommand1 = new SQLiteCommand(cnn1);
-
-                                // Both interval ends are inclusive.
-                                mycommand1.CommandText = "select filetime, pressure, temperature from calctable where filetime >= " + intStart + " and filetime <= " + intEnd;
-                                SQLiteDataReader mydr_1 = mycommand1.ExecuteReader();
-                                dt_s = new DataTable();
-                                dt_s.Load(mydr_1);
-                                mydr_1.Close();
-                                mydr_1.Dispose();
-                                double dblStartPress = 0;
-                                double dblPressDiff = 0;
-                                //take first pressure in interval as base value to compare to until pressDiff found
-                                dblStartPress = Convert.ToDouble(dt_s.Rows[0].ItemArray[1]);
-                                dblPressDiff = dblStartPress;
-                                int rowIndex = skipSamples;
-                                // Only every skipSamples-th row is tested. The rows in between and
-                                // the last row of the interval are always kept. Example:
-                                // skipSamples 2 over rows 0 to 6 tests rows 2 and 4 only.
-                                while (rowIndex < dt_s.Rows.Count - 1)
-                                {
-                                    //find pressure that differs by more than pressDiff from initial pressure
-                                    //save skipSample number of intervals all other values back to db
-                                    //only save interval start and end values and values that differ by pressDiff
-                                    //all values that fall in pressDiff range will be deleted from db
-                                    if (Math.Abs(Convert.ToDouble(dt_s.Rows[rowIndex].ItemArray[1]) - dblStartPress) <= pressDiff)
-                                    {
-                                        // Rows are deleted by filetime, so every row sharing that
-                                        // filetime is removed.
-                                        mycommand1.CommandText = "delete from calctable where filetime=" + dt_s.Rows[rowIndex].ItemArray[0];
-                                        mycommand1.ExecuteNonQuery();
-                                        rowIndex = rowIndex + skipSamples;
-                                    }
-                                    else
-                                    {
-                                        rowIndex = rowIndex + skipSamples;
-                                        dblStartPress = Convert.ToDouble(dt_s.Rows[rowIndex].ItemArray[1]);
-                                    }
-                                }
-                                cnn1.Close();
-                            });
+                            // ei.aaq thins the readings in place or, with a new name, into a new
+                            // job; it leaves doAction false on failure and closes the wait form.
+                            eg settings = new eg { skipSamples = skipSamples, pressDiff = pressDiff, doAction = doAction, newName = newName };
+                            Thread tt = new Thread(new ei { aam = new eh { mycommand = mycommand, dt = dt }, aan = settings, aao = new ef { intStart = intStart, intEnd = intEnd }, wt = wf, aap = this }.aaq);
                             // Conversions inside the worker use MainForm.enCI rather than the
                             // user's culture.
                             tt.CurrentCulture = MainForm.enCI;
@@ -211,6 +169,7 @@ namespace Dashboard_Professional
                             wf.ShowDialog();
                             if (tt.IsAlive)
                                 tt.Abort();
+                            doAction = settings.doAction;
                         }
                         string newUID = "";
                         // The new copy's UID is taken as the largest jobuid. Any failure is
@@ -359,6 +318,8 @@ namespace Dashboard_Professional
                             // doAction is captured and passed by ref, so whatever cropdata leaves
                             // in it decides the save-as lookup and the refresh below.
                             MainFormActions.cropdata(intStart, intEnd, orgJobUID, dt, newName, ref doAction);
+                            while (!wf.IsHandleCreated) Thread.Sleep(10);
+                            wf.BeginInvoke(new Action(() => wf.Close()));
                         });
                         tt.CurrentCulture = MainForm.enCI;
                         tt.CurrentUICulture = MainForm.enCI;
@@ -739,7 +700,9 @@ namespace Dashboard_Professional
                             {
                                 // doAction is captured and passed by ref, so whatever offset_data
                                 // leaves in it decides the save-as lookup and the refresh below.
-                                MainFormActions.offset_data(intStart, intEnd, orgJobUIDTarget, dt_target, newName, ref doAction);                          
+                                MainFormActions.offset_data(intStart, intEnd, orgJobUIDTarget, dt_target, newName, manScale, avgPress, ref doAction);
+                                while (!wf.IsHandleCreated) Thread.Sleep(10);
+                                wf.BeginInvoke(new Action(() => wf.Close()));
                             });
                             tt.CurrentCulture = MainForm.enCI;
                             tt.CurrentUICulture = MainForm.enCI;

@@ -365,7 +365,7 @@ namespace Dashboard_Professional {
                             d1 = Double.Parse(d);
                             if (d1 >= 0) {
                                 m_dbCommand.CommandText = "update eventstable set depth_tvd = @depth_tvd where eventsuid = @eventsuid";
-                                m_dbCommand.Parameters.AddWithValue("@depth_tvd", d1.ToString());
+                                m_dbCommand.Parameters.AddWithValue("@depth_tvd", MainForm.convert_m(d1, MainForm.d_unit).ToString());
                                 m_dbCommand.Parameters.AddWithValue("@eventsuid", Convert.ToInt64(dataGridEvents[0, dataGridEvents.SelectedRows[0].Index].Value));
                                 m_dbCommand.ExecuteNonQuery();
                                 pass = true;

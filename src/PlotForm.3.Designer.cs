@@ -55,7 +55,6 @@ namespace Dashboard_Professional
         string plind = "", slind = "";  // primary/secondary liquid type, "" = none
         double grGas, grLiq, plgr, slgr, llvt; // gradients and liquid level (TVD)
         double grad_min_press;        // min. pressure of the gradient events
-        long primeStartTime;          // earliest sample time of all gauges
         WaitForm wt;                  // wait form closed by the plot/pdf workers
         System.Data.SQLite.SQLiteConnection m_dbConnection;
         System.Data.SQLite.SQLiteCommand mycommand;

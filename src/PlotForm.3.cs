@@ -452,7 +452,7 @@ namespace Dashboard_Professional
                 
                 dgv[i].AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                 dgv[i].ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-                DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+                DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle(dgv[i].DefaultCellStyle);
                 dataGridViewCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
                 dataGridViewCellStyle.Font = new Font("Tahoma", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
                 dataGridViewCellStyle.WrapMode = DataGridViewTriState.False;

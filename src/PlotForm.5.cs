@@ -54,11 +54,12 @@ namespace Dashboard_Professional
                     int cur_index = 0;
                     int j;
                     int i = tabControlDGV.SelectedIndex;
-                    // Only the series named like the third column of the active grid is used. A
-                    // null FirstDisplayedCell skips grids that show no cells.
+                    // Only the series named like the third column of the active grid is used.
+                    // Grids that show no rows are skipped (Mono keeps FirstDisplayedCell null
+                    // until it is set, so the displayed rows are counted).
                     for (j = 0; j < chartLinear.Series.Count; j++)
                         if (chartLinear.Series[j].Name == dgv[tabControlDGV.SelectedIndex].Columns[2].Name &&
-                            dgv[tabControlDGV.SelectedIndex].FirstDisplayedCell != null)
+                            dgv[tabControlDGV.SelectedIndex].DisplayedRowCount(true) > 0)
                         {
                             try
                             {
@@ -222,7 +223,11 @@ namespace Dashboard_Professional
                                 cmd2.Dispose();
                                 con2.Dispose();
 
+                                // Mono selects row 0 and raises SelectionChanged while it binds, which would
+                                // re-enter this method through dgv_SelectionChanged and leave the grid empty.
+                                dgv[i].SelectionChanged -= dgv_SelectionChanged;
                                 dgv[i].DataSource = caltbl_new;
+                                dgv[i].SelectionChanged += dgv_SelectionChanged;
                                 dgv[i].Columns["filetime"].Visible = false;
                                 dgv[i].Columns["Date_Time"].SortMode = DataGridViewColumnSortMode.NotSortable;
                                 foreach (DataGridViewRow row in dgv[i].Rows)

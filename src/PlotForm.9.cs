@@ -338,227 +338,11 @@ namespace Dashboard_Professional {
                             // shown modally. The thread closes the form when it ends, whether it
                             // succeeds or fails.
                             WaitForm renew = new WaitForm("Resampling interval...", 0);
-                            Thread th = new Thread(delegate() {
-                                try {
-                                    bool fileIntegrity = false;
-                                    // preint is the new rate in seconds, parsed as "h:m:s" with
-                                    // exactly three ':' parts. Example: "0:1:30" gives 90.
-                                    int resample_counter = 0, gap = 0, sample = 0, preint = (Convert.ToInt32(reSample.Split(':')[0]) * 3600) + (Convert.ToInt32(reSample.Split(':')[1]) * 60) + Convert.ToInt32(reSample.Split(':')[2]);
-                                    long f11 = Convert.ToInt64(dt1.Rows[0].ItemArray[0]), f12 = Convert.ToInt64(dt1.Rows[0].ItemArray[0]) + Convert.ToInt64(reSample.Split('.')[0]), k = 0;
-                                    object fileActual = 0, fileR11 = 0, fileR12 = 0, ft = 0;
-                                    Stopwatch sw = new Stopwatch(); sw.Reset(); sw.Start();
-                                    DataTable dt2;
-                                    SQLiteConnection cnn2, cnn3;
-                                    SQLiteDataReader sql_rd1, sql_rd2;
-                                    SQLiteCommand mycommand2, mycommand3;
-                                    // The output file name is derived from the working folder, the
-                                    // first filetime of the interval and the rate text. '-' is
-                                    // replaced by '_'.
-                                    string currTable = MainForm.Sha256("resample_" + MainForm.cur_dir + dt1.Rows[0].ItemArray[0] + "_" + reSample).Replace('-', '_');
-                                    cnn2 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + dt.Rows[0].ItemArray[4].ToString());
-                                    cnn2.Open();
-                                    mycommand2 = new SQLiteCommand(cnn2);
-                                    mycommand2.CommandText = "SELECT * FROM calctable WHERE filetime >= " + intStart + " and filetime <= " + intEnd;
-                                    sql_rd1 = mycommand2.ExecuteReader();
-                                    dt2 = new DataTable();
-                                    dt2.Load(sql_rd1);
-                                    sql_rd1.Close(); sql_rd1.Dispose();
-                                    cnn3 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + currTable);
-                                    cnn3.Open();
-                                    mycommand3 = new SQLiteCommand(cnn3);
-                                    fileActual = dt2.Rows[resample_counter].ItemArray[0]; fileR11 = dt2.Rows[resample_counter].ItemArray[0]; ft = dt2.Rows[resample_counter].ItemArray[0];
-                                    // filetime is in seconds. Multiplying by 10,000,000 gives
-                                    // DateTime ticks, and a fixed offset is then added.
-                                    long newFile = Convert.ToInt64(dt2.Rows[0].ItemArray[0]) * 10000000 + 621355968100000000;
-                                    DateTime newdtFile = new DateTime(newFile);
-                                    // preint seconds as ticks, e.g. 90 s is 900,000,000 ticks.
-                                    TimeSpan sp = new TimeSpan(preint * 10000000);
-                                    DateTime ndFileTime = newdtFile + sp;
-                                    // The gap between the first two readings is taken as the
-                                    // nominal step for the whole interval. The interval must hold
-                                    // at least two readings, otherwise this throws and the catch
-                                    // below reports it.
-                                    long interval_actual = (Convert.ToInt64(dt2.Rows[1].ItemArray[0]) - Convert.ToInt64(dt2.Rows[0].ItemArray[0]));
-                                    for (int bb = 3; bb <= dt1.Columns.Count - 1; bb++) {
-                                        mycommand1.CommandText = "Create Table IF NOT EXISTS \"main\".\"" + dt1.Columns[bb].ColumnName + "\" (\"filetime\" INTEGER PRIMARY KEY, \"" + dt1.Columns[bb].ColumnName + "\" REAL)";
-                                        mycommand1.ExecuteNonQuery();
-                                    }
-
-                                    // With synchronous off and one transaction, the many inserts
-                                    // are not flushed one by one. They become permanent only at
-                                    // END TRANSACTION.
-                                    mycommand3.CommandText = "PRAGMA synchronous = OFF"; mycommand3.ExecuteNonQuery();
-                                    mycommand3.CommandText = "BEGIN TRANSACTION"; mycommand3.ExecuteNonQuery();
-                                    for (int aa = 2; aa <= dt1.Columns.Count; aa++) {
-                                        k = Convert.ToInt64(dt2.Rows[0].ItemArray[0]);
-                                        while (k <= (Convert.ToInt64(dt2.Rows[dt2.Rows.Count - 1].ItemArray[0]) + interval_actual)) {
-                                            mycommand1.CommandText = "insert into \"" + dt1.Columns[aa].ColumnName + "\" values (" + k + ", null)";
-                                            mycommand1.ExecuteNonQuery();
-                                            k += interval_actual;
-                                        }
-                                    }
-
-                                    mycommand1.CommandText = "BEGIN TRANSACTION"; mycommand1.ExecuteNonQuery();
-                                    // Walks the readings. Where the next reading is more than one
-                                    // nominal step away, the position advances by only one step
-                                    // instead of jumping. Example: readings 100, 110, 150 with
-                                    // step 10 go 100 → 110 → 120.
-                                    while ((Convert.ToInt64(fileActual) <= Convert.ToInt64(dt2.Rows[dt2.Rows.Count - 1].ItemArray[0]))) {
-                                        long savefile = Convert.ToInt64(fileR11), savefileTime = Convert.ToInt64(fileActual);
-                                        
-                                        if (Convert.ToInt64(fileActual) != Convert.ToInt64(dt2.Rows[dt2.Rows.Count - 1].ItemArray[0])) {
-                                            if (Convert.ToInt64(dt2.Rows[resample_counter + 1].ItemArray[0]) - Convert.ToInt64(dt2.Rows[resample_counter].ItemArray[0]) > interval_actual)
-                                                fileActual = Convert.ToInt64(dt2.Rows[resample_counter].ItemArray[0]) + interval_actual;
-                                            else
-                                                fileActual = Convert.ToInt64(dt2.Rows[resample_counter + 1].ItemArray[0]);
-                                            resample_counter++;
-                                            f11 = f12; f12 += Convert.ToInt64(reSample.Split('.')[0]);
-                                        }
-                                        else
-                                            fileActual = Convert.ToInt64(fileIntegrity ? fileActual = dt2.Rows[resample_counter].ItemArray[0] : Convert.ToInt64(dt2.Rows[resample_counter - 1].ItemArray[0]) + interval_actual);
-
-                                        // Distance in seconds just moved. fileIntegrity is true
-                                        // when it was no more than one nominal step.
-                                        gap = Convert.ToInt32(Convert.ToInt64(fileActual) - savefileTime);
-                                        fileIntegrity = (gap <= interval_actual ? true : false);
-                                        sample = Convert.ToInt32(Convert.ToInt64(fileR11) - savefile);
-
-                                        for (int bb = 3; bb <= dt1.Columns.Count; bb++) {
-                                            double dMax = 0; double dMin = 0;
-                                            double dAve = 0;
-                                            bool minmax = false;
-                                            switch (dt1.Rows[preint + 1].ItemArray[bb - 1].ToString()) {//min,max or ave
-                                                case "AV":
-                                                    long firstTime = Convert.ToInt64(savefile), interval = 0, ctr = 0, lastTime = 0;//full sample
-                                                    while (ctr <= Convert.ToInt32(sample)) {
-                                                        mycommand2.CommandText = "select " + dt1.Columns[bb].ColumnName + ", filetime from calctable where filetime = " + firstTime;
-                                                        sql_rd1 = mycommand2.ExecuteReader();
-                                                        DataTable dtActual = new DataTable();
-                                                        dtActual.Load(sql_rd1);
-                                                        sql_rd1.Close(); sql_rd1.Dispose();
-                                                        if (dtActual.Rows.Count > 0) {
-                                                            if (interval != 0)
-                                                                dAve += Convert.ToDouble(dtActual.Rows[0].ItemArray[0]) / (Convert.ToInt64(dtActual.Rows[0].ItemArray[1]) - interval_actual);
-                                                            else
-                                                                dAve = Convert.ToDouble(dtActual.Rows[0].ItemArray[0]) / sample;
-                                                            interval = Convert.ToInt64(dtActual.Rows[0].ItemArray[1]);
-                                                            lastTime = interval;
-                                                        }
-                                                        ctr += interval_actual;
-                                                        firstTime += interval_actual;
-                                                        dtActual.Dispose();
-                                                    }
-                                                    if (ctr != Convert.ToInt32(sample + 1))
-                                                        dAve = (dAve / (ctr / interval_actual)) / interval_actual * sample;
-                                                    else if (lastTime != Convert.ToInt64(fileActual))
-                                                        dAve = (dAve / (ctr / interval_actual)) / interval_actual * sample;
-                                                    mycommand3.CommandText = "insert into \"" + dt1.Columns[bb].ColumnName + "\" values (" + fileR11 + "," + dAve.ToString() + ")"; mycommand3.ExecuteNonQuery();
-                                                    break;
-
-                                                case "MIN":
-                                                    if (gap >= Convert.ToInt32(reSample.Split('.')[0])) {
-                                                        mycommand2.CommandText = "select " + dt1.Columns[bb].ColumnName + " from calctable where filetime >= " + Convert.ToInt32(savefile) + " and filetime <= " + Convert.ToInt32(fileActual) + " order by " + dt1.Columns[bb].ColumnName + " asc limit 1";
-                                                        minmax = true;
-                                                    }
-                                                    else
-                                                        mycommand2.CommandText = "select " + dt1.Columns[bb].ColumnName + " from calctable where filetime >= " + Convert.ToInt32(savefileTime) + " and filetime < " + Convert.ToInt32(savefileTime + (sample + 1)) + " order by " + dt1.Columns[bb].ColumnName + " asc limit 1";
-
-                                                    sql_rd2 = mycommand2.ExecuteReader();
-                                                    DataTable dtncm = new DataTable();
-                                                    dtncm.Load(sql_rd2); 
-                                                    sql_rd2.Close(); sql_rd2.Dispose();
-                                                    if (dtncm.Rows.Count > 0) {
-                                                        dMin = Convert.ToDouble(dtncm.Rows[0].ItemArray[0]);
-                                                        mycommand3.CommandText = "insert into \"" + dt1.Columns[bb].ColumnName + "\" values (" + fileR11 + "," + dMin.ToString() + ")"; mycommand3.ExecuteNonQuery();
-                                                    }
-                                                    else if (minmax){
-                                                        mycommand3.CommandText = "delete from \"" + dt1.Columns[bb].ColumnName + "\" where filetime = " + fileR11;
-                                                        mycommand3.ExecuteNonQuery();
-                                                    }
-                                                    dtncm.Dispose();
-                                                    break;
-
-                                                case "MAX":
-                                                    if (gap >= Convert.ToInt32(reSample.Split('.')[0])) {
-                                                        mycommand2.CommandText = "select " + dt1.Columns[bb].ColumnName + " from calctable where filetime >= " + Convert.ToInt32(savefile) + " and filetime <= " + Convert.ToInt32(fileActual) + " order by " + dt1.Columns[bb].ColumnName + " desc limit 1";
-                                                        minmax = true;
-                                                    }
-                                                    else
-                                                        mycommand2.CommandText = "select " + dt1.Columns[bb].ColumnName + " from calctable where filetime >= " + Convert.ToInt32(savefileTime) + " and filetime < " + Convert.ToInt32(savefileTime + (sample + 1)) + " order by " + dt1.Columns[bb].ColumnName + " desc limit 1";
-                                                    sql_rd2 = mycommand2.ExecuteReader();
-                                                    DataTable dtMax = new DataTable();
-                                                    dtMax.Load(sql_rd2);
-                                                    sql_rd2.Close(); sql_rd2.Dispose();
-                                                    if (dtMax.Rows.Count > 0) {
-                                                        dMax = Convert.ToDouble(dtMax.Rows[0].ItemArray[0]);
-                                                        mycommand3.CommandText = "insert into \"" + dt1.Columns[bb].ColumnName + "\" values (" + fileR11 + "," + dMax.ToString() + ")"; mycommand3.ExecuteNonQuery();
-                                                    }
-                                                    else if (minmax) {
-                                                        mycommand3.CommandText = "delete from \"" + dt1.Columns[bb].ColumnName + "\" where filetime = " + fileR11;
-                                                        mycommand3.ExecuteNonQuery();
-                                                    }
-                                                    dtMax.Dispose();
-                                                    break;
-                                            }
-                                            renew.Invoke((MethodInvoker)(() => { renew.Text = "Resampling interval...(in " + (sw.ElapsedMilliseconds / 1000) + " seconds)"; }));
-                                        }
-                                        fileR11 = ndFileTime.Ticks;
-                                        ft = Convert.ToInt64(fileR12) - Convert.ToInt64(fileR11) - preint + 1;
-                                        // The next window ends preint + 1 seconds after the new
-                                        // start when enough remains. Otherwise it is shortened, or
-                                        // the walk stops here before the last reading.
-                                        if (Convert.ToInt64(ft) >= preint)
-                                            fileR12 = Convert.ToInt64(fileR11) + preint + 1;
-                                        else{
-                                            if (Convert.ToInt64(ft) < preint && (Convert.ToInt64(ft) - preint) >= (Convert.ToInt64(reSample.Split('.')[0]) / 3))
-                                                fileR12 = Convert.ToInt64(fileR11) + Convert.ToInt64(ft) + 1;
-                                            else
-                                                break;
-                                        }
-                                        ndFileTime = new DateTime((Convert.ToInt64(fileR11) * 10000000 + 621355968100000000));
-                                        TimeSpan sp2 = new TimeSpan(preint * 10000000);
-                                        ndFileTime = ndFileTime + sp2;
-                                    }
-                                    mycommand3.CommandText = "END TRANSACTION"; mycommand3.ExecuteNonQuery();
-                                    mycommand3.Dispose(); cnn3.Close(); cnn3.Dispose();
-                                    mycommand1.Dispose(); cnn2.Close(); cnn2.Dispose(); dt2.Dispose();
-                                    SQLiteConnection cnt = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
-                                    cnt.Open();
-                                    SQLiteCommand mycommandt = new SQLiteCommand(cnt);
-                                    mycommandt.CommandText = "select max(jobuid) from jobtable";
-                                    // For choice 1 newName is empty, so the SELECT set above is
-                                    // what executes and no job row is added.
-                                    if (newName != "") {
-                                        mycommandt.CommandText = "insert into jobtable (job_name,startofdownload,time_inserted,filename,instrument_model,instrument_serial,instrumentavgsec,sessionsperday,system_type,rangemin,rangemax,device_category,sample,start,end,download_type) values (@job_name,@startofdownload,@time_inserted,@filename,@instrument_model,@instrument_serial,@instrumentavgsec,@sessionsperday,@system_type,@rangemin,@rangemax,@device_category,@sample,@start,@end,@download_type)";
-                                        mycommandt.Parameters.AddWithValue("@job_name", newName);
-                                        mycommandt.Parameters.AddWithValue("@startofdownload", dt.Rows[0].ItemArray[2].ToString());
-                                        // time_inserted is the current UTC time minus preint
-                                        // seconds, in invariant "yyyy-MM-dd HH:mm:ss".
-                                        mycommandt.Parameters.AddWithValue("@time_inserted", DateTime.UtcNow.AddSeconds(-preint).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
-                                        // The new job points at the resampled file, so loading it
-                                        // reads the new data.
-                                        mycommandt.Parameters.AddWithValue("@filename", currTable);
-                                        mycommandt.Parameters.AddWithValue("@instrument_model", dt.Rows[0].ItemArray[6].ToString());
-                                        mycommandt.Parameters.AddWithValue("@instrument_serial", dt.Rows[0].ItemArray[7].ToString());
-                                        mycommandt.Parameters.AddWithValue("@instrumentavgsec", dt.Rows[0].ItemArray[8]);
-                                        mycommandt.Parameters.AddWithValue("@sessionsperday", dt.Rows[0].ItemArray[9]);
-                                        mycommandt.Parameters.AddWithValue("@system_type", dt.Rows[0].ItemArray[10].ToString());
-                                        mycommandt.Parameters.AddWithValue("@rangemin", dt.Rows[0].ItemArray[11]);
-                                        mycommandt.Parameters.AddWithValue("@rangemax", dt.Rows[0].ItemArray[12]);
-                                        mycommandt.Parameters.AddWithValue("@device_category", dt.Rows[0].ItemArray[13].ToString());
-                                        mycommandt.Parameters.AddWithValue("@sample", reSample);
-                                        mycommandt.Parameters.AddWithValue("@start", hms(0).ToString());
-                                        mycommandt.Parameters.AddWithValue("@end", hms(4).ToString());
-                                        mycommandt.Parameters.AddWithValue("@download_type", dt.Rows[0].ItemArray[19].ToString());
-                                    }
-                                    mycommandt.ExecuteNonQuery();
-                                    mycommandt.Dispose(); cnt.Close(); cnt.Dispose();
-                                }
-                                catch (Exception ex) {
-                                    MessageBox.Show(ex.Message, "Error - buttonDataResample_Click");
-                                }
-                                renew.Invoke((MethodInvoker)(() => { renew.Close(); renew.Dispose(); }));
-                            });
+                            // ed.aaf resamples the interval onto a grid of reSample seconds, in
+                            // place or, with a new name, into a new job; it leaves doAction false
+                            // on failure.
+                            ec state = new ec { reSample = reSample, newName = newName, doAction = doAction, mycommand = mycommand, dt = dt, cnn1 = cnn1, mycommand1 = mycommand1 };
+                            Thread th = new Thread(new ed { aac = state, aad = new eb { intStart = intStart, intEnd = intEnd }, aae = this, wt = renew }.aaf);
                             // Parsing reSample and the double.ToString values written into SQL
                             // text use MainForm.enCI rather than the user's culture.
                             th.CurrentCulture = MainForm.enCI; th.CurrentUICulture = MainForm.enCI;
@@ -568,6 +352,7 @@ namespace Dashboard_Professional {
                             // aborted.
                             renew.ShowDialog();
                             if (th.IsAlive) th.Abort();
+                            doAction = state.doAction;
                         }
                     }
 
@@ -608,11 +393,6 @@ namespace Dashboard_Professional {
             catch (Exception ex) {
                 MessageBox.Show(ex.Message, "Error - buttonDataResample_Click :(");
             }
-        }
-
-        private string hms(int index)
-        {
-            throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print");
         }
     }
 }

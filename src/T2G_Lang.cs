@@ -1,26 +1,32 @@
-using System;
 using System.IO;
 
 namespace Dashboard_Professional
 {
-    /// <summary>
-    /// One firmware upload to a TORTUGO (upload_hex): the open files, the report body, the wait form and
-    /// the result. drawload is the worker.
-    /// </summary>
-    public class T2G_Lang
+    public partial class MainForm
     {
-        public BinaryReader hexinput;
-        public BinaryReader configinput;
-        public BinaryReader setupinput;
-        public BinaryReader t2gexeinput;
-        public MainForm main_form;
-        public bool success;
-        public string body;
-        public WaitForm wt;
-
-        public void drawload()
+        /// <summary>
+        /// One firmware upload to a TORTUGO (upload_hex): the open files, the report body, the wait form and
+        /// the result. drawload is the worker: upload_hex_t2g(WaitForm) (MainForm.31.cs), which reads the form's readers.
+        /// </summary>
+        public class T2G_Lang
         {
-            throw new NotImplementedException("Firmware and software upload, calibration to the gauge, status e-mail and update check — against stand-ins");
+            public BinaryReader hexinput;
+            public BinaryReader configinput;
+            public BinaryReader setupinput;
+            public BinaryReader t2gexeinput;
+            public MainForm main_form;
+            public bool success;
+            public string body;
+            public WaitForm wt;
+
+            public void drawload()
+            {
+                main_form.hexinput = hexinput;
+                main_form.configinput = configinput;
+                main_form.setupinput = setupinput;
+                main_form.t2gexeinput = t2gexeinput;
+                success = main_form.upload_hex_t2g(wt);
+            }
         }
     }
 }

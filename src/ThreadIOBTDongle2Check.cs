@@ -14,7 +14,8 @@ namespace Dashboard_Professional
 
         public void BTDongle2CheckThread()
         {
-            throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins");
+            currentPass = BluetoothClassic.classicIsPaired(infoThread.btAddress);
+            BTThreadIO.closeWait(infoThread.wt);
         }
     }
 }

@@ -59,16 +59,152 @@ namespace Dashboard_Professional
             Close();
         }
 
-        public void StartBTModeRoutine() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
-        public void StartBTModeRoutineMulti() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
-        public void StartBTConnectRoutine() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
-        public void StartBTConnectRoutineMulti() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
-        public void StartBTDisconnectRoutine() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
-        public void StartBTStopScanRoutine() { throw new NotImplementedException("Bluetooth panel jobs: dongle, scan, connect, Bluetooth gauge, live view — against stand-ins"); }
+        /// <summary>
+        /// The pause step this form names, "&lt;device&gt; -&gt; Exiting pause mode...", "... Stopping live
+        /// mode..." or "... Entering pause mode...", on that BT900 slot: leave USB mode, stop the live
+        /// stream (btStackStopLiveMode), or enter USB mode and read configuration, setup and jobs.
+        /// </summary>
+        public void StartBTModeRoutine()
+        {
+            string text = label1.Text;
+            for (int h = 0; h < 8; h++)
+                if (BluetoothClassic.btDevices[h].available && text.StartsWith(BluetoothClassic.btDevices[h].deviceName + " -> "))
+                {
+                    BluetoothClassic.btDevices[h].busy = true;
+                    if (text.EndsWith("Exiting pause mode..."))
+                        BluetoothClassic.btStackUSBEnable(false, h + 1);
+                    else if (text.EndsWith("Stopping live mode..."))
+                        BluetoothClassic.btStackStopLiveMode(h + 1);
+                    else
+                        BluetoothClassic.btStackUSBMode(h + 1);
+                    while (BluetoothClassic.btDevices[h].busy && BluetoothClassic.btDevices[h].available)
+                        text = BTThreadIO.showStatus(this, text, BluetoothClassic.btStatusString);
+                    break;
+                }
+            BTThreadIO.closeWait(this);
+        }
 
-        public void print() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
-        public void diff() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
-        public void grad() { throw new NotImplementedException("Chart window (PlotForm) jobs: plot, zoom, edit data, depth, difference, events, gradients, print"); }
+        /// <summary>
+        /// StartBTModeRoutine for the radio's devices (BluetoothService).
+        /// </summary>
+        public void StartBTModeRoutineMulti()
+        {
+            string text = label1.Text;
+            foreach (BluetoothService.BtDevice device in BluetoothService.btDevices)
+                if (device.available && text.StartsWith(device.deviceName + " -> "))
+                {
+                    device.service.busy = true;
+                    if (text.EndsWith("Exiting pause mode..."))
+                        device.service.btStackUSBEnable(false);
+                    else if (text.EndsWith("Stopping live mode..."))
+                        device.service.btStackStopLiveMode();
+                    else
+                        device.service.btStackUSBMode();
+                    while (device.service.busy && device.service.getState() == BluetoothService.STATE_CONNECTED)
+                        text = BTThreadIO.showStatus(this, text, BluetoothService.btStatusString);
+                    break;
+                }
+            BTThreadIO.closeWait(this);
+        }
+
+        /// <summary>
+        /// The handshake with the BT900 slot this form names ("&lt;device&gt; -&gt; Initializing..."):
+        /// clock, gauge type, then the controller text (G-CON), the live stream (PSG) or, for the
+        /// paused PSG, its configuration. busy is still set when the gauge stopped answering.
+        /// </summary>
+        public void StartBTConnectRoutine()
+        {
+            string text = label1.Text;
+            for (int h = 0; h < 8; h++)
+                if (BluetoothClassic.btDevices[h].available && text.StartsWith(BluetoothClassic.btDevices[h].deviceName + " -> "))
+                {
+                    BluetoothClassic.btDevices[h].busy = true;
+                    BluetoothClassic.btStackInitialize(h + 1);
+                    while (BluetoothClassic.btDevices[h].busy && BluetoothClassic.btDevices[h].available)
+                        text = BTThreadIO.showStatus(this, text, BluetoothClassic.btStatusString);
+                    break;
+                }
+            BTThreadIO.closeWait(this);
+        }
+
+        /// <summary>
+        /// StartBTConnectRoutine for the radio's devices (BluetoothService).
+        /// </summary>
+        public void StartBTConnectRoutineMulti()
+        {
+            string text = label1.Text;
+            foreach (BluetoothService.BtDevice device in BluetoothService.btDevices)
+                if (device.available && text.StartsWith(device.deviceName + " -> "))
+                {
+                    device.service.busy = true;
+                    device.service.btStackInitialize();
+                    while (device.service.busy && device.service.getState() == BluetoothService.STATE_CONNECTED)
+                        text = BTThreadIO.showStatus(this, text, BluetoothService.btStatusString);
+                    break;
+                }
+            BTThreadIO.closeWait(this);
+        }
+
+        /// <summary>
+        /// Drops every connected device: the BT900's SPP links, or the radio's links.
+        /// </summary>
+        public void StartBTDisconnectRoutine()
+        {
+            if (MainForm.btDongleState == 2)
+            {
+                for (int h = 0; h < 8; h++)
+                    if (BluetoothClassic.btDevices[h].available && (BluetoothClassic.classicDisConnect(h + 1) ?? "").Contains("--- Spp Disconnect: handle="))
+                        BluetoothClassic.btDevices[h].available = false;
+            }
+            else
+                foreach (BluetoothService.BtDevice device in BluetoothService.btDevices)
+                    device.service.disconnect();
+            BTThreadIO.closeWait(this);
+        }
+
+        /// <summary>
+        /// btScan is cleared: waits for the scan pass under way to end.
+        /// </summary>
+        public void StartBTStopScanRoutine()
+        {
+            while (MainForm.btScanning)
+                System.Threading.Thread.Sleep(10);
+            BTThreadIO.closeWait(this);
+        }
+
+        /// <summary>
+        /// Workers of the chart window's "Drawing ... plot" waits (linear, difference, gradient):
+        /// give the resized chart a second to repaint, then close this form.
+        /// </summary>
+        public void print()
+        {
+            System.Threading.Thread.Sleep(1000);
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(() => Close()));
+                BeginInvoke(new Action(() => Dispose()));
+            }
+        }
+
+        public void diff()
+        {
+            System.Threading.Thread.Sleep(1000);
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(() => Close()));
+                BeginInvoke(new Action(() => Dispose()));
+            }
+        }
+
+        public void grad()
+        {
+            System.Threading.Thread.Sleep(1000);
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action(() => Close()));
+                BeginInvoke(new Action(() => Dispose()));
+            }
+        }
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {

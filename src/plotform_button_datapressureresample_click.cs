@@ -10,14 +10,14 @@ namespace Dashboard_Professional
 {
     public partial class PlotForm : Form
     {
-        private const string JobInsert = "insert into jobtable(configuid, calibuid ,raw_ind, calc_ind, job_name, job_size, date_ret, wellname, uwi, field, formation, oil_company, survey_type, gauge_pos, run, notes, toolsn, date_start, date_end)";
+        internal const string JobInsert = "insert into jobtable(configuid, calibuid ,raw_ind, calc_ind, job_name, job_size, date_ret, wellname, uwi, field, formation, oil_company, survey_type, gauge_pos, run, notes, toolsn, date_start, date_end)";
         /// <summary>
         /// Five columns. filetime holds whole seconds, and datetime is the same instant written as
         /// formatted text.
         /// </summary>
-        private const string CalcInsert = "insert into calctable(filetime, pressure, temperature, rtd, datetime)";
+        internal const string CalcInsert = "insert into calctable(filetime, pressure, temperature, rtd, datetime)";
 
-        private static void SetInsertCommand(System.Data.SQLite.SQLiteCommand command, string insertInto, params string[] values) {
+        internal static void SetInsertCommand(System.Data.SQLite.SQLiteCommand command, string insertInto, params string[] values) {
             string[] names = new string[values.Length];
             command.Parameters.Clear();
             for (int n = 0; n < values.Length; n++) {
@@ -255,6 +255,7 @@ namespace Dashboard_Professional
                 }
                 // Close is queued before Dispose, so they run in that order. This happens after
                 // both success and failure.
+                while (!wt.IsHandleCreated) System.Threading.Thread.Sleep(10);
                 if (wt.InvokeRequired) {
                     WaitForm closingForm = wt;
                     if ((closeWait == null)) closeWait = new System.Action(() => wt.Close());
@@ -490,6 +491,7 @@ namespace Dashboard_Professional
                     // doAction is false after any failure.
                     aan.doAction = false;
                 }
+                while (!wt.IsHandleCreated) System.Threading.Thread.Sleep(10);
                 if (wt.InvokeRequired) {
                     WaitForm closingForm = wt;
                     if ((closeWait == null)) closeWait = new System.Action(() => wt.Close());

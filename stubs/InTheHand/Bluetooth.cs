@@ -1,11 +1,14 @@
 // Stand-in for the old 32feet.NET Bluetooth API (InTheHand.Net.Personal 3.x names). The served
 // InTheHand.Net.Bluetooth calls Windows DLLs and can't run on Linux/Mono. Here the radio is this
-// machine and each remote device is a stand-in gauge on 127.0.0.1: the environment variable
-// DASHBOARD_BT_DEVICES lists them as "name=port[;name=port...]", and a link is a TCP connection.
+// machine and each remote device is a stand-in gauge on 127.0.0.1 (stubs/btgauge): the environment
+// variable DASHBOARD_BT_DEVICES lists them as "name=port[:pin][;name=port...]", and a link is a TCP
+// connection. An inquiry takes 2 s, as a radio's does (about 10 s). Pairing takes the listed PIN
+// (any PIN if none is listed); a device is also paired once connected.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
+using System.Threading;
 using InTheHand.Net.Sockets;
 
 namespace InTheHand.Net
@@ -42,6 +45,17 @@ namespace InTheHand.Net.Bluetooth
         {
             lock (Paired) return Paired.Remove(device);
         }
+
+        public static bool PairRequest(BluetoothAddress device, string pin)
+        {
+            foreach (BluetoothDeviceInfo d in BluetoothClient.StandInDevices())
+                if (d.DeviceAddress.Equals(device) && (d.pin == null || d.pin == pin))
+                {
+                    lock (Paired) Paired.Add(device);
+                    return true;
+                }
+            return false;
+        }
     }
 }
 
@@ -51,8 +65,11 @@ namespace InTheHand.Net.Sockets
 
     public class BluetoothDeviceInfo
     {
-        internal BluetoothDeviceInfo(string name, BluetoothAddress address)
+        internal readonly string pin;
+
+        internal BluetoothDeviceInfo(string name, BluetoothAddress address, string pin)
         {
+            this.pin = pin;
             DeviceName = name;
             DeviceAddress = address;
             ClassOfDevice = new ClassOfDevice(0x1F00);
@@ -70,7 +87,7 @@ namespace InTheHand.Net.Sockets
     {
         private TcpClient tcp;
 
-        /// <summary>The stand-in gauges listed in DASHBOARD_BT_DEVICES ("name=port;...").</summary>
+        /// <summary>The stand-in gauges listed in DASHBOARD_BT_DEVICES ("name=port[:pin];...").</summary>
         internal static List<BluetoothDeviceInfo> StandInDevices()
         {
             var list = new List<BluetoothDeviceInfo>();
@@ -78,9 +95,10 @@ namespace InTheHand.Net.Sockets
             foreach (string entry in spec.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int eq = entry.LastIndexOf('=');
+                string[] portPin = entry.Substring(eq + 1).Split(':');
                 int port;
-                if (eq > 0 && int.TryParse(entry.Substring(eq + 1), out port))
-                    list.Add(new BluetoothDeviceInfo(entry.Substring(0, eq), new BluetoothAddress(0x0016A4000000L | (uint)port)));
+                if (eq > 0 && int.TryParse(portPin[0], out port))
+                    list.Add(new BluetoothDeviceInfo(entry.Substring(0, eq), new BluetoothAddress(0x0016A4000000L | (uint)port), portPin.Length > 1 ? portPin[1] : null));
             }
             return list;
         }
@@ -88,6 +106,7 @@ namespace InTheHand.Net.Sockets
         public BluetoothDeviceInfo[] DiscoverDevices(int maxDevices, bool authenticated, bool remembered, bool unknown)
         {
             var found = new List<BluetoothDeviceInfo>();
+            if (unknown) Thread.Sleep(2000);
             foreach (BluetoothDeviceInfo d in StandInDevices())
                 if ((d.Authenticated && (authenticated || remembered)) || (!d.Authenticated && unknown))
                     if (found.Count < maxDevices) found.Add(d);

@@ -5,8 +5,11 @@ A gauge is a device and is not rebuilt here: this script only writes the files i
 the program reads them, and mounts the folder where the program looks for drives.
 
   gauge.py make FOLDER --type KC3 --serial 123 [options]   write CONFIG.DAT, HW_DIAG.TXT, SETUP.DAT (PSG,
-                                                         TORTUGO) and job files JOBnnn.KC3; print a JSON summary
-  gauge.py attach FOLDER [--at "/media/KC3 v1.0.03"]     bind-mount FOLDER (as root) at a path carrying the label
+                                                         TORTUGO), the gauge's PC program <TYPE>.EXE and job
+                                                         files JOBnnn.KC3; print a JSON summary
+  gauge.py attach FOLDER [--at "/media/KC3 v1.0.03"]     bind-mount FOLDER (as root) at a path carrying the label,
+                                                         and start `watch` for it in the background
+  gauge.py watch FOLDER MOUNTPOINT                       flash BOOT.HEX as the gauge does (see watch)
   gauge.py detach MOUNTPOINT                             unmount it and remove the mount point
 
 The program matches the drive's label against the mount path (type name and a "."), so name the mount point
@@ -21,7 +24,7 @@ stored as counts that the program's calculate_values (pressure and temperature p
 calibration below) turns back into these values to within a count, before its smoothing. The JSON summary
 gives per job the sample count, times, first/last values and counts, and a tolerance for the smoothed values.
 """
-import argparse, json, math, os, subprocess, sys
+import argparse, ctypes, json, math, os, shutil, subprocess, sys, time
 from datetime import datetime, timedelta
 
 # Character 22 of SELECTED HARDWARE (C = PSG, D and B as check_latest reads them; 0, K, T for the others).
@@ -248,6 +251,7 @@ def make(a):
         files["SETUP.DAT"] = psg_setup(a, major > 3 or (patch > 6 and major >= 2))  # as isPSGv327
     elif a.type == "TORTUGO":
         files["SETUP.DAT"] = t2g_setup(a)
+    files[a.type + ".EXE"] = ("stand-in for the gauge's PC program %s.EXE\r\n" % a.type).encode()
     for n, d in files.items():
         with open(os.path.join(a.folder, n), "wb") as f:
             f.write(d)
@@ -258,7 +262,42 @@ def attach(a):
     at = a.at or os.path.join("/media", os.path.basename(os.path.abspath(a.folder)))
     os.makedirs(at, exist_ok=True)
     subprocess.run(["mount", "--bind", os.path.abspath(a.folder), at], check=True)
+    subprocess.Popen([sys.executable, os.path.abspath(__file__), "watch", a.folder, at], start_new_session=True,
+                     stdin=subprocess.DEVNULL, stdout=subprocess.DEVNULL, stderr=subprocess.DEVNULL)
     print(at)
+
+
+def watch(a):
+    """While the drive is attached: once BOOT.HEX appears the gauge flashes it. The drive goes away at once
+    (unmounted, mount point removed), the update wipes the gauge's files (jobs, CONFIG.DAT, SETUP.DAT, its PC
+    program; HW_DIAG.TXT is the gauge's own report) and after --flash seconds the drive comes back at the
+    same mount point, the way the upload code waits for it."""
+    boot = os.path.join(a.folder, "BOOT.HEX")
+    mount, src, dst = ctypes.CDLL(None, use_errno=True).mount, os.path.abspath(a.folder).encode(), a.mountpoint.encode()
+    while os.path.isdir(a.mountpoint) and os.path.isdir(a.folder):
+        if os.path.exists(boot):
+            subprocess.run(["umount", "-l", a.mountpoint], check=True)
+            os.rmdir(a.mountpoint)
+            size = -1
+            while size != os.path.getsize(boot):  # until the program has written all of it
+                size = os.path.getsize(boot)
+                time.sleep(0.1)
+            for n in os.listdir(a.folder):
+                if n != "HW_DIAG.TXT":
+                    os.remove(os.path.join(a.folder, n))
+            time.sleep(a.flash)
+            # The program polls for the mount point: mount at once (mount(2), MS_BIND), and should it still
+            # have written into the bare mount point before the mount was on it, move that in.
+            os.makedirs(a.mountpoint)
+            bare = os.open(a.mountpoint, os.O_RDONLY | os.O_DIRECTORY)
+            if mount(src, dst, None, 4096, None):
+                sys.exit("mount: " + os.strerror(ctypes.get_errno()))
+            for _ in range(100):
+                for n in os.listdir(bare):
+                    shutil.move("/proc/self/fd/%d/%s" % (bare, n), os.path.join(a.folder, n))
+                time.sleep(0.02)
+            os.close(bare)
+        time.sleep(0.05)
 
 
 def detach(a):
@@ -316,8 +355,12 @@ def main():
     at.add_argument("--at", help="mount point (default /media/<name of FOLDER>)")
     de = sub.add_parser("detach", help="unmount MOUNTPOINT and remove it")
     de.add_argument("mountpoint")
+    w = sub.add_parser("watch", help="flash BOOT.HEX written to the drive at MOUNTPOINT (attach starts it)")
+    w.add_argument("folder")
+    w.add_argument("mountpoint")
+    w.add_argument("--flash", type=float, default=2, help="seconds the drive stays away")
     a = ap.parse_args()
-    {"make": make, "attach": attach, "detach": detach}[a.cmd](a)
+    {"make": make, "attach": attach, "detach": detach, "watch": watch}[a.cmd](a)
 
 
 if __name__ == "__main__":
