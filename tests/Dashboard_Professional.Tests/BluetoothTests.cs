@@ -141,6 +141,17 @@ namespace Dashboard_Professional.Tests
         }
 
         [Fact]
+        public void ConnectToAGaugeThatDoesNotAnswerGivesUpAfterItsRetries()
+        {
+            bool live = false;
+            MainForm form = Connect("GCON761=5761", plot => { live = true; plot.Close(); }, "0000");
+            Assert.False(live);
+            Assert.Equal("Connect", C<Label>(form, "labelBTConnect").Text);
+            Assert.Equal(BluetoothService.STATE_NONE, BluetoothService.btDevices[0].service.getState());
+            form.Dispose();
+        }
+
+        [Fact]
         public void PausedGaugeListsDownloadsDeletesAndProgramsOverBluetooth()
         {
             string name = "BT" + DateTime.Now.Ticks;
