@@ -322,10 +322,11 @@ namespace Dashboard_Professional
                 catch (Exception ex)
                 {
                     // An error stops the work at the failing step and is only reported. Changes
-                    // already committed to either database stay in place.
+                    // already committed to either database stay in place. Invoke waits for the box:
+                    // on Mono a box still open when the wait form closes leaves its ShowDialog hanging.
                     if (InvokeRequired)
                     {
-                        BeginInvoke(new Action(() => MessageBox.Show(ex.Message, "Error - sync_data :(")));
+                        Invoke(new Action(() => MessageBox.Show(ex.Message, "Error - sync_data :(")));
                     }
                 }
                 if (wt.InvokeRequired)
