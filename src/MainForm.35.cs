@@ -1054,10 +1054,10 @@ namespace Dashboard_Professional
                 }
                 catch (Exception excp)
                 {
-                    // Any exception in the import ends up here, and its message is queued to the
-                    // UI thread.
+                    // Any exception in the import ends up here, and its message is shown on the
+                    // UI thread before the wait form closes (on Mono a box still open then hangs).
                     if (this.InvokeRequired)
-                        this.BeginInvoke((Action)delegate()
+                        this.Invoke((Action)delegate()
                         {
                             MessageBox.Show(excp.Message, "Error :(");
                         });
