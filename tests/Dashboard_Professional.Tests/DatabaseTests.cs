@@ -104,6 +104,18 @@ namespace Dashboard_Professional.Tests
                 DateTime start = new DateTime(2024, 3, 5, 10, 0, 0);
                 C<DateTimePicker>(form, "dateTimePickerASCII").Value = start;
                 C<TextBox>(form, "textASCIISN").Text = "A77";
+
+                // A failure inside the import (an unreadable atmospheric pressure) is reported while the
+                // wait form is up (a box left open when it closes hangs Mono), and nothing is written.
+                string atm = C<TextBox>(form, "textASCIIAtmPress").Text;
+                C<TextBox>(form, "textASCIIAtmPress").Text = "x";
+                using (var d = new Dialogs(form, "OK"))
+                {
+                    Program.Click(form, "buttonASCIIApply_Click");
+                    Assert.Equal(new[] { "Error :(: Input string was not in a correct format." }, d.Said);
+                }
+                Assert.Equal(0L, Program.Query("select count(*) from jobtable").Rows[0][0]);
+                C<TextBox>(form, "textASCIIAtmPress").Text = atm;
                 using (var d = new Dialogs(form, "OK"))
                     Program.Click(form, "buttonASCIIApply_Click");
                 var job = Program.Query("select raw_ind, toolsn, date_start, date_end from jobtable where job_name = '" + Path.GetFileNameWithoutExtension(file) + "'");
