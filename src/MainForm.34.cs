@@ -77,10 +77,11 @@ namespace Dashboard_Professional
                 }
                 catch (System.Exception ex)
                 {
-                    // The error box is only posted when this runs on a thread other than ue's.
+                    // The error box is only shown when this runs on a thread other than ue's, and
+                    // before wt closes (on Mono a box still open then hangs).
                     if (ue.InvokeRequired)
                     {
-                        ue.BeginInvoke((System.Action)delegate ()
+                        ue.Invoke((System.Action)delegate ()
                         {
                             System.Windows.Forms.MessageBox.Show(ex.Message, "Error - resetDataToolStripMenuItem_Click :(");
                         });

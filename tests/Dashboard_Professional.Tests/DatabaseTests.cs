@@ -364,11 +364,25 @@ namespace Dashboard_Professional.Tests
 
                 // Reset Data rebuilds the new job's calc set from its raw set, smoothed this time.
                 Assert.Equal("JOB001_CAL", C<TreeView>(form, "treeViewDB").SelectedNode.Text);
+                // A raw set it can't read is reported while the wait form is up (a box left open when
+                // it closes hangs Mono).
+                string rawFile = Path.Combine(Program.DataFolder, "data", job.Rows[0][0].ToString());
+                byte[] rawBytes = File.ReadAllBytes(rawFile);
+                File.WriteAllText(rawFile, "junk");
+                using (var d = new Dialogs(form, "Yes", "OK"))
+                {
+                    Program.Click(form, "resetDataToolStripMenuItem_Click");
+                    Assert.Contains(d.Said, s => s.StartsWith("Error - resetDataToolStripMenuItem_Click :(: "));
+                }
+                File.WriteAllBytes(rawFile, rawBytes);
+                TreeView tree = C<TreeView>(form, "treeViewDB");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "JOB001_CAL");
                 File.Delete(Path.Combine(Program.DataFolder, "data", job.Rows[0][1].ToString()));
                 using (new Dialogs(form, "Yes"))
                     Program.Click(form, "resetDataToolStripMenuItem_Click");
                 Assert.Equal(80, calc().Rows.Count);
                 Assert.Equal(1L, Program.Query("select count(*) from sqlite_master where name = 'smooth'", job.Rows[0][1].ToString()).Rows[0][0]);
+
             });
             Directory.Delete(folder, true);
         }
