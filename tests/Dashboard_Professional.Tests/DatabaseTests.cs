@@ -362,9 +362,8 @@ namespace Dashboard_Professional.Tests
                     Assert.Equal(1e4 + 2.5 * Math.Pow(2, -10) * (Convert.ToDouble(raw.Rows[i][0]) - Math.Pow(2, 23)), (double)calc().Rows[i][0], 6);
                 Assert.Equal(2L, Program.Query("select count(*) from caltable").Rows[0][0]);
 
-                // Reset Data rebuilds the new job's calc set from its raw set, smoothed this time.
                 Assert.Equal("JOB001_CAL", C<TreeView>(form, "treeViewDB").SelectedNode.Text);
-                // A raw set it can't read is reported while the wait form is up (a box left open when
+                // Reset Data on a raw set it can't read is reported while the wait form is up (a box left open when
                 // it closes hangs Mono).
                 string rawFile = Path.Combine(Program.DataFolder, "data", job.Rows[0][0].ToString());
                 byte[] rawBytes = File.ReadAllBytes(rawFile);
@@ -377,12 +376,13 @@ namespace Dashboard_Professional.Tests
                 File.WriteAllBytes(rawFile, rawBytes);
                 TreeView tree = C<TreeView>(form, "treeViewDB");
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "JOB001_CAL");
+
+                // Reset Data rebuilds the new job's calc set from its raw set, smoothed this time.
                 File.Delete(Path.Combine(Program.DataFolder, "data", job.Rows[0][1].ToString()));
                 using (new Dialogs(form, "Yes"))
                     Program.Click(form, "resetDataToolStripMenuItem_Click");
                 Assert.Equal(80, calc().Rows.Count);
                 Assert.Equal(1L, Program.Query("select count(*) from sqlite_master where name = 'smooth'", job.Rows[0][1].ToString()).Rows[0][0]);
-
             });
             Directory.Delete(folder, true);
         }
