@@ -104,6 +104,18 @@ namespace Dashboard_Professional.Tests
                 DateTime start = new DateTime(2024, 3, 5, 10, 0, 0);
                 C<DateTimePicker>(form, "dateTimePickerASCII").Value = start;
                 C<TextBox>(form, "textASCIISN").Text = "A77";
+
+                // A failure inside the import (an unreadable atmospheric pressure) is reported while the
+                // wait form is up (a box left open when it closes hangs Mono), and nothing is written.
+                string atm = C<TextBox>(form, "textASCIIAtmPress").Text;
+                C<TextBox>(form, "textASCIIAtmPress").Text = "x";
+                using (var d = new Dialogs(form, "OK"))
+                {
+                    Program.Click(form, "buttonASCIIApply_Click");
+                    Assert.Equal(new[] { "Error :(: Input string was not in a correct format." }, d.Said);
+                }
+                Assert.Equal(0L, Program.Query("select count(*) from jobtable").Rows[0][0]);
+                C<TextBox>(form, "textASCIIAtmPress").Text = atm;
                 using (var d = new Dialogs(form, "OK"))
                     Program.Click(form, "buttonASCIIApply_Click");
                 var job = Program.Query("select raw_ind, toolsn, date_start, date_end from jobtable where job_name = '" + Path.GetFileNameWithoutExtension(file) + "'");
@@ -350,8 +362,22 @@ namespace Dashboard_Professional.Tests
                     Assert.Equal(1e4 + 2.5 * Math.Pow(2, -10) * (Convert.ToDouble(raw.Rows[i][0]) - Math.Pow(2, 23)), (double)calc().Rows[i][0], 6);
                 Assert.Equal(2L, Program.Query("select count(*) from caltable").Rows[0][0]);
 
-                // Reset Data rebuilds the new job's calc set from its raw set, smoothed this time.
                 Assert.Equal("JOB001_CAL", C<TreeView>(form, "treeViewDB").SelectedNode.Text);
+                // Reset Data on a raw set it can't read is reported while the wait form is up (a box left open when
+                // it closes hangs Mono).
+                string rawFile = Path.Combine(Program.DataFolder, "data", job.Rows[0][0].ToString());
+                byte[] rawBytes = File.ReadAllBytes(rawFile);
+                File.WriteAllText(rawFile, "junk");
+                using (var d = new Dialogs(form, "Yes", "OK"))
+                {
+                    Program.Click(form, "resetDataToolStripMenuItem_Click");
+                    Assert.Contains(d.Said, s => s.StartsWith("Error - resetDataToolStripMenuItem_Click :(: "));
+                }
+                File.WriteAllBytes(rawFile, rawBytes);
+                TreeView tree = C<TreeView>(form, "treeViewDB");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "JOB001_CAL");
+
+                // Reset Data rebuilds the new job's calc set from its raw set, smoothed this time.
                 File.Delete(Path.Combine(Program.DataFolder, "data", job.Rows[0][1].ToString()));
                 using (new Dialogs(form, "Yes"))
                     Program.Click(form, "resetDataToolStripMenuItem_Click");
