@@ -508,6 +508,8 @@ namespace Dashboard_Professional
                                         psg_setup[i] = sr.ReadLine();
                                         i++;
                                     }
+                                    // The setup writer stops at the first null: lines of an earlier, longer setup end here.
+                                    psg_setup[i] = null;
 
                                     sr.Close();
                                     StreamReader sr_hw = new StreamReader(psg_gauge + "HW_DIAG.TXT");

@@ -207,7 +207,7 @@ namespace Dashboard_Professional.Tests
             Assert.True(File.Exists(Path.Combine(backup, "BT_CON.EXE")));
             Assert.Equal("9.9.9.9", File.ReadAllLines(Path.Combine(backup, "dashupload.txt"))[1]);
 
-            using (var d = new Dialogs(form, f => f.Controls.OfType<Button>().Single(b => b.Text == "Check for Updates").PerformClick(), "No", "OK"))
+            using (var d = new Dialogs(form, f => { if (f is AboutForm) f.Controls.OfType<Button>().Single(b => b.Text == "Check for Updates").PerformClick(); }, "No", "OK"))
             {
                 Program.Call(form, "pictureLogo_Click", form, EventArgs.Empty);
                 Assert.Contains(d.Said, s => s.StartsWith("Current version 2.4.0.4: New software update available version 9.9.9.9."));
