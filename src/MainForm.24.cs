@@ -245,7 +245,11 @@ namespace Dashboard_Professional
                     {
                         // Grid column 0 gets produid (table column 0) and grid column 1 gets the
                         // name (table column 2). Edit, Save and Delete read these two positions.
-                        dataGridViewProdInt.Rows.Add(ProdTable.Rows[i].ItemArray[0], ProdTable.Rows[i].ItemArray[2]);
+                        // The row gets its values before it is added: Mono selects the first
+                        // row added and raises SelectionChanged inside Rows.Add.
+                        DataGridViewRow row = new DataGridViewRow();
+                        row.CreateCells(dataGridViewProdInt, ProdTable.Rows[i].ItemArray[0], ProdTable.Rows[i].ItemArray[2]);
+                        dataGridViewProdInt.Rows.Add(row);
                     }
                     ProdTable.Dispose();
                 }

@@ -88,16 +88,13 @@ namespace Dashboard_Professional
                     for (int i = 0; i < dataGridViewEvents.RowCount; i++)
                     {
                         // Every row whose first cell matches is selected, not just the first one.
-                        // An empty first cell throws on ToString(), and the catch then leaves
-                        // editEUID set.
+                        // editEUID stays set: the caller reselects the event by it afterwards.
                         if (dataGridViewEvents[0, i].Value.ToString() == editEUID)
                         {
                             dataGridViewEvents.Rows[i].Selected = true;
                         }
                     }
                 }
-                // This is cleared so that a later Load does not select the same event again.
-                editEUID = null;
             }
             catch (Exception ex)
             {

@@ -674,7 +674,11 @@ namespace Dashboard_Professional
                             MainForm.date_frmt + " " + MainForm.time_frmt);
                         string eventdesc = eventsTable.Rows[i].ItemArray[3].ToString();
 
-                        dataGridViewEvents.Rows.Add(eventuid, filetime, datetime, eventdesc);
+                        // The row gets its values before it is added: Mono selects the first
+                        // row added and raises SelectionChanged inside Rows.Add.
+                        DataGridViewRow row = new DataGridViewRow();
+                        row.CreateCells(dataGridViewEvents, eventuid, filetime, datetime, eventdesc);
+                        dataGridViewEvents.Rows.Add(row);
                     }
                     eventsTable.Dispose();
                 }

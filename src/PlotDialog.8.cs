@@ -62,7 +62,7 @@ namespace Dashboard_Professional
                 double mrate = Math.Abs(Convert.ToDouble(datarows.Rows[0].ItemArray[1]) - MainForm.convert_psi(Convert.ToDouble(textEventPressure.Text), min_press, MainForm.p_unit)) / hours;
                 // The format has settingDecimal zeros after the point, so a setting of 2 pads "0."
                 // to "0.00".
-                textEventBuild.Text = MainForm.convert_pressure(mrate, min_press, MainForm.p_unit).ToString("0.".PadRight(Properties.Settings.Default.settingDecimal + 2, '0'));
+                textEventBuild.Text = MainForm.convert_pressure(mrate, 0, MainForm.p_unit).ToString("0.".PadRight(Properties.Settings.Default.settingDecimal + 2, '0'));
 
                 datarows.Dispose();
                 jobrows.Dispose();
