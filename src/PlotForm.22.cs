@@ -415,9 +415,22 @@ namespace Dashboard_Professional
                                 endFiletime = Convert.ToInt64(chartLinear.ChartAreas[0].AxisX.ScaleView.Position + chartLinear.ChartAreas[0].AxisX.ScaleView.Size);
                             }
 
+                            // The report's events, in filetime order, are printed between the
+                            // samples; fm.LoadJobData reads each plotted job (at most two) and
+                            // keeps the samples at those events' times.
+                            try
+                            {
+                                mycommand.CommandText = "select * from (select * from eventstable order by filetime asc) where repuid = @repuid";
+                                mycommand.Parameters.AddWithValue("@repuid", repuid);
+                                dtEventstable.Load(mycommand.ExecuteReader());
+                                mycommand.Parameters.Clear();
+                            }
+                            catch { }
+
                             wt = new WaitForm( "Creating PDF...", 0 );
 
-                            thread = new Thread(pdf);
+                            fk pdf = new fk { mycommand = mycommand, samplesPerPage = samplesPerPage, dtEventstable = dtEventstable, dataTable = dataTable, min_press = min_press, jobStartTime = jobStartTime, jobPosition = jobPosition, jobSN = jobSN, jobCalibDate = new List<string>() };
+                            thread = new Thread(new fm { adq = pdf, adr = this, wt = wt }.LoadJobData);
                             thread.CurrentCulture = MainForm.enCI;
                             thread.CurrentUICulture = MainForm.enCI;
                             thread.IsBackground = true;
@@ -427,6 +440,26 @@ namespace Dashboard_Professional
 
                             if (thread.IsAlive)
                                 thread.Abort();
+                            filter = pdf.filter;
+
+                            // Two columns per loaded job, pressure then temperature, and the job's
+                            // run depth from repjobtable for the footer.
+                            for (int j = 0; j < dataTable.Count; j++)
+                            {
+                                dataColumns.Add(jobPosition[j]);
+                                dataColumns1.Add("Pressure");
+                                dataColumns2.Add(MainForm.get_pressure_str(MainForm.p_unit));
+                                dataColumns.Add(jobPosition[j]);
+                                dataColumns1.Add("Temp.");
+                                dataColumns2.Add(MainForm.get_temperature_str(MainForm.t_unit));
+
+                                mycommand.CommandText = "select run_depth from repjobtable where repuid = @repuid and jobuid = @jobuid";
+                                mycommand.Parameters.AddWithValue("@repuid", repuid);
+                                mycommand.Parameters.AddWithValue("@jobuid", dgv[j].Columns[2].Name.Split('_')[1]);
+                                string run_depth = Convert.ToString(mycommand.ExecuteScalar());
+                                mycommand.Parameters.Clear();
+                                jobDepth.Add(run_depth == "" ? " " : MainForm.convert_depth_elevation(Convert.ToDouble(run_depth), Properties.Settings.Default.settingReportDepthUnit).ToString("0.00") + " " + MainForm.get_depthElevation_str(Properties.Settings.Default.settingReportDepthUnit));
+                            }
 
                             // The difference column is added after the worker finishes and before
                             // the first page, so every page has the same columns.
@@ -1005,10 +1038,5 @@ namespace Dashboard_Professional
         private void drawLinearPlot() { new WaitCloseTask1 { wt = wt }.Run(); }
         private void drawDifferencePlot() { new WaitCloseTask2 { wt = wt }.Run(); }
         private void drawGradientPlot() { new WaitCloseTask3 { wt = wt }.Run(); }
-
-        private void pdf()
-        {
-            throw new NotImplementedException("Reports panel and report chart jobs: well/test/perforation data, events, gradient analysis, PAS export, final report PDF");
-        }
     }
 }
