@@ -233,7 +233,7 @@ namespace Dashboard_Professional
                         while (tn.Level != 0) tn = tn.Parent;
                         if (System.Windows.Forms.MessageBox.Show("Are you sure you want to remove dataset?", tn.Text, System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                         {
-                            job_array.RemoveAt(this.treeViewJobDB.SelectedNode.Index);
+                            job_array.RemoveAt(tn.Index);
                             this.populateTreeView();
                             this.populate_job_info(null);
                         }
@@ -283,8 +283,9 @@ namespace Dashboard_Professional
                 else if (job_array.Count == 0) System.Windows.Forms.MessageBox.Show("Please add data to the report first!", "Warning!");
                 else
                 {
-                    int index = this.treeViewJobDB.SelectedNode == null ? 0 : this.treeViewJobDB.SelectedNode.Index;
-                    PlotDialog.juid = job_array[index];
+                    System.Windows.Forms.TreeNode tn = this.treeViewJobDB.SelectedNode ?? this.treeViewJobDB.Nodes[0];
+                    while (tn.Level != 0) tn = tn.Parent;
+                    PlotDialog.juid = job_array[tn.Index];
                     PlotDialog.search_str = "";
                     PlotDialog.depthuid = "";
                     PlotDialog.repuid = this.dataGridViewReport.SelectedRows[0].Cells["ID"].Value.ToString();
