@@ -223,11 +223,10 @@ namespace Dashboard_Professional
                                 cmd2.Dispose();
                                 con2.Dispose();
 
-                                // Mono selects row 0 and raises SelectionChanged while it binds, which would
-                                // re-enter this method through dgv_SelectionChanged and leave the grid empty.
+                                // Mono raises SelectionChanged while it binds and at every selection below (also of
+                                // a row already selected), which would re-enter this method through dgv_SelectionChanged.
                                 dgv[i].SelectionChanged -= dgv_SelectionChanged;
                                 dgv[i].DataSource = caltbl_new;
-                                dgv[i].SelectionChanged += dgv_SelectionChanged;
                                 dgv[i].Columns["filetime"].Visible = false;
                                 dgv[i].Columns["Date_Time"].SortMode = DataGridViewColumnSortMode.NotSortable;
                                 foreach (DataGridViewRow row in dgv[i].Rows)
@@ -271,6 +270,7 @@ namespace Dashboard_Professional
                                 dgv[i].FirstDisplayedScrollingRowIndex = cur_index;
                                 dgv[i].CurrentCell = dgv[i].Rows[cur_index].Cells[1];
                                 dgv[i].Rows[cur_index].Selected = true;
+                                dgv[i].SelectionChanged += dgv_SelectionChanged;
 
                                 // After an event jump, focus goes back to the event list it came
                                 // from.

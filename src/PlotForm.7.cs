@@ -260,9 +260,7 @@ namespace Dashboard_Professional {
     private void dgv_SelectionChanged(object sender, EventArgs e) {
       try {
         dgv[tabControlDGV.SelectedIndex].Columns["filetime"].Visible = false;
-        // Only a selection the user makes in the grid pages it: Mono also raises SelectionChanged
-        // (row 0 selected) while it binds a grid, which would re-enter chartLinearHittest.
-        if (dgv[tabControlDGV.SelectedIndex].SelectedRows.Count > 0 && dgv[tabControlDGV.SelectedIndex].ContainsFocus) {
+        if (dgv[tabControlDGV.SelectedIndex].SelectedRows.Count > 0) {
           // && binds tighter than ||, so this reads as (first row, or last row when RowCount is
           // 100) and more than one row.
           if ((dgv[tabControlDGV.SelectedIndex].SelectedRows[0].Index == 0 || dgv[tabControlDGV.SelectedIndex].SelectedRows[0].Index == dgv[tabControlDGV.SelectedIndex].RowCount - 1 && dgv[tabControlDGV.SelectedIndex].RowCount == 100) && dgv[tabControlDGV.SelectedIndex].RowCount > 1) {//If first or last row selected
