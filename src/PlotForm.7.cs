@@ -260,7 +260,9 @@ namespace Dashboard_Professional {
     private void dgv_SelectionChanged(object sender, EventArgs e) {
       try {
         dgv[tabControlDGV.SelectedIndex].Columns["filetime"].Visible = false;
-        if (dgv[tabControlDGV.SelectedIndex].SelectedRows.Count > 0) {
+        // Only a selection made in the grid by the user pages it: Mono also raises SelectionChanged
+        // (row 0) when it shows a grid, which would rebind that grid from chartLinearHittest.
+        if (dgv[tabControlDGV.SelectedIndex].SelectedRows.Count > 0 && dgv[tabControlDGV.SelectedIndex].ContainsFocus) {
           // && binds tighter than ||, so this reads as (first row, or last row when RowCount is
           // 100) and more than one row.
           if ((dgv[tabControlDGV.SelectedIndex].SelectedRows[0].Index == 0 || dgv[tabControlDGV.SelectedIndex].SelectedRows[0].Index == dgv[tabControlDGV.SelectedIndex].RowCount - 1 && dgv[tabControlDGV.SelectedIndex].RowCount == 100) && dgv[tabControlDGV.SelectedIndex].RowCount > 1) {//If first or last row selected
