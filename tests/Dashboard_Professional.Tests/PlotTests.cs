@@ -1,0 +1,268 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using Xunit;
+
+namespace Dashboard_Professional.Tests
+{
+    /// <summary>Chart window (PlotForm) jobs, on jobs imported from stand-in gauge files and plotted from the Database panel.</summary>
+    public class PlotTests
+    {
+        static T C<T>(object owner, string name) { return Program.Get<T>(owner, name); }
+
+        /// <summary>Imports job files made by stubs/gauge (JOB001.KC3 of each folder) and returns their jobuids in order.</summary>
+        static string[] Import(MainForm form, params string[] gaugeArgs)
+        {
+            foreach (string args in gaugeArgs)
+            {
+                string folder = Path.Combine(Path.GetTempPath(), "plot-" + Guid.NewGuid().ToString("N"));
+                Program.Run("python3", Path.Combine(Program.Repo, "stubs", "gauge", "gauge.py") + " make " + folder + " --samples 400 --fixed-rate 10 --start \"2026-01-10 08:00:00\" --clock \"2026-01-11 08:00:00\" " + args);
+                using (new Dialogs(form, "OK"))
+                    Program.Call(form, "import_data", Path.Combine(folder, "JOB001.KC3"));
+                Directory.Delete(folder, true);
+            }
+            return Program.Query("select jobuid from jobtable order by jobuid").Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray();
+        }
+
+        /// <summary>
+        /// Starts MainForm, imports the jobs, selects the first one in the job tree and clicks Plot; job runs on the
+        /// PlotForm the program opens (modally), which is then closed.
+        /// </summary>
+        static void Plot(Action<PlotForm, string[]> job, params string[] gaugeArgs)
+        {
+            MainForm form = Program.Start();
+            Exception failure = null;
+            try
+            {
+                string[] jobs = Import(form, gaugeArgs);
+                TreeView tree = C<TreeView>(form, "treeViewDB");
+                tree.SelectedNode = tree.Nodes[MainForm.main_tree_array.IndexOf(jobs[0])];
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    PlotForm plot = Application.OpenForms.OfType<PlotForm>().FirstOrDefault(f => f.Visible);
+                    if (plot == null) return;
+                    timer.Stop();
+                    try { job(plot, jobs); }
+                    catch (Exception x) { failure = x; }
+                    plot.Close();
+                };
+                timer.Start();
+                Program.Click(form, "buttonPlot_Click");
+                timer.Dispose();
+            }
+            finally { form.Dispose(); }
+            if (failure != null) throw new Exception(failure.Message, failure);
+        }
+
+        /// <summary>
+        /// Answers the windows a handler opens: an InputBox takes the next text, a PlotDialog gets the next of its
+        /// handlers clicked (or, given an Action, is set up by it); message boxes get OK/Yes and are kept in Said.
+        /// </summary>
+        static Dialogs Answer(PlotForm plot, params object[] answers)
+        {
+            var queue = new Queue<object>(answers);
+            return new Dialogs(plot, f =>
+            {
+                if (f is MainForm || queue.Count == 0) return;
+                object a = queue.Dequeue();
+                TextBox box = f.Controls.OfType<TextBox>().FirstOrDefault();
+                if (a is Action<Form>) ((Action<Form>)a)(f);
+                else if (f is PlotDialog) Program.Click(f, (string)a);
+                else if (box != null) { box.Text = (string)a; f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(); }
+            }, "OK", "Yes");
+        }
+
+        static Chart Linear(PlotForm plot) { return C<Chart>(plot, "chartLinear"); }
+
+        static DataGridView Grid(PlotForm plot, int i) { return C<List<DataGridView>>(plot, "dgv")[i]; }
+
+        /// <summary>Marks an interval the way a user does: cursor on a row time, Int. Start; cursor, Int. End.</summary>
+        static void Interval(PlotForm plot, long start, long end)
+        {
+            Program.Click(plot, "buttonEditData_Click");
+            Linear(plot).ChartAreas[0].CursorX.Position = start;
+            Program.Click(plot, "buttonIntervalStart_Click");
+            Linear(plot).ChartAreas[0].CursorX.Position = end;
+            Program.Click(plot, "buttonIntervalEnd_Click");
+        }
+
+        /// <summary>filetime, pressure, temperature of a job's data set.</summary>
+        static double[][] Rows(string jobuid)
+        {
+            string set = Program.Query("select calc_ind from jobtable where jobuid = " + jobuid).Rows[0][0].ToString();
+            return Program.Query("select filetime, pressure, temperature from calctable order by suid", set).Rows.Cast<DataRow>()
+                .Select(r => new[] { Convert.ToDouble(r[0]), Convert.ToDouble(r[1]), Convert.ToDouble(r[2]) }).ToArray();
+        }
+
+        const long T0 = 63903628800; // 2026-01-10 08:00:00 in filetime seconds
+
+        [Fact]
+        public void PlotAddRemoveHideAndRecolour()
+        {
+            Plot((plot, jobs) =>
+            {
+                Assert.Equal(new[] { "Pressure_" + jobs[0], "Temperature_" + jobs[0] }, Linear(plot).Series.Cast<Series>().Select(s => s.Name).Take(2));
+                Assert.Equal(400, Linear(plot).Series[0].Points.Count);
+                Assert.Equal(100, Grid(plot, 0).Rows.Count);
+                Assert.Equal(1200.0, Convert.ToDouble(Grid(plot, 0).Rows[0].Cells[2].Value), 3);
+                using (Answer(plot, new Action<Form>(f =>
+                {
+                    TreeView tree = C<TreeView>(f, "treeViewDB");
+                    tree.SelectedNode = tree.Nodes[PlotDialog.main_tree_array.IndexOf(jobs[1])];
+                    Program.Click(f, "buttonPlot_Click");
+                })))
+                    Program.Click(plot, "buttonAddToPlot_Click");
+                Assert.Equal(2, C<TabControl>(plot, "tabControlDGV").TabCount);
+                Assert.NotNull(Linear(plot).Series.FindByName("Pressure_" + jobs[1]));
+                Assert.Equal(100, Grid(plot, 1).Rows.Count);
+                C<TabControl>(plot, "tabControlDGV").SelectedIndex = 1;
+                C<ToolStripMenuItem>(plot, "pressureToolStripMenuItem").Checked = false;
+                Program.Click(plot, "pressureToolStripMenuItem_Click");
+                Assert.False(Linear(plot).Series["Pressure_" + jobs[1]].Enabled);
+                Assert.False(Grid(plot, 1).Columns[2].Visible);
+                Program.Click(plot, "removeDatasetToolStripMenuItem_Click");
+                Assert.Equal(1, C<TabControl>(plot, "tabControlDGV").TabCount);
+                Assert.Null(Linear(plot).Series.FindByName("Pressure_" + jobs[1]));
+            }, "--serial 501", "--serial 502 --p0 1205");
+        }
+
+        [Fact]
+        public void CursorZoomAndAxes()
+        {
+            Plot((plot, jobs) =>
+            {
+                Chart chart = Linear(plot);
+                var area = chart.ChartAreas[0];
+                int x = (int)area.AxisX.ValueToPixelPosition(T0 + 1800);
+                Program.Call(plot, "chartLinear_MouseUp", chart, new MouseEventArgs(MouseButtons.Left, 1, x, chart.Height / 2, 0));
+                Assert.Equal(T0 + 1800, area.CursorX.Position);
+                DataGridView grid = Grid(plot, 0);
+                Assert.Equal(T0 + 1800, Convert.ToInt64(grid.SelectedRows[0].Cells[0].Value));
+                Assert.Equal(T0 + 1310, Convert.ToInt64(grid.Rows[0].Cells[0].Value)); // offset suid - 50: 49 rows before it
+
+                area.CursorX.SelectionStart = T0 + 600; area.CursorX.SelectionEnd = T0 + 1200;
+                Program.Call(plot, "chartLinear_SelectionRangeChanged", chart, new CursorEventArgs(area, area.AxisX, T0 + 600, T0 + 1200));
+                Assert.Equal(T0 + 600, area.AxisX.ScaleView.ViewMinimum, 0);
+                Assert.Equal(T0 + 1200, area.AxisX.ScaleView.ViewMaximum, 0);
+                Program.Click(plot, "zoomOutAllToolStripMenuItem_Click");
+                Assert.False(area.AxisX.ScaleView.IsZoomed);
+
+                using (Answer(plot, new Action<Form>(f =>
+                {
+                    C<TextBox>(f, "textSetupAxesPressMin").Text = "1000";
+                    C<TextBox>(f, "textSetupAxesPressMax").Text = "3500";
+                    Program.Click(f, "buttonSetupAxesPlot_Click");
+                })))
+                    Program.Click(plot, "setupAxesManuallyToolStripMenuItem_Click");
+                Assert.Equal(1000, area.AxisY.ScaleView.ViewMinimum, 3);
+                Assert.Equal(3500, area.AxisY.ScaleView.ViewMaximum, 3);
+            }, "--serial 511");
+        }
+
+        [Fact]
+        public void ResampleInPlaceAndEmptyRateOrDifferenceRefused()
+        {
+            Plot((plot, jobs) =>
+            {
+                double[][] before = Rows(jobs[0]);
+                Interval(plot, T0 + 600, T0 + 1200);
+                using (Answer(plot, ""))
+                    Program.Click(plot, "buttonDataResample_Click");
+                Assert.Equal(400, Rows(jobs[0]).Length);
+                using (var d = Answer(plot, "1", ""))
+                {
+                    Program.Click(plot, "buttonDataPrune_Click");
+                    Assert.Contains("Error :(: Please enter a valid difference.", d.Said);
+                }
+                Assert.Equal(400, Rows(jobs[0]).Length);
+                using (Answer(plot, "60", "buttonCustMsgOverwrite_Click"))
+                    Program.Click(plot, "buttonDataResample_Click");
+                double[][] after = Rows(jobs[0]);
+                // 10 s rows up to 08:10, a 60 s grid strictly inside, 10 s rows again from 08:20.
+                Assert.Equal(400 - 59 + 9, after.Length);
+                Assert.Equal(Enumerable.Range(0, 9).Select(k => (double)(T0 + 660 + 60 * k)), after.Skip(61).Take(9).Select(r => r[0]));
+                foreach (double[] r in after)
+                {
+                    double[] o = before.First(b => b[0] == r[0]); // grid times fall on 10 s rows here
+                    Assert.Equal(o[1], r[1], 9);
+                }
+            }, "--serial 521");
+        }
+
+        [Fact]
+        public void PruneAndCropSaveAsMakeNewJobs()
+        {
+            Plot((plot, jobs) =>
+            {
+                double[][] before = Rows(jobs[0]);
+                Interval(plot, T0 + 3000, T0 + 3900);
+                using (Answer(plot, "1", "5", "buttonCustMsgSaveAs_Click", "PRUNED"))
+                    Program.Click(plot, "buttonDataPrune_Click");
+                string pruned = Program.Query("select jobuid from jobtable where job_name = 'PRUNED'").Rows[0][0].ToString();
+                double[][] rows = Rows(pruned);
+                var expected = new List<double[]>();
+                int skipped = 0;
+                for (int i = 0; i < before.Length; i++)
+                {
+                    double[] r = before[i];
+                    if (i > 0 && r[0] > T0 + 3000 && r[0] < T0 + 3900 && Math.Abs(r[1] - before[i - 1][1]) < 5)
+                    {
+                        if (skipped < 1) { skipped++; continue; }
+                        skipped = 0;
+                    }
+                    else skipped = 0;
+                    expected.Add(r);
+                }
+                Assert.Equal(expected.Select(r => r[0]), rows.Select(r => r[0]));
+                Assert.Equal(400, Rows(jobs[0]).Length);
+
+                Interval(plot, T0 + 600, T0 + 1800);
+                using (Answer(plot, "buttonCustMsgSaveAs_Click", "CROPPED"))
+                    Program.Click(plot, "buttonCrop_Click");
+                var job = Program.Query("select jobuid, date_start, date_end from jobtable where job_name = 'CROPPED'").Rows[0];
+                double[][] crop = Rows(job[0].ToString());
+                Assert.Equal(121, crop.Length);
+                Assert.Equal(T0 + 600, crop[0][0]);
+                Assert.Equal(T0 + 1800, crop[120][0]);
+                Assert.Equal((T0 + 600) * 10000000, Convert.ToInt64(job[1]));
+            }, "--serial 531");
+        }
+
+        [Fact]
+        public void PressureAndTemperatureOffsetsAndAnomalyRemoval()
+        {
+            Plot((plot, jobs) =>
+            {
+                double[][] before = Rows(jobs[0]);
+                Interval(plot, T0 + 600, T0 + 1200);
+                using (Answer(plot, "2", "10", "buttonCustMsgOverwrite_Click"))
+                    Program.Click(plot, "buttonDataPOffset_Click");
+                double[][] p = Rows(jobs[0]);
+                for (int i = 0; i < p.Length; i++)
+                    Assert.Equal(p[i][0] >= T0 + 600 && p[i][0] <= T0 + 1200 ? before[i][1] * 2 + 10 : before[i][1], p[i][1], 6);
+
+                Interval(plot, T0 + 2400, T0 + 3000);
+                using (Answer(plot, "1.1", "-2", "buttonCustMsgSaveAs_Click", "TOFF"))
+                    Program.Click(plot, "buttonDataTOffset_Click");
+                double[][] t = Rows(Program.Query("select jobuid from jobtable where job_name = 'TOFF'").Rows[0][0].ToString());
+                for (int i = 0; i < t.Length; i++)
+                    Assert.Equal(t[i][0] >= T0 + 2400 && t[i][0] <= T0 + 3000 ? p[i][2] * 1.1 - 2 : p[i][2], t[i][2], 6);
+
+                // Save as left the new job plotted; its pressure step (08:10-08:20, made above) goes: the interval
+                // becomes the line between its ends.
+                Interval(plot, T0 + 500, T0 + 1300);
+                using (Answer(plot, "buttonCustMsgOverwrite_Click"))
+                    Program.Click(plot, "buttonDataAnomaly_Click");
+                double[][] a = Rows(Program.Query("select jobuid from jobtable where job_name = 'TOFF'").Rows[0][0].ToString());
+                double[] s = a.First(r => r[0] == T0 + 500), e = a.First(r => r[0] == T0 + 1300);
+                foreach (double[] r in a.Where(r => r[0] > T0 + 500 && r[0] < T0 + 1300))
+                    Assert.Equal(s[1] + (e[1] - s[1]) * (r[0] - s[0]) / (e[0] - s[0]), r[1], 3);
+            }, "--serial 541");
+        }
+    }
+}
