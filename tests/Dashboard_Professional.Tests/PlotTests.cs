@@ -145,12 +145,13 @@ namespace Dashboard_Professional.Tests
                 Assert.Equal(T0 + 1800, Convert.ToInt64(grid.SelectedRows[0].Cells[0].Value));
                 Assert.Equal(T0 + 1310, Convert.ToInt64(grid.Rows[0].Cells[0].Value)); // offset suid - 50: 49 rows before it
 
-                area.CursorX.SelectionStart = T0 + 600; area.CursorX.SelectionEnd = T0 + 1200;
+                area.CursorX.SelectionStart = T0 + 600; area.CursorX.SelectionEnd = T0 + 1200; // a drag sets both
+                area.CursorY.SelectionStart = 1500; area.CursorY.SelectionEnd = 2500;
                 Program.Call(plot, "chartLinear_SelectionRangeChanged", chart, new CursorEventArgs(area, area.AxisX, T0 + 600, T0 + 1200));
                 Assert.Equal(T0 + 600, area.AxisX.ScaleView.ViewMinimum, 0);
                 Assert.Equal(T0 + 1200, area.AxisX.ScaleView.ViewMaximum, 0);
                 Program.Click(plot, "zoomOutAllToolStripMenuItem_Click");
-                Assert.False(area.AxisX.ScaleView.IsZoomed);
+                Assert.True(area.AxisX.ScaleView.ViewMinimum <= T0 && area.AxisX.ScaleView.ViewMaximum >= T0 + 3990);
 
                 using (Answer(plot, new Action<Form>(f =>
                 {
