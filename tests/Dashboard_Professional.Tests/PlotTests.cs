@@ -77,6 +77,18 @@ namespace Dashboard_Professional.Tests
             }, "OK", "Yes");
         }
 
+        /// <summary>Add to Plot: picks the job in PlotDialog's job tree (mode 0) and clicks its Plot.</summary>
+        static void AddJob(PlotForm plot, string jobuid)
+        {
+            using (Answer(plot, new Action<Form>(f =>
+            {
+                TreeView tree = C<TreeView>(f, "treeViewDB");
+                tree.SelectedNode = tree.Nodes[PlotDialog.main_tree_array.IndexOf(jobuid)];
+                Program.Click(f, "buttonPlot_Click");
+            })))
+                Program.Click(plot, "buttonAddToPlot_Click");
+        }
+
         static Chart Linear(PlotForm plot) { return C<Chart>(plot, "chartLinear"); }
 
         static DataGridView Grid(PlotForm plot, int i) { return C<List<DataGridView>>(plot, "dgv")[i]; }
@@ -110,13 +122,7 @@ namespace Dashboard_Professional.Tests
                 Assert.Equal(400, Linear(plot).Series[0].Points.Count);
                 Assert.Equal(100, Grid(plot, 0).Rows.Count);
                 Assert.Equal(1200.0, Convert.ToDouble(Grid(plot, 0).Rows[0].Cells[2].Value), 3);
-                using (Answer(plot, new Action<Form>(f =>
-                {
-                    TreeView tree = C<TreeView>(f, "treeViewDB");
-                    tree.SelectedNode = tree.Nodes[PlotDialog.main_tree_array.IndexOf(jobs[1])];
-                    Program.Click(f, "buttonPlot_Click");
-                })))
-                    Program.Click(plot, "buttonAddToPlot_Click");
+                AddJob(plot, jobs[1]);
                 Assert.Equal(2, C<TabControl>(plot, "tabControlDGV").TabCount);
                 Assert.NotNull(Linear(plot).Series.FindByName("Pressure_" + jobs[1]));
                 Assert.Equal(100, Grid(plot, 1).Rows.Count);
@@ -264,6 +270,125 @@ namespace Dashboard_Professional.Tests
                 foreach (double[] r in a.Where(r => r[0] > T0 + 500 && r[0] < T0 + 1300))
                     Assert.Equal(s[1] + (e[1] - s[1]) * (r[0] - s[0]) / (e[0] - s[0]), r[1], 3);
             }, "--serial 541");
+        }
+
+        static string JobNamed(string name) { return Program.Query("select jobuid from jobtable where job_name = '" + name + "'").Rows[0][0].ToString(); }
+
+        /// <summary>Selects grid row k of tab i as a click on it does.</summary>
+        static void Row(PlotForm plot, int i, int k)
+        {
+            C<TabControl>(plot, "tabControlDGV").SelectedIndex = i;
+            Grid(plot, i).CurrentCell = Grid(plot, i).Rows[k].Cells[1];
+            Grid(plot, i).Rows[k].Selected = true;
+        }
+
+        [Fact]
+        public void TimeFixStartDateAndShiftAgainstTheSecondJob()
+        {
+            Plot((plot, jobs) =>
+            {
+                double[][] a = Rows(jobs[0]), b = Rows(jobs[1]);
+                AddJob(plot, jobs[1]);
+                C<TabControl>(plot, "tabControlDGV").SelectedIndex = 0;
+                Program.Click(plot, "buttonTimeFix_Click");
+                C<DateTimePicker>(plot, "dateTimePickerStartDate").Value = new DateTime(2026, 1, 17, 8, 0, 0);
+                using (Answer(plot))
+                    Program.Click(plot, "buttonTimeSave_Click");
+                Assert.Equal(a.Select(r => r[0] + 7 * 86400), Rows(jobs[0]).Select(r => r[0]));
+                Assert.Equal(new DateTime(2026, 1, 17, 8, 0, 0).Ticks, Convert.ToInt64(Program.Query("select date_start from jobtable where jobuid = " + jobs[0]).Rows[0][0]));
+
+                Row(plot, 1, 10);
+                Program.Click(plot, "buttonTimeFix_Click");
+                Program.Click(plot, "buttonTimeSelect_Click");
+                Row(plot, 1, 16);
+                Program.Click(plot, "buttonTimeShift_Click");
+                using (Answer(plot))
+                    Program.Click(plot, "buttonTimeSave_Click");
+                Assert.Equal(b.Select(r => r[0] + 60), Rows(jobs[1]).Select(r => r[0]));
+                Assert.Equal(b.Select(r => r[1]), Rows(jobs[1]).Select(r => r[1]));
+            }, "--serial 551", "--serial 552 --p0 1205");
+        }
+
+        [Fact]
+        public void DifferenceOfTwoJobs()
+        {
+            Plot((plot, jobs) =>
+            {
+                double[][] a = Rows(jobs[0]), b = Rows(jobs[1]);
+                AddJob(plot, jobs[1]);
+                C<TabControl>(plot, "tabControlDGV").SelectedIndex = 1;
+                using (Answer(plot))
+                    Program.Click(plot, "buttonDifference_Click");
+                DataGridView grid = C<DataGridView>(plot, "dataGridViewDifference");
+                Assert.Equal(1, C<TabControl>(plot, "tabPlotControl").SelectedIndex);
+                Assert.Equal(100, grid.Rows.Count);
+                for (int k = 0; k < 100; k += 33)
+                {
+                    int i = Array.FindIndex(a, r => r[0] == Convert.ToDouble(grid.Rows[k].Cells["dgvDifferenceColumnFileTime"].Value));
+                    Assert.Equal(a[i][1] - b[i][1], double.Parse(grid.Rows[k].Cells["dgvDifferenceColumnPressure"].Value.ToString()), 2);
+                }
+                Chart chart = C<Chart>(plot, "chartDifference");
+                Assert.Equal(399, chart.Series["Pressure"].Points.Count); // from the master's second row, the first with a slave row before it
+                Assert.Contains(chart.Series["Pressure"].Points.Cast<DataPoint>(), p => p.YValues[0] < 0 && p.YValues[0] > -5.01);
+                Program.Click(plot, "toolStripDiffZoomOutAll_Click");
+            }, "--serial 561", "--serial 562 --p0 1205");
+        }
+
+        [Fact]
+        public void EventsAndGradient()
+        {
+            Plot((plot, jobs) =>
+            {
+                double[][] a = Rows(jobs[0]);
+                DataGridView events = C<DataGridView>(plot, "dataGridEvents");
+                Func<long, int> at = t => { Linear(plot).ChartAreas[0].CursorX.Position = t; Program.Call(plot, "chartLinear_MouseUp", Linear(plot), new MouseEventArgs(MouseButtons.Left, 1, (int)Linear(plot).ChartAreas[0].AxisX.ValueToPixelPosition(t), 100, 0)); return 0; };
+                at(T0 + 1200);
+                using (Answer(plot, "Shut-in"))
+                    Program.Click(plot, "buttonAddNewEvent_Click");
+                var ev = Program.Query("select filetime, name, pressure from eventstable").Rows;
+                Assert.Equal(new object[] { (T0 + 1200).ToString(), "Shut-in" }, new[] { ev[0][0], ev[0][1] });
+                Assert.Equal(a[120][1], Convert.ToDouble(ev[0][2]), 6);
+                events.Rows[0].Selected = true;
+                using (Answer(plot, "Build-up"))
+                    Program.Click(plot, "toolStripEditBasicEvent_Click");
+                Assert.Equal("Build-up", Program.Query("select name from eventstable").Rows[0][0]);
+                using (Answer(plot))
+                    Program.Click(plot, "toolStripDeleteBasicEvent_Click");
+                Assert.Equal(0, Program.Query("select * from eventstable").Rows.Count);
+
+                at(T0 + 2400);
+                using (Answer(plot, "1000"))
+                    Program.Click(plot, "buttonAddNewGradient_Click");
+                at(T0 + 3600);
+                using (Answer(plot, "2000"))
+                    Program.Click(plot, "buttonAddNewGradient_Click");
+                Program.Click(plot, "buttonViewGradient_Click");
+                DataGridView grad = C<DataGridView>(plot, "dataGridBasicGrad");
+                Assert.Equal(2, grad.Rows.Count);
+                Assert.Equal((a[360][1] - a[240][1]) / 1000, double.Parse(grad.Rows[1].Cells[3].Value.ToString()), 3);
+                Assert.Equal((a[360][2] - a[240][2]) / 1000, double.Parse(grad.Rows[1].Cells[5].Value.ToString()), 3);
+                using (Answer(plot))
+                    Program.Click(plot, "toolStripDeleteAllBasicEvent_Click");
+                Assert.Equal(0, Program.Query("select * from eventstable").Rows.Count);
+            }, "--serial 571");
+        }
+
+        [Fact]
+        public void CopyPlotGpsAndBack()
+        {
+            Plot((plot, jobs) =>
+            {
+                using (var d = Answer(plot))
+                {
+                    Program.Click(plot, "buttonCopyPlot_Click");
+                    Assert.Contains("Success :): Linear plot copied to clipboard.", d.Said);
+                }
+                C<SplitContainer>(plot, "splitLinearPage").SplitterDistance = 333;
+                Program.Click(plot, "buttonBack_Click");
+                Assert.False(plot.Visible);
+                var settings = (System.Configuration.ApplicationSettingsBase)typeof(PlotForm).Assembly.GetType("Dashboard_Professional.Properties.Settings").GetProperty("Default").GetValue(null);
+                Assert.Equal(333, settings["settingSplitLinear"]);
+            }, "--serial 581");
         }
     }
 }
