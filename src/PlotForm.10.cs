@@ -318,7 +318,7 @@ namespace Dashboard_Professional
                             // doAction is captured and passed by ref, so whatever cropdata leaves
                             // in it decides the save-as lookup and the refresh below.
                             MainFormActions.cropdata(intStart, intEnd, orgJobUID, dt, newName, ref doAction);
-                            while (!wf.IsHandleCreated) Thread.Sleep(10);
+                            while (!wf.InvokeRequired) Thread.Sleep(10);
                             wf.BeginInvoke(new Action(() => wf.Close()));
                         });
                         tt.CurrentCulture = MainForm.enCI;
@@ -701,7 +701,7 @@ namespace Dashboard_Professional
                                 // doAction is captured and passed by ref, so whatever offset_data
                                 // leaves in it decides the save-as lookup and the refresh below.
                                 MainFormActions.offset_data(intStart, intEnd, orgJobUIDTarget, dt_target, newName, manScale, avgPress, ref doAction);
-                                while (!wf.IsHandleCreated) Thread.Sleep(10);
+                                while (!wf.InvokeRequired) Thread.Sleep(10);
                                 wf.BeginInvoke(new Action(() => wf.Close()));
                             });
                             tt.CurrentCulture = MainForm.enCI;

@@ -1003,7 +1003,7 @@ namespace Dashboard_Professional
                     prop1.doAction = false;
                 }
 
-                while (!wt.IsHandleCreated) Thread.Sleep(10);
+                while (!wt.InvokeRequired) Thread.Sleep(10);
                 wt.BeginInvoke((Action)(() => wt.Close()));
                 wt.BeginInvoke((Action)(() => wt.Dispose()));
             }
@@ -1257,7 +1257,7 @@ namespace Dashboard_Professional
                 prop1.doAction = false;
             }
 
-                while (!wt.IsHandleCreated) Thread.Sleep(10);
+                while (!wt.InvokeRequired) Thread.Sleep(10);
                 if (wt.InvokeRequired)
                 {
                     wt.BeginInvoke(new Action(() => wt.Close()));
@@ -1529,7 +1529,7 @@ namespace Dashboard_Professional
                     });
             }
 
-                while (!wt.IsHandleCreated) Thread.Sleep(10);
+                while (!wt.InvokeRequired) Thread.Sleep(10);
                 if (wt.InvokeRequired)
                 {
                     wt.BeginInvoke(new Action(() => wt.Close()));

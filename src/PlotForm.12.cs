@@ -318,7 +318,7 @@ namespace Dashboard_Professional
 
                         // The notice is closed on success and on error alike. Close is queued ahead of
                         // Dispose.
-                        while (!wt.IsHandleCreated) Thread.Sleep(10);
+                        while (!wt.InvokeRequired) Thread.Sleep(10);
                         if (wt.InvokeRequired)
                         {
                             wt.BeginInvoke(new Action(() => wt.Close()));

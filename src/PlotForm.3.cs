@@ -622,7 +622,7 @@ namespace Dashboard_Professional
         private void load_dataset(ds pars, WaitForm wt)
         {
             MainForm.apply_smoothing(pars.juid);
-            while (!wt.IsHandleCreated) Thread.Sleep(10);
+            while (!wt.InvokeRequired) Thread.Sleep(10);
             wt.BeginInvoke(new Action(() => wt.Close()));
         }
     }

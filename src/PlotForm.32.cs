@@ -158,7 +158,7 @@ namespace Dashboard_Professional
 
                 // Runs whether or not loading finished, so the waiting dialog closes even after an
                 // error. Close and Dispose are queued in that order on the dialog's own thread.
-                while (!wt.IsHandleCreated) Thread.Sleep(10);
+                while (!wt.InvokeRequired) Thread.Sleep(10);
                 if (wt.InvokeRequired)
                 {
                     wt.BeginInvoke(new Action(() => wt.Close()));

@@ -689,9 +689,8 @@ namespace Dashboard_Professional
                             this.BeginInvoke(safeButtonTimeSave);
                         }
                     }
-                    // Reached after both success and failure, so the wait form always gets closed, once its
-                    // ShowDialog has shown it (a Close before that is lost and the dialog stays up).
-                    while (!WF.Visible) Thread.Sleep(10);
+                    // Reached after both success and failure, so the wait form always gets closed.
+                    while (!WF.InvokeRequired) Thread.Sleep(10);
                     if (WF.InvokeRequired)
                     {
                         WF.BeginInvoke((Action)(() => WF.Close()));

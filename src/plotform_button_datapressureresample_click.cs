@@ -255,7 +255,7 @@ namespace Dashboard_Professional
                 }
                 // Close is queued before Dispose, so they run in that order. This happens after
                 // both success and failure.
-                while (!wt.IsHandleCreated) System.Threading.Thread.Sleep(10);
+                while (!wt.InvokeRequired) System.Threading.Thread.Sleep(10);
                 if (wt.InvokeRequired) {
                     WaitForm closingForm = wt;
                     if ((closeWait == null)) closeWait = new System.Action(() => wt.Close());
@@ -491,7 +491,7 @@ namespace Dashboard_Professional
                     // doAction is false after any failure.
                     aan.doAction = false;
                 }
-                while (!wt.IsHandleCreated) System.Threading.Thread.Sleep(10);
+                while (!wt.InvokeRequired) System.Threading.Thread.Sleep(10);
                 if (wt.InvokeRequired) {
                     WaitForm closingForm = wt;
                     if ((closeWait == null)) closeWait = new System.Action(() => wt.Close());
