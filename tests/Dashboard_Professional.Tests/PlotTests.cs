@@ -32,13 +32,16 @@ namespace Dashboard_Professional.Tests
         /// Starts MainForm, imports the jobs, selects the first one in the job tree and clicks Plot; job runs on the
         /// PlotForm the program opens (modally), which is then closed.
         /// </summary>
-        static void Plot(Action<PlotForm, string[]> job, params string[] gaugeArgs)
+        static void Plot(Action<PlotForm, string[]> job, params string[] gaugeArgs) { Plot(null, job, gaugeArgs); }
+
+        static void Plot(Action<MainForm> before, Action<PlotForm, string[]> job, params string[] gaugeArgs)
         {
             MainForm form = Program.Start();
             Exception failure = null;
             try
             {
                 string[] jobs = Import(form, gaugeArgs);
+                if (before != null) before(form);
                 TreeView tree = C<TreeView>(form, "treeViewDB");
                 tree.SelectedNode = tree.Nodes[MainForm.main_tree_array.IndexOf(jobs[0])];
                 var timer = new Timer { Interval = 200 };
@@ -374,7 +377,7 @@ namespace Dashboard_Professional.Tests
         }
 
         [Fact]
-        public void CopyPlotGpsAndBack()
+        public void CopyPlotAndBack()
         {
             Plot((plot, jobs) =>
             {
@@ -389,6 +392,77 @@ namespace Dashboard_Professional.Tests
                 var settings = (System.Configuration.ApplicationSettingsBase)typeof(PlotForm).Assembly.GetType("Dashboard_Professional.Properties.Settings").GetProperty("Default").GetValue(null);
                 Assert.Equal(333, settings["settingSplitLinear"]);
             }, "--serial 581");
+        }
+
+        /// <summary>
+        /// Imports a depth log through the Database panel's ASCII import (elapsed days; depth in m): 0 m at the
+        /// jobs' start, 1000 m six hours later.
+        /// </summary>
+        static void ImportDepthLog(MainForm form)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "depth" + DateTime.Now.Ticks % 100000 + ".txt");
+            File.WriteAllLines(file, new[] { "days;metres", "0;0", "0.25;1000" });
+            C<OpenFileDialog>(form, "openImportFile").FileName = file;
+            Program.Call(form, "import_data", file);
+            C<RadioButton>(form, "radioASCIISemicolon").Checked = true;
+            DataGridView grid = C<DataGridView>(form, "dataGridViewASCII");
+            foreach (var role in new[] { Tuple.Create(0, "Elapsed Time", "Days"), Tuple.Create(1, "Depth", "m") })
+            {
+                grid.Rows[0].Cells[role.Item1].Value = role.Item2;
+                Program.Call(form, "dataGridViewASCII_CellEndEdit", grid, new DataGridViewCellEventArgs(role.Item1, 0));
+                grid.Rows[1].Cells[role.Item1].Value = role.Item3;
+                grid.CurrentCell = grid.Rows[2].Cells[role.Item1];
+            }
+            C<DateTimePicker>(form, "dateTimePickerASCII").Value = new DateTime(2026, 1, 10, 8, 0, 0);
+            using (new Dialogs(form, "OK"))
+                Program.Click(form, "buttonASCIIApply_Click");
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void DepthLogIsInterpolatedOntoTheJob()
+        {
+            Plot(ImportDepthLog, (plot, jobs) =>
+            {
+                Assert.True(C<Button>(plot, "buttonAddDepthLog").Visible);
+                using (Answer(plot, new Action<Form>(f =>
+                {
+                    C<DataGridView>(f, "dataGridViewDepth").Rows[0].Selected = true;
+                    Program.Click(f, "buttonPlotDepth_Click");
+                })))
+                    Program.Click(plot, "buttonAddDepthLog_Click");
+                using (Answer(plot))
+                    Program.Click(plot, "buttonDepthSave_Click");
+                string set = Program.Query("select calc_ind from jobtable where jobuid = " + jobs[0]).Rows[0][0].ToString();
+                var rows = Program.Query("select filetime, depth from calctable order by suid", set).Rows.Cast<DataRow>().ToArray();
+                Assert.Equal(400, rows.Length);
+                foreach (DataRow r in rows.Where((r, i) => i % 50 == 0))
+                    Assert.Equal((Convert.ToInt64(r[0]) - T0) * 1000.0 / 21600, Convert.ToDouble(r[1]), 3);
+            }, "--serial 591");
+        }
+
+        [Fact]
+        public void PrintSendsTheBasicReportToThePrinter()
+        {
+            // Needs the stand-in PDF reader registered (stubs/acroread/register.sh) and the CUPS "PDF" printer.
+            Plot((plot, jobs) =>
+            {
+                string folder = "/root/PDF";
+                int before = Directory.Exists(folder) ? Directory.GetFiles(folder).Length : 0;
+                using (Answer(plot, new Action<Form>(f =>
+                {
+                    ComboBox printers = C<ComboBox>(f, "comboSelectPrinter");
+                    printers.SelectedItem = "PDF";
+                    Program.Click(f, "buttonPrint_Click");
+                })))
+                    Program.Click(plot, "buttonPublish_Click");
+                string pdf = MainForm.cur_dir + "dummy.pdf";
+                Assert.True(File.Exists(pdf));
+                Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+                for (int i = 0; i < 150 && (Directory.Exists(folder) ? Directory.GetFiles(folder).Length : 0) == before; i++)
+                    System.Threading.Thread.Sleep(200);
+                Assert.True(Directory.GetFiles(folder).Length > before, "no job reached the PDF printer");
+            }, "--serial 601");
         }
     }
 }
