@@ -260,8 +260,8 @@ namespace Dashboard_Professional {
     private void dgv_SelectionChanged(object sender, EventArgs e) {
       try {
         dgv[tabControlDGV.SelectedIndex].Columns["filetime"].Visible = false;
-        // Only a selection the user makes in the grid pages it: Mono also raises SelectionChanged
-        // (row 0 selected) while it binds a grid, which would re-enter chartLinearHittest.
+        // Only a selection made in the grid by the user pages it: Mono also raises SelectionChanged
+        // (row 0) when it shows a grid, which would rebind that grid from chartLinearHittest.
         if (dgv[tabControlDGV.SelectedIndex].SelectedRows.Count > 0 && dgv[tabControlDGV.SelectedIndex].ContainsFocus) {
           // && binds tighter than ||, so this reads as (first row, or last row when RowCount is
           // 100) and more than one row.

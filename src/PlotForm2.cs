@@ -690,7 +690,7 @@ namespace Dashboard_Professional
                         }
                     }
                     // Reached after both success and failure, so the wait form always gets closed.
-                    while (!WF.IsHandleCreated) Thread.Sleep(10);
+                    while (!WF.InvokeRequired) Thread.Sleep(10);
                     if (WF.InvokeRequired)
                     {
                         WF.BeginInvoke((Action)(() => WF.Close()));
