@@ -53,7 +53,7 @@ namespace Dashboard_Professional
         /// </summary>
         internal static void closeWait(WaitForm wt)
         {
-            while (!wt.IsHandleCreated)
+            while (!wt.InvokeRequired)
                 Thread.Sleep(10);
             wt.Invoke(wt.closeDelegate);
         }

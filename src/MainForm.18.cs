@@ -250,7 +250,7 @@ namespace Dashboard_Professional
           MessageBox.Show(ex.Message + "\n\nClosing Application.");
         }
 
-        while (!wt.IsHandleCreated) Thread.Sleep(10);
+        while (!wt.InvokeRequired) Thread.Sleep(10);
         wt.Invoke(new MethodInvoker(wt.Close));
       });
       // The worker parses and formats with MainForm.enCI, independent of the user's culture.

@@ -549,7 +549,7 @@ namespace Dashboard_Professional
 
                             labelCurrentStatus.Text = "Done exporting dataset!";
 
-                            while (!wt.IsHandleCreated) Thread.Sleep(10);
+                            while (!wt.InvokeRequired) Thread.Sleep(10);
                             // Invoke needs the dialog's window handle, so the loop above waits
                             // until ShowDialog has created it. The close then runs on the dialog's
                             // own thread.
