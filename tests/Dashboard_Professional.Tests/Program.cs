@@ -54,12 +54,13 @@ namespace Dashboard_Professional.Tests
             Call(owner, handler, owner, EventArgs.Empty);
         }
 
-        /// <summary>Starts MainForm as Program.Main does, on a fresh data folder and with no gauge known.</summary>
+        /// <summary>Starts MainForm as Program.Main does, on a fresh data folder, with no gauge known and no search kept.</summary>
         public static MainForm Start()
         {
             if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
             foreach (string gauge in new[] { "kc3_gauge", "kc3b_gauge", "kc3c_gauge", "t2g_gauge", "kos_gauge", "psg_gauge" })
                 Set(typeof(MainForm), gauge, null);
+            Set(typeof(MainForm), "searchDB", null);
             MainForm form = new MainForm();
             form.Show();
             Application.DoEvents();
