@@ -286,12 +286,34 @@ namespace Dashboard_Professional.Tests
         }
 
         [Fact]
-        public void TimeFixStartDateAndShiftAgainstTheSecondJob()
+        public void TimeFixStartDateShiftAndStretchAgainstTheSecondJob()
         {
             Plot((plot, jobs) =>
             {
                 double[][] a = Rows(jobs[0]), b = Rows(jobs[1]);
                 AddJob(plot, jobs[1]);
+
+                // Stretch: the time of a second-job row picked with Select is moved onto the time of a row picked with
+                // Stretch, scaling its time base about its start by f; its values are laid on the first job's rows after
+                // the first one, up to its new end.
+                Row(plot, 1, 20);
+                long select = Convert.ToInt64(Grid(plot, 1).Rows[20].Cells[0].Value);
+                Program.Click(plot, "buttonTimeFix_Click");
+                Program.Click(plot, "buttonTimeSelect_Click");
+                Row(plot, 1, 10);
+                double f = (Convert.ToInt64(Grid(plot, 1).Rows[10].Cells[0].Value) - T0) / (double)(select - T0);
+                Program.Click(plot, "buttonTimeStretch_Click");
+                using (Answer(plot))
+                    Program.Click(plot, "buttonTimeSave_Click");
+                double[][] s = Rows(jobs[1]);
+                Assert.Equal(Enumerable.Range(1, (int)(399 * f)).Select(m => (double)(T0 + 10 * m)), s.Select(r => r[0]));
+                for (int m = 1; m <= s.Length; m++)
+                {
+                    var near = b.Skip((int)(m / f) - 1).Take(3).Select(r => r[1]);
+                    Assert.InRange(s[m - 1][1], near.Min() - 1e-6, near.Max() + 1e-6);
+                }
+                b = s;
+
                 C<TabControl>(plot, "tabControlDGV").SelectedIndex = 0;
                 Program.Click(plot, "buttonTimeFix_Click");
                 C<DateTimePicker>(plot, "dateTimePickerStartDate").Value = new DateTime(2026, 1, 17, 8, 0, 0);
