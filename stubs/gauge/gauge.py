@@ -24,7 +24,7 @@ stored as counts that the program's calculate_values (pressure and temperature p
 calibration below) turns back into these values to within a count, before its smoothing. The JSON summary
 gives per job the sample count, times, first/last values and counts, and a tolerance for the smoothed values.
 """
-import argparse, ctypes, json, math, os, shutil, subprocess, sys, time
+import argparse, ctypes, json, math, os, shutil, struct, subprocess, sys, time
 from datetime import datetime, timedelta
 
 # Character 22 of SELECTED HARDWARE (C = PSG, D and B as check_latest reads them; 0, K, T for the others).
@@ -174,6 +174,11 @@ def job_file(a, k, header, start, times, info):
     d = [bcd(start.day), bcd(start.month), bcd(start.year - 2000)]
     hms = [bcd(start.hour), bcd(start.minute), bcd(start.second)]
     rec(bytes(d + [0, 0] + hms + [0, 5]) if q else bytes(d + [0] + hms + [5]))
+    if a.gps:  # a fix: latitude and 3 bytes of longitude, its last byte with altitude and satellites, the UTC stamp
+        lat, lon, alt, sats = (float(x) for x in a.gps.split(","))
+        la, lo, al = (struct.pack("<f", v) for v in (lat, lon, alt))
+        for body, kind in ((la + lo[:3], 28), (lo[3:] + al + bytes([int(sats), 40]), 44), (bytes([0] + d + hms), 60)):
+            rec(body + (b"\0\0" if q else b"") + bytes([kind]))
     dur, p1, rows = max(times[-1], 1), a.p1 + 100 * k, []
     tau = a.tau or dur / 4.0
     for t in times:
@@ -348,6 +353,7 @@ def main():
     m.add_argument("--t1", type=float, default=85.0)
     m.add_argument("--well", help="well name in the job info")
     m.add_argument("--no-info", action="store_true", help="no job-info text records")
+    m.add_argument("--gps", help="LAT,LON,ALT,SATS (--gps=...): a GPS fix recorded after the first time stamp")
     m.add_argument("--modules", default="display,acc,bluetooth,cellular,gps",
                    help="PSG modules fitted (HW_DIAG.TXT): display,acc,bluetooth,cellular,gps,rtd")
     at = sub.add_parser("attach", help="bind-mount FOLDER at a path carrying the label (root)")

@@ -43,7 +43,7 @@ namespace Dashboard_Professional.Tests
         public void ImportKc3StoresTheJobAndItsSamples()
         {
             string summary;
-            string folder = MakeJobs("--serial 401 --samples 60 --well Import-1", out summary);
+            string folder = MakeJobs("--serial 401 --samples 60 --well Import-1 --gps=-33.5,151.25,120,9", out summary);
             With(form =>
             {
                 using (var d = new Dialogs(form, "OK"))
@@ -58,6 +58,7 @@ namespace Dashboard_Professional.Tests
                 var calc = Program.Query("select pressure, temperature from calctable order by suid limit 1", job.Rows[0][1].ToString());
                 Assert.Equal(Num(summary, "calc_pressure"), (double)calc.Rows[0][0], 3);
                 Assert.Equal("JOB001", C<TreeView>(form, "treeViewDB").SelectedNode.Text);
+                Assert.Equal(new object[] { "-33.5", "151.25", "120", "9" }, Program.Query("select gps_latitude, gps_longitude, gps_altitude, gps_satcount from jobtable").Rows[0].ItemArray);
             });
             Directory.Delete(folder, true);
         }
