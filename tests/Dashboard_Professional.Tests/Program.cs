@@ -18,6 +18,12 @@ namespace Dashboard_Professional.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
+        /// <summary>A test run begins from the program's default user settings, whatever an earlier run left saved.</summary>
+        static Program()
+        {
+            ((System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Dashboard_Professional.Properties.Settings").GetProperty("Default").GetValue(null)).Reset();
+        }
+
         /// <summary>The data folder MainForm.setup_globals uses.</summary>
         public static string DataFolder
         {
