@@ -18,10 +18,15 @@ namespace Dashboard_Professional.Tests
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-        /// <summary>A test run begins from the program's default user settings, whatever an earlier run left saved.</summary>
+        /// <summary>
+        /// A test run begins from the program's default user settings, whatever an earlier run left saved (Mono's
+        /// Reset keeps the saved values unless they were read first).
+        /// </summary>
         static Program()
         {
-            ((System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Dashboard_Professional.Properties.Settings").GetProperty("Default").GetValue(null)).Reset();
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Dashboard_Professional.Properties.Settings").GetProperty("Default").GetValue(null);
+            GC.KeepAlive(settings["settingPressureUnit"]);
+            settings.Reset();
         }
 
         /// <summary>The data folder MainForm.setup_globals uses.</summary>
