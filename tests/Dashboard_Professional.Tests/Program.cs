@@ -65,10 +65,16 @@ namespace Dashboard_Professional.Tests
             Call(owner, handler, owner, EventArgs.Empty);
         }
 
-        /// <summary>Starts MainForm as Program.Main does, on a fresh data folder, with no gauge known and no search kept.</summary>
+        /// <summary>
+        /// Starts MainForm as Program.Main does, on a fresh data folder and no downloaded job files (an export copies
+        /// one of the job's name), with no gauge known and no search kept.
+        /// </summary>
         public static MainForm Start()
         {
             if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
+            string downloads = Path.Combine(Path.GetPathRoot(Directory.GetCurrentDirectory()), "KC3 Data");
+            if (Directory.Exists(downloads))
+                foreach (string file in Directory.GetFiles(downloads)) File.Delete(file);
             foreach (string gauge in new[] { "kc3_gauge", "kc3b_gauge", "kc3c_gauge", "t2g_gauge", "kos_gauge", "psg_gauge" })
                 Set(typeof(MainForm), gauge, null);
             Set(typeof(MainForm), "searchDB", null);
