@@ -71,6 +71,10 @@ namespace Dashboard_Professional.Tests
         /// </summary>
         public static MainForm Start()
         {
+            // libgdiplus may double-free when the finalizer thread deletes fonts while the UI thread makes others:
+            // the earlier tests' fonts are finalized here, while nothing else draws.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
             string downloads = Path.Combine(Path.GetPathRoot(Directory.GetCurrentDirectory()), "KC3 Data");
             if (Directory.Exists(downloads))
