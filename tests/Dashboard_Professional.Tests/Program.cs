@@ -56,7 +56,7 @@ namespace Dashboard_Professional.Tests
         {
             Type t = owner as Type ?? owner.GetType();
             try { return t.GetMethod(name, All).Invoke(owner is Type ? null : owner, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
 
         /// <summary>Clicks a handler as the control's Click event does.</summary>
@@ -129,14 +129,20 @@ namespace Dashboard_Professional.Tests
         {
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                List<Form> open;
+                // A worker thread may open or close a box meanwhile: the next tick sees it.
+                try { open = Application.OpenForms.Cast<Form>().ToList(); }
+                catch (InvalidOperationException) { return; }
+                foreach (Form f in open)
                 {
                     if (f == main || f is WaitForm || !f.Visible || !seen.Add(f)) continue;
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Said.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
                     if (act != null && text == null) { act(f); continue; }
                     Button b = answers.Select(a => f.Controls.OfType<Button>().FirstOrDefault(x => x.Text == a)).FirstOrDefault(x => x != null);
-                    if (b != null) b.PerformClick(); else f.Close();
+                    Action answer = () => { if (b != null) b.PerformClick(); else f.Close(); };
+                    // A box a worker thread shows is answered on that thread.
+                    if (f.InvokeRequired) f.BeginInvoke(answer); else answer();
                 }
             };
             timer.Start();
