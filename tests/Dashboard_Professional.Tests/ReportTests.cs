@@ -98,7 +98,7 @@ namespace Dashboard_Professional.Tests
                 foreach (var c in new[] { "comboWellStatus", "comboWellFlow", "comboWellDrill", "comboWellPacker", "comboWellTubing", "comboH2S", "comboTestPurpose" })
                     C<ComboBox>(form, c).SelectedIndex = c == "comboWellFlow" ? 2 : 0;
                 for (int i = 0; i < 2; i++)
-                    using (Answer(form, "", f => { TreeView t = Program.Get<TreeView>(f, "treeViewDB"); while (t.Nodes.Count <= i) Application.DoEvents(); t.SelectedNode = t.Nodes[i]; Program.Click(f, "buttonPlot_Click"); }))
+                    using (Answer(form, "", f => { Program.Get<TreeView>(f, "treeViewDB").SelectedNode = Program.Get<TreeView>(f, "treeViewDB").Nodes[i]; Program.Click(f, "buttonPlot_Click"); }))
                         Program.Click(form, "buttonNewAddReport_Click");
                 using (Answer(form, "Well 7 report"))
                     Program.Click(form, "buttonEditSaveReport_Click");
