@@ -29,6 +29,9 @@ namespace Dashboard_Professional
         {
             InitializeComponent();
             closeDelegate = new MethodInvoker(Close);
+            // The handle exists before the worker starts, so a worker that ends before ShowDialog still finds
+            // InvokeRequired and posts its Close.
+            CreateHandle();
         }
 
         public WaitForm(string text, int value) : this()

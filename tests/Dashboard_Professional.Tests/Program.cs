@@ -82,6 +82,10 @@ namespace Dashboard_Professional.Tests
             foreach (string gauge in new[] { "kc3_gauge", "kc3b_gauge", "kc3c_gauge", "t2g_gauge", "kos_gauge", "psg_gauge" })
                 Set(typeof(MainForm), gauge, null);
             Set(typeof(MainForm), "searchDB", null);
+            // A killed run leaves its stand-in gauge drives mounted, and the program would find them.
+            foreach (string[] mount in File.ReadAllLines("/proc/self/mountinfo").Select(l => l.Split(' ')))
+                if (Path.GetFileName(mount[3]).StartsWith("gauge-"))
+                    Run("python3", Path.Combine(Repo, "stubs", "gauge", "gauge.py") + " detach \"" + mount[4].Replace("\\040", " ") + "\"");
             MainForm form = new MainForm();
             form.Show();
             Application.DoEvents();
