@@ -71,8 +71,8 @@ namespace Dashboard_Professional.Tests
         /// </summary>
         public static MainForm Start()
         {
-            // libgdiplus may double-free when the finalizer thread deletes fonts while the UI thread makes others:
-            // the earlier tests' fonts are finalized here, while nothing else draws.
+            // libgdiplus may double-free when a collection and its finalizers run while the UI thread makes fonts:
+            // the earlier tests' objects are collected and finalized here, while nothing else draws.
             GC.Collect();
             GC.WaitForPendingFinalizers();
             if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
