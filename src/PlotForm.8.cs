@@ -751,9 +751,10 @@ namespace Dashboard_Professional
                 data += "\nAltitude: " + MainForm.convert_depth(gpsAltitude, MainForm.d_unit).ToString("0.0") + " " + MainForm.get_depth_str(MainForm.d_unit);
                 data += "\nSatellites used: " + gpsSatCount;
 
-                // The map opens in the default browser first. The message box then blocks until it
-                // is dismissed.
-                Process.Start("http://maps.google.com/maps?q=" + gpsLatitude + "," + gpsLongitude);
+                // The map opens in the default browser first (xdg-open on Linux, where Mono's shell
+                // execute opens no URL). The message box then blocks until it is dismissed.
+                string map = "http://maps.google.com/maps?q=" + gpsLatitude + "," + gpsLongitude;
+                if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", map); else Process.Start(map);
                 MessageBox.Show(data, "GPS Information!");
             }
             catch (Exception ex)

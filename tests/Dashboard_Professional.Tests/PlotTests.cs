@@ -399,7 +399,7 @@ namespace Dashboard_Professional.Tests
         }
 
         [Fact]
-        public void CopyPlotAndBack()
+        public void CopyPlotGpsAndBack()
         {
             Plot((plot, jobs) =>
             {
@@ -407,13 +407,17 @@ namespace Dashboard_Professional.Tests
                 {
                     Program.Click(plot, "buttonCopyPlot_Click");
                     Assert.Contains("Success :): Linear plot copied to clipboard.", d.Said);
+                    // xdg-open hands the map link to $BROWSER: here a command that does nothing.
+                    Environment.SetEnvironmentVariable("BROWSER", "true");
+                    Program.Click(plot, "buttonGPSData_Click");
+                    Assert.Contains(d.Said, s => s.StartsWith("GPS Information!: Date recorded: ") && s.Contains("\nLatitude: 33.500000° S\nLongitude: 151.250000° E\nAltitude: 120.0 m\nSatellites used: 9"));
                 }
                 C<SplitContainer>(plot, "splitLinearPage").SplitterDistance = 333;
                 Program.Click(plot, "buttonBack_Click");
                 Assert.False(plot.Visible);
                 var settings = (System.Configuration.ApplicationSettingsBase)typeof(PlotForm).Assembly.GetType("Dashboard_Professional.Properties.Settings").GetProperty("Default").GetValue(null);
                 Assert.Equal(333, settings["settingSplitLinear"]);
-            }, "--serial 581");
+            }, "--serial 581 --gps=-33.5,151.25,120,9");
         }
 
         /// <summary>
