@@ -655,7 +655,7 @@ namespace Dashboard_Professional
                         }
                         else
                         {
-                            MessageBox.Show("Could not import file. Invalid data.", "Error :(");
+                            this.Invoke((Action)(() => MessageBox.Show("Could not import file. Invalid data.", "Error :(")));
                         }
                     }
                     else if ((hasdepth && haselapsed) && dateTimePickerASCII.Value != new DateTime(2000, 1, 1, 0, 0, 0))
@@ -666,7 +666,7 @@ namespace Dashboard_Professional
                         string filename = Path.GetFileName(openImportFile.FileName).Split('.')[0];  // Set Default
                         // Cancelling the box does not stop the import; the returned text is stored
                         // as the dataset name as is.
-                        string value = Interaction.InputBox(prompt, title, filename);
+                        string value = (string)this.Invoke((Func<string>)(() => Interaction.InputBox(prompt, title, filename)));
 
                         StreamReader readfile = new StreamReader((FileStream)File.Open(openImportFile.FileName, FileMode.Open, FileAccess.Read, FileShare.Read));
 
@@ -1035,13 +1035,16 @@ namespace Dashboard_Professional
                         else
                         {
                             File.Delete(cur_dir + "data\\depth\\" + depthname);
-                            MessageBox.Show("Could not import file. Invalid data.", "Error :(");
+                            this.Invoke((Action)(() => MessageBox.Show("Could not import file. Invalid data.", "Error :(")));
                         }
                     }
                     else
                     {
                         // Reports the first missing requirement in this order. The pressure
-                        // columns are checked first even when a depth import was intended.
+                        // columns are checked first even when a depth import was intended. The
+                        // box is shown on the UI thread (Mono draws unsafely on two threads).
+                        this.Invoke((Action)delegate()
+                        {
                         if (haspress == false)
                             MessageBox.Show("Please select a Pressure Column.", "Error :(");
                         else if (hastemp == false)
@@ -1050,6 +1053,7 @@ namespace Dashboard_Professional
                             MessageBox.Show("Please select a Elapsed Time Column.", "Error :(");
                         else
                             MessageBox.Show("Please select a Start Date.", "Error :(");
+                        });
                     }
                 }
                 catch (Exception excp)
