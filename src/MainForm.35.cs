@@ -1045,14 +1045,14 @@ namespace Dashboard_Professional
                         // box is shown on the UI thread (Mono draws unsafely on two threads).
                         this.Invoke((Action)delegate()
                         {
-                        if (haspress == false)
-                            MessageBox.Show("Please select a Pressure Column.", "Error :(");
-                        else if (hastemp == false)
-                            MessageBox.Show("Please select a Temperature Column.", "Error :(");
-                        else if (haselapsed == false)
-                            MessageBox.Show("Please select a Elapsed Time Column.", "Error :(");
-                        else
-                            MessageBox.Show("Please select a Start Date.", "Error :(");
+                            if (haspress == false)
+                                MessageBox.Show("Please select a Pressure Column.", "Error :(");
+                            else if (hastemp == false)
+                                MessageBox.Show("Please select a Temperature Column.", "Error :(");
+                            else if (haselapsed == false)
+                                MessageBox.Show("Please select a Elapsed Time Column.", "Error :(");
+                            else
+                                MessageBox.Show("Please select a Start Date.", "Error :(");
                         });
                     }
                 }
