@@ -8,7 +8,9 @@ and http://www.updates-b.example/wp-content/uploads/2016/07/{PSGupload,PSGNewupl
 Run stubs/servers/setup.sh once first (it points both host names at 127.0.0.1). Each list is built on request
 in the form check_updates and check_latest read it: lines without a trailing line break, a zip URL on each even
 line and the version of what it holds on the odd line after it; line 0 is the program's own package and line 1
-the version offered (--software). The zips are built on request too (deflated, one entry each but the package):
+the version offered (--software). PSGNewupload.txt starts with the firmware: check_latest takes its lines 0
+and 1 (zip and version) as list entries 2 and 3 of a PSG with major version above 2. The zips are built on
+request too (deflated, one entry each but the package):
   - a gauge's firmware as TYPE_NAME_VERSION.hex (check_updates saves it as NAME.HEX), of the size upload_hex
     accepts for that type (131072 bytes for KC3/KC3B/KC3C, 350208 for PSG and the BT_CON controller);
   - a gauge's PC program (KC3.EXE ...), a small file under the size replace_exe accepts;
@@ -29,7 +31,7 @@ LISTS = {
     "/wp-content/uploads/2012/03/kc3cupload.txt": (A, ["KC3C.EXE", "KC3C_KC3CPiezo", "KC3C_KC3CQuartz"]),
     "/wp-content/uploads/2012/03/kc3bupload.txt": (A, ["KC3B.EXE", "KC3B_KC3BPiezo"]),
     "/wp-content/uploads/2016/07/PSGupload.txt": (B, ["PSG.EXE", "PSG_PSGPiezo"]),
-    "/wp-content/uploads/2016/07/PSGNewupload.txt": (B, ["PSG.EXE", "PSG_PSGNewPiezo"]),
+    "/wp-content/uploads/2016/07/PSGNewupload.txt": (B, ["PSG_PSGNewPiezo", "PSG.EXE"]),
 }
 SETUP_CS = r'''
 using System; using System.IO;
