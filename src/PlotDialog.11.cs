@@ -703,7 +703,7 @@ namespace Dashboard_Professional {
                         }
                         catch (Exception ex)
                         {
-                            if (InvokeRequired) BeginInvoke((Action)(() => MessageBox.Show(ex.Message, "Error - buttonSetupSave_Click :(")));
+                            if (InvokeRequired) Invoke((Action)(() => MessageBox.Show(ex.Message, "Error - buttonSetupSave_Click :(")));
                         }
                         MainForm.busy_bluetooth_gauge = false;
                         BTThreadIO.closeWait(wt);

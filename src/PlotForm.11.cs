@@ -999,7 +999,7 @@ namespace Dashboard_Professional
                 }
                 catch (Exception ex)
                 {
-                    pf.BeginInvoke((Action)(() => MessageBox.Show(ex.Message, "Error - buttonDataTOffset_Click :(")));
+                    pf.Invoke((Action)(() => MessageBox.Show(ex.Message, "Error - buttonDataTOffset_Click :(")));
                     prop1.doAction = false;
                 }
 
@@ -1247,10 +1247,10 @@ namespace Dashboard_Professional
             }
             catch (Exception ex)
             {
-                // The delegate runs on the generation thread, so the message box is posted
-                // to the form's thread.
+                // The delegate runs on the generation thread, so the message box is shown
+                // on the form's thread.
                 if (pf.InvokeRequired)
-                    pf.BeginInvoke((MethodInvoker)delegate
+                    pf.Invoke((MethodInvoker)delegate
                     {                            
                         MessageBox.Show(ex.Message, "Error - buttonDataAnomaly_Click :(");
                     });
@@ -1523,7 +1523,7 @@ namespace Dashboard_Professional
             catch (Exception ex)
             {
                 if (pf.InvokeRequired)
-                    pf.BeginInvoke((MethodInvoker)delegate
+                    pf.Invoke((MethodInvoker)delegate
                     {
                         MessageBox.Show(ex.Message, "Error - buttonDepthSave_Click:(");
                     });

@@ -308,9 +308,9 @@ namespace Dashboard_Professional
                         catch (Exception ex)
                         {
                             // Controls are touched only from the UI thread, so the message is marshalled
-                            // with BeginInvoke.
+                            // with Invoke.
                             if (this.InvokeRequired)
-                                this.BeginInvoke(new Action(() =>
+                                this.Invoke(new Action(() =>
                                 {
                                     MessageBox.Show(ex.Message, "Error - buttonDifference_Click :(");
                                 }));

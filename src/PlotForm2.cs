@@ -686,7 +686,7 @@ namespace Dashboard_Professional
                         if (this.InvokeRequired)
                         {
                             Action safeButtonTimeSave = delegate { MessageBox.Show(ex.Message, "Error - buttonTimeSave_Click :("); };
-                            this.BeginInvoke(safeButtonTimeSave);
+                            this.Invoke(safeButtonTimeSave);
                         }
                     }
                     // Reached after both success and failure, so the wait form always gets closed.

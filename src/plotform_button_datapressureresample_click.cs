@@ -237,8 +237,8 @@ namespace Dashboard_Professional
                     ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
                 }
                 catch (System.Exception exception) {
-                    // The message is posted with BeginInvoke, so it appears only when this runs
-                    // off the form's thread.
+                    // The message is shown with Invoke, before the wait form closes, and only when
+                    // this runs off the form's thread.
                     showError = null;
                     notice = new ResampleErrorNotice();
                     notice.owner = this;
@@ -248,7 +248,7 @@ namespace Dashboard_Professional
                     if (aae.InvokeRequired) {
                         Dashboard_Professional.PlotForm form = aae;
                         if ((showError == null)) showError = new System.Action(notice.Show);
-                        form.BeginInvoke((System.Delegate)(showError));
+                        form.Invoke((System.Delegate)(showError));
                     }
                     // doAction is false after any failure. A successful run leaves it as it was.
                     aac.doAction = false;
@@ -486,7 +486,7 @@ namespace Dashboard_Professional
                     if (aap.InvokeRequired) {
                         Dashboard_Professional.PlotForm form = aap;
                         if ((showError == null)) showError = new System.Action(notice.Show);
-                        form.BeginInvoke((System.Delegate)(showError));
+                        form.Invoke((System.Delegate)(showError));
                     }
                     // doAction is false after any failure.
                     aan.doAction = false;

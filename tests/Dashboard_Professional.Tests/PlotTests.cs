@@ -184,6 +184,14 @@ namespace Dashboard_Professional.Tests
                 using (Answer(plot, ""))
                     Program.Click(plot, "buttonDataResample_Click");
                 Assert.Equal(400, Rows(jobs[0]).Length);
+                string notANumber = Assert.Throws<FormatException>(() => Convert.ToInt32("abc")).Message;
+                using (var d = Answer(plot, "abc", "buttonCustMsgOverwrite_Click"))
+                {
+                    Program.Click(plot, "buttonDataResample_Click");
+                    Assert.Contains("Error - buttonDataResample_Click :(: " + notANumber, d.Said);
+                }
+                Assert.Empty(Application.OpenForms.OfType<WaitForm>());
+                Assert.Equal(before, Rows(jobs[0]));
                 using (var d = Answer(plot, "1", ""))
                 {
                     Program.Click(plot, "buttonDataPrune_Click");
