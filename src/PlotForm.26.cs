@@ -622,10 +622,10 @@ namespace Dashboard_Professional
                         SQLiteCommand data_cmd = new SQLiteCommand(data_conn);
 
                         database_cmd.Parameters.Clear();
-                        database_cmd.CommandText = "select count(*) from sqlite_master where type='table' and name='depth'";
+                        data_cmd.CommandText = "select count(*) from sqlite_master where type='table' and name='depth'";
                         // The depth column is selected, and DGAL filled, only when a table named
                         // depth is found by this query. Otherwise DGAL stays blank.
-                        if (Convert.ToInt32(database_cmd.ExecuteScalar()) != 0)
+                        if (Convert.ToInt32(data_cmd.ExecuteScalar()) != 0)
                             time_diff_fd = true;
                         else
                             time_diff_fd = false;
@@ -669,7 +669,7 @@ namespace Dashboard_Professional
                             // reading 5400 seconds after the first gives 1.50000 hours rather than
                             // a truncated 1.
                             temp_msg += ((Convert.ToInt64(dt_dataset.Rows[j].ItemArray[0]) - first_bhp_time) / 3600.0).ToString("0.00000") + ",";
-                            if (time_diff_fd)
+                            if (time_diff_fd && dt_dataset.Rows[j].ItemArray[3].ToString() != "")
                                 temp_msg += Convert.ToDouble(dt_dataset.Rows[j].ItemArray[3]).ToString("0.00000") + ",";
                             else
                                 temp_msg += ",";
