@@ -319,6 +319,30 @@ namespace Dashboard_Professional.Tests
         }
 
         [Fact]
+        public void PasGrdWritesTheDepthOfAGaugeWhoseDataSetHasOne()
+        {
+            string file = Path.Combine(Folder, "well.grd");
+            With(form =>
+            {
+                Stops(form);
+                Program.Query("update reptable set init_tubing_press = '100', final_tubing_press = '90'");
+                // As Depth Save leaves gauge 612's data set: a depth table, and depths blank outside the depth log.
+                string set = Program.Query("select calc_ind from jobtable where toolsn = '612'").Rows[0][0].ToString();
+                Program.Query("create table depth(duid integer primary key)", set);
+                Program.Query("alter table calctable add column depth text", set);
+                Program.Query("update calctable set depth = case when suid <= 100 then suid * 10 else '' end", set);
+                Program.Click(form, "btnMenuSettings_Click");
+                C<ComboBox>(form, "comboPressUnit").SelectedIndex = 1;
+                Program.Click(form, "buttonSaveSettings_Click");
+                Plot(form, pf => Program.Click(pf, "buttonGRDPas_Click"), file);
+            });
+            string[] rows = File.ReadAllLines(file).Where(l => l.StartsWith("~DTG (1),2026")).ToArray();
+            Assert.Equal(200, rows.Length);
+            Assert.Equal("10.00000", rows[0].Split(',')[3]);
+            Assert.Equal("", rows[199].Split(',')[3]);
+        }
+
+        [Fact]
         public void PublishWritesTitleDataAndPlotPages()
         {
             string file = Path.Combine(Folder, "well.pdf");
