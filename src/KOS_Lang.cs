@@ -6,7 +6,7 @@ namespace Dashboard_Professional
     {
         /// <summary>
         /// One firmware upload to a KOS (upload_hex): the open files, the report body, the wait form and
-        /// the result. drawload is the worker: aq.UploadKosFiles (MainForm.32.cs).
+        /// the result. drawload is the worker: KosUpload.UploadKosFiles (MainForm.32.cs).
         /// </summary>
         public class KOS_Lang
         {
@@ -20,7 +20,7 @@ namespace Dashboard_Professional
 
             public void drawload()
             {
-                aq upload = new aq { mp = main_form, mo = this, body = body, wt = wt };
+                KosUpload upload = new KosUpload { owner = main_form, files = this, body = body, wt = wt };
                 upload.UploadKosFiles();
                 success = upload.success;
             }

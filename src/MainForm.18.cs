@@ -846,7 +846,7 @@ namespace Dashboard_Professional
           {
             Param_Calc res = new Param_Calc();
             res.juid = juid;
-            new co { ud = res, ue = this, wt = wt }.uf();
+            new ResetDataWorker { job = res, form = this, wt = wt }.Run();
             this.BeginInvoke((Action)(() => { update_maingrid((string)res.ret); }));
           });
           t1.CurrentCulture = MainForm.enCI;

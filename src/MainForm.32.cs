@@ -7,11 +7,11 @@ namespace Dashboard_Professional
 {
 	public partial class MainForm : System.Windows.Forms.Form
 	{
-		private sealed partial class aq
+		private sealed partial class KosUpload
 		{
-			public MainForm mp;
+			public MainForm owner;
 
-			public KOS_Lang mo;
+			public KOS_Lang files;
 
 			public string body;
 
@@ -25,7 +25,7 @@ namespace Dashboard_Professional
 			/// </summary>
 			private void ClearStatus()
 			{
-				this.mp.labelCurrentStatus.Text = "";
+				this.owner.labelCurrentStatus.Text = "";
 			}
 
 			/// <summary>
@@ -40,12 +40,12 @@ namespace Dashboard_Professional
 					// ReadBytes reads from the stream's current position, so each reader must sit
 					// at its start to return the whole file. The length is cast to int, so each
 					// file's size must fit in an int.
-					byte[] array = new byte[this.mo.hexinput.BaseStream.Length];
-					array = this.mo.hexinput.ReadBytes((int)this.mo.hexinput.BaseStream.Length);
-					byte[] array2 = new byte[this.mo.configinput.BaseStream.Length];
-					array2 = this.mo.configinput.ReadBytes((int)this.mo.configinput.BaseStream.Length);
-					byte[] array3 = new byte[this.mo.kosexeinput.BaseStream.Length];
-					array3 = this.mo.kosexeinput.ReadBytes((int)this.mo.kosexeinput.BaseStream.Length);
+					byte[] array = new byte[this.files.hexinput.BaseStream.Length];
+					array = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
+					byte[] array2 = new byte[this.files.configinput.BaseStream.Length];
+					array2 = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
+					byte[] array3 = new byte[this.files.kosexeinput.BaseStream.Length];
+					array3 = this.files.kosexeinput.ReadBytes((int)this.files.kosexeinput.BaseStream.Length);
 					// The volume label is read here and again after the writes. The report line
 					// therefore reads "<label before> to <label after>", appended to whatever body
 					// already held.
@@ -95,7 +95,7 @@ namespace Dashboard_Professional
 						" - ",
 						Convert.ToInt64(MainForm.dat_config[82].Substring(0, 10)).ToString()
 					});
-					this.mp.send_mail(subject, this.body);
+					this.owner.send_mail(subject, this.body);
 					// This is set only after the mail is sent. A failure building the subject or
 					// in send_mail leaves it false, although all three files are already on the
 					// device.
@@ -108,9 +108,9 @@ namespace Dashboard_Professional
 					// runs on the UI thread, the exception is dropped without a message. Invoke
 					// waits for it: on Mono a box still open when the wait form closes leaves the
 					// wait form's ShowDialog hanging (here and in the classes below).
-					if (this.mp.InvokeRequired)
+					if (this.owner.InvokeRequired)
 					{
-						MainForm form = this.mp;
+						MainForm form = this.owner;
 						if (value == null)
 						{
 							value = delegate
@@ -123,9 +123,9 @@ namespace Dashboard_Professional
 				}
 				// This runs after both success and failure. ClearStatus touches a control, so it
 				// is only queued through BeginInvoke, and only when InvokeRequired is true.
-				if (this.mp.InvokeRequired)
+				if (this.owner.InvokeRequired)
 				{
-					this.mp.BeginInvoke(new Action(this.ClearStatus));
+					this.owner.BeginInvoke(new Action(this.ClearStatus));
 				}
 				if (this.wt.InvokeRequired)
 				{
@@ -917,11 +917,11 @@ namespace Dashboard_Professional
 			}
 		}
 
-		private sealed partial class bo
+		private sealed partial class ExeUpdateState
 		{
-			public MainForm.ExeInput pr;
+			public MainForm.ExeInput input;
 
-			public MainForm.ExeUpdateTarget ps;
+			public MainForm.ExeUpdateTarget target;
 
 			public WaitForm wt;
 		}

@@ -2,17 +2,17 @@ namespace Dashboard_Professional
 {
     public partial class MainForm : System.Windows.Forms.Form
     {
-        private sealed partial class co
+        private sealed partial class ResetDataWorker
         {
-            public Param_Calc ud;
-            public MainForm ue;
+            public Param_Calc job;
+            public MainForm form;
             public WaitForm wt;
 
             /// <summary>
-            /// Resets the job ud.juid. Any exception skips the rest of the steps and is reported
+            /// Resets the job whose uid is job.juid. Any exception skips the rest of the steps and is reported
             /// below, and the wait dialog is closed either way.
             /// </summary>
-            public void uf()
+            public void Run()
             {
                 try
                 {
@@ -22,7 +22,7 @@ namespace Dashboard_Professional
                     connection.Open();
                     var command = new System.Data.SQLite.SQLiteCommand(connection);
                     command.CommandText = "select * from jobtable where jobuid = @jobuid";
-                    command.Parameters.AddWithValue("@jobuid", ud.juid);
+                    command.Parameters.AddWithValue("@jobuid", job.juid);
                     command.ExecuteNonQuery();
                     var sqliteDataReader = command.ExecuteReader();
                     var dataset = new System.Data.DataTable();
@@ -60,12 +60,12 @@ namespace Dashboard_Professional
                     // time. For example, a filetime of 5 is stored as "50000000". An empty table
                     // throws here.
                     command.Parameters.AddWithValue("@date_start", (System.Convert.ToInt64(dataset3.Rows[0].ItemArray[0]) * 10000000L).ToString());
-                    command.Parameters.AddWithValue("@jobuid", ud.juid);
+                    command.Parameters.AddWithValue("@jobuid", job.juid);
                     command.ExecuteNonQuery();
                     command.Parameters.Clear();
                     command.CommandText = "UPDATE jobtable SET date_end = @date_end where jobuid = @jobuid";
                     command.Parameters.AddWithValue("@date_end", (System.Convert.ToInt64(dataset3.Rows[dataset3.Rows.Count - 1].ItemArray[0]) * 10000000L).ToString());
-                    command.Parameters.AddWithValue("@jobuid", ud.juid);
+                    command.Parameters.AddWithValue("@jobuid", job.juid);
                     command.ExecuteNonQuery();
                     connection.Close();
                     command.Dispose();
@@ -77,11 +77,11 @@ namespace Dashboard_Professional
                 }
                 catch (System.Exception ex)
                 {
-                    // The error box is only shown when this runs on a thread other than ue's, and
+                    // The error box is only shown when this runs on a thread other than form's, and
                     // before wt closes (on Mono a box still open then hangs).
-                    if (ue.InvokeRequired)
+                    if (form.InvokeRequired)
                     {
-                        ue.Invoke((System.Action)delegate ()
+                        form.Invoke((System.Action)delegate ()
                         {
                             System.Windows.Forms.MessageBox.Show(ex.Message, "Error - resetDataToolStripMenuItem_Click :(");
                         });
@@ -95,21 +95,21 @@ namespace Dashboard_Professional
                 }
             }
 
-            public void ug()
+            public void CloseWaitForm()
             {
                 wt.Close();
             }
 
-            public void uh()
+            public void DisposeWaitForm()
             {
                 wt.Dispose();
             }
         }
 
-        private sealed partial class cq
+        private sealed partial class AsciiImportState
         {
             public WaitForm wt;
-            public MainForm ul;
+            public MainForm form;
             public object sender;
             public System.EventArgs e;
         }
