@@ -22,9 +22,9 @@ namespace Dashboard_Professional
         {
             try
             {
-                counta_offset inta = new counta_offset();
-                inta.intStart = 0;
-                inta.intEnd = 0;
+                EditInterval interval = new EditInterval();
+                interval.intStart = 0;
+                interval.intEnd = 0;
                 int i;
 
                 // Interval bounds come from the Tag of the chart's line annotations, as the text
@@ -36,20 +36,20 @@ namespace Dashboard_Professional
                     {
                         if(this.chartLinear.Annotations[i].Tag.ToString().Contains("IntervalStart"))
                         {
-                            inta.intStart = Convert.ToInt64(this.chartLinear.Annotations[i].Tag.ToString().Split('=')[1]);
+                            interval.intStart = Convert.ToInt64(this.chartLinear.Annotations[i].Tag.ToString().Split('=')[1]);
                         }
                         else if (this.chartLinear.Annotations[i].Tag.ToString().Contains("IntervalEnd"))
                         {
-                            inta.intEnd = Convert.ToInt64(this.chartLinear.Annotations[i].Tag.ToString().Split('=')[1]);
+                            interval.intEnd = Convert.ToInt64(this.chartLinear.Annotations[i].Tag.ToString().Split('=')[1]);
                         }
                     }
                 }
 
-                if(inta.intStart != 0 && inta.intEnd != 0)
+                if(interval.intStart != 0 && interval.intEnd != 0)
                 {
-                    counta_temp prop1 = new counta_temp();
-                    prop1.doAction = false;
-                    prop1.newName = "";
+                    TemperatureOffsetState state = new TemperatureOffsetState();
+                    state.doAction = false;
+                    state.newName = "";
 
                     string calc_uid = "", journ_uid = "";
                     int i_rep = 0;
@@ -71,32 +71,32 @@ namespace Dashboard_Professional
 
                     SQLiteConnection conn = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
                     conn.Open();
-                    prop1.mycommand = new SQLiteCommand(conn);
+                    state.mycommand = new SQLiteCommand(conn);
 
                     DataTable dt_jt = new DataTable();
 
                     if (tabControlDGV.TabCount > 1)
                     {
-                        prop1.mycommand.CommandText = "select * from jobtable where jobuid = @jobuid";
-                        prop1.mycommand.Parameters.Clear();
-                        prop1.mycommand.Parameters.AddWithValue("@jobuid", calc_uid);
-                        prop1.mycommand.ExecuteNonQuery();
-                        SQLiteDataReader r1 = prop1.mycommand.ExecuteReader();
+                        state.mycommand.CommandText = "select * from jobtable where jobuid = @jobuid";
+                        state.mycommand.Parameters.Clear();
+                        state.mycommand.Parameters.AddWithValue("@jobuid", calc_uid);
+                        state.mycommand.ExecuteNonQuery();
+                        SQLiteDataReader r1 = state.mycommand.ExecuteReader();
                         dt_jt.Load(r1);
                         r1.Close();
                         r1.Dispose();
                     }                    
                     
-                    prop1.mycommand.CommandText = "select * from jobtable where jobuid = @jobuid";
-                    prop1.mycommand.Parameters.Clear();
-                    prop1.mycommand.Parameters.AddWithValue("@jobuid", journ_uid);
-                    prop1.mycommand.ExecuteNonQuery();
-                    SQLiteDataReader r2 = prop1.mycommand.ExecuteReader();
-                    prop1.dt_s = new DataTable();
-                    prop1.dt_s.Load(r2);
+                    state.mycommand.CommandText = "select * from jobtable where jobuid = @jobuid";
+                    state.mycommand.Parameters.Clear();
+                    state.mycommand.Parameters.AddWithValue("@jobuid", journ_uid);
+                    state.mycommand.ExecuteNonQuery();
+                    SQLiteDataReader r2 = state.mycommand.ExecuteReader();
+                    state.dt_s = new DataTable();
+                    state.dt_s.Load(r2);
                     r2.Close();
                     r2.Dispose();
-                    prop1.mycommand.Parameters.Clear();
+                    state.mycommand.Parameters.Clear();
 
                     SQLiteConnection cnn = null;
                     SQLiteCommand mycommand = null;
@@ -111,12 +111,12 @@ namespace Dashboard_Professional
                     // Column 4 of a jobtable row holds the data file name under data\, and column
                     // 5 holds the job name used as the base for new names. Rows[0] throws if the
                     // uid has no jobtable row.
-                    prop1.cnn1 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + prop1.dt_s.Rows[0].ItemArray[4].ToString());
-                    prop1.cnn1.Open();
-                    // prop1.cnn1 and prop1.mycommand stay open here and travel with prop1 to the
+                    state.cnn1 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + state.dt_s.Rows[0].ItemArray[4].ToString());
+                    state.cnn1.Open();
+                    // state.cnn1 and state.mycommand stay open here and travel with state to the
                     // worker thread. conn is closed only after the worker and the max(jobuid)
                     // lookup.
-                    prop1.mycommand1 = new SQLiteCommand(prop1.cnn1);
+                    state.mycommand1 = new SQLiteCommand(state.cnn1);
 
                     DataTable dt1 = new DataTable();
 
@@ -125,7 +125,7 @@ namespace Dashboard_Professional
                         // Both interval bounds are inclusive. The reference connection is closed
                         // as soon as its rows are read.
                         mycommand.CommandText = "select filetime, pressure, temperature from calctable where filetime >= " +
-                        inta.intStart + " and filetime <= " + inta.intEnd;
+                        interval.intStart + " and filetime <= " + interval.intEnd;
                         SQLiteDataReader r1 = mycommand.ExecuteReader();
                         dt1.Load(r1);
                         r1.Close();
@@ -134,9 +134,9 @@ namespace Dashboard_Professional
                         mycommand.Dispose();
                     }
 
-                    prop1.mycommand1.CommandText = "select filetime, pressure, temperature from calctable where filetime >= " +
-                        inta.intStart + " and filetime <= " + inta.intEnd;
-                    r2 = prop1.mycommand1.ExecuteReader();
+                    state.mycommand1.CommandText = "select filetime, pressure, temperature from calctable where filetime >= " +
+                        interval.intStart + " and filetime <= " + interval.intEnd;
+                    r2 = state.mycommand1.ExecuteReader();
                     DataTable dt2 = new DataTable();
                     dt2.Load(r2);
                     r2.Close();
@@ -153,7 +153,7 @@ namespace Dashboard_Professional
                         // Each diff entry is reference minus target at the reference row's time.
                         // The loop starts at index 1, so the first reference row in the interval
                         // is never compared.
-                        for (prop1.i = 1; prop1.i < dt1.Rows.Count; prop1.i++)
+                        for (state.i = 1; state.i < dt1.Rows.Count; state.i++)
                         {
                             dt = new diff_table();
 
@@ -168,25 +168,25 @@ namespace Dashboard_Professional
 
                                 // p2 first walks down to the last row below t (or row 0), then up
                                 // to the first row above t (or the last row).
-                                if (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) >= Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]))
-                                    while (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) >= Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]) &&
+                                if (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) >= Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]))
+                                    while (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) >= Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]) &&
                                         p2 != 0)
                                         if (p2 - 1 >= 0) p2--;
 
-                                if (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) <= Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]))     
-                                    while (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) <= Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]) &&
+                                if (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) <= Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]))     
+                                    while (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) <= Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]) &&
                                         p2 != dt2.Rows.Count - 1)
                                         if (p2 + 1 < dt2.Rows.Count) p2++;
 
                                 // j does the reverse: it walks up past t, then back down to the
                                 // last row below t.
-                                if (Convert.ToDouble(dt2.Rows[j].ItemArray[0]) <= Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]))
-                                    while (Convert.ToDouble(dt2.Rows[j].ItemArray[0]) <= Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]) &&
+                                if (Convert.ToDouble(dt2.Rows[j].ItemArray[0]) <= Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]))
+                                    while (Convert.ToDouble(dt2.Rows[j].ItemArray[0]) <= Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]) &&
                                         j != dt2.Rows.Count - 1)
                                         if (j + 1 < dt2.Rows.Count) j++;
 
-                                if (Convert.ToDouble(dt2.Rows[j].ItemArray[0]) >= Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]))
-                                    while (Convert.ToDouble(dt2.Rows[j].ItemArray[0]) >= Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]) &&
+                                if (Convert.ToDouble(dt2.Rows[j].ItemArray[0]) >= Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]))
+                                    while (Convert.ToDouble(dt2.Rows[j].ItemArray[0]) >= Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]) &&
                                         j != 0)
                                         if (j - 1 >= 0) j--;
 
@@ -205,11 +205,11 @@ namespace Dashboard_Professional
 
                                 // An exact time match subtracts the target row directly, with no
                                 // interpolation.
-                                if (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) == Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]))
+                                if (Convert.ToDouble(dt2.Rows[p2].ItemArray[0]) == Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]))
                                 {
-                                    dt.time = Convert.ToInt64(dt1.Rows[prop1.i].ItemArray[0]);
-                                    dt.press = Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[1]) - Convert.ToDouble(dt2.Rows[p2].ItemArray[1]);
-                                    dt.temp = Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[2]) - Convert.ToDouble(dt2.Rows[p2].ItemArray[2]);
+                                    dt.time = Convert.ToInt64(dt1.Rows[state.i].ItemArray[0]);
+                                    dt.press = Convert.ToDouble(dt1.Rows[state.i].ItemArray[1]) - Convert.ToDouble(dt2.Rows[p2].ItemArray[1]);
+                                    dt.temp = Convert.ToDouble(dt1.Rows[state.i].ItemArray[2]) - Convert.ToDouble(dt2.Rows[p2].ItemArray[2]);
                                     diff.Add(dt);
                                 }
                                 else
@@ -225,15 +225,15 @@ namespace Dashboard_Professional
                                     y2 = Convert.ToDouble(dt2.Rows[j].ItemArray[1]);
                                     m = (y2 - y1) / (x2 - x1);
                                     y11 = y1 - m * x1;
-                                    y11 = m * Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]) + y11;
+                                    y11 = m * Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]) + y11;
                                     y1 = Convert.ToDouble(dt2.Rows[p2].ItemArray[2]);
                                     y2 = Convert.ToDouble(dt2.Rows[j].ItemArray[2]);
                                     m = (y2 - y1) / (x2 - x1);
                                     y22 = y1 - m * x1;
-                                    y22 = m * Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[0]) + y22;
-                                    dt.time = Convert.ToInt64(dt1.Rows[prop1.i].ItemArray[0]);
-                                    dt.press = Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[1]) - y11;
-                                    dt.temp = Convert.ToDouble(dt1.Rows[prop1.i].ItemArray[2]) - y22;
+                                    y22 = m * Convert.ToDouble(dt1.Rows[state.i].ItemArray[0]) + y22;
+                                    dt.time = Convert.ToInt64(dt1.Rows[state.i].ItemArray[0]);
+                                    dt.press = Convert.ToDouble(dt1.Rows[state.i].ItemArray[1]) - y11;
+                                    dt.temp = Convert.ToDouble(dt1.Rows[state.i].ItemArray[2]) - y22;
                                     diff.Add(dt);
                                 }
                             }
@@ -242,7 +242,7 @@ namespace Dashboard_Professional
                     
                     bool calAdd = false;
                     double extraoffset = 0;
-                    prop1.manScale = 1;
+                    state.manScale = 1;
 
                     if (tabControlDGV.TabCount > 1)
                     {
@@ -255,8 +255,8 @@ namespace Dashboard_Professional
 
                         if (stringscale != "")
                         {
-                            prop1.manScale = Convert.ToDouble(stringscale);
-                            if (prop1.manScale != 1) calAdd = true;
+                            state.manScale = Convert.ToDouble(stringscale);
+                            if (state.manScale != 1) calAdd = true;
                         }
 
                         string stringextraoffset = Microsoft.VisualBasic.Interaction.InputBox("Enter value to offset temperature in (" +
@@ -272,42 +272,42 @@ namespace Dashboard_Professional
 
                     if (calAdd)
                     {
-                        counta_temp2 prop2 = new counta_temp2();
-                        prop2.avgTemp = 0;
+                        TemperatureOffsetAmount offset = new TemperatureOffsetAmount();
+                        offset.avgTemp = 0;
 
                         if (tabControlDGV.TabCount > 1)
                         {
-                            for (prop1.i = 0; prop1.i < diff.Count; prop1.i++)
+                            for (state.i = 0; state.i < diff.Count; state.i++)
                             {
-                                if (calAdd) prop2.avgTemp += diff[prop1.i].temp;
+                                if (calAdd) offset.avgTemp += diff[state.i].temp;
                             }
 
                             // Mean of reference-minus-target temperature over the compared rows.
                             // With no rows, diff.Count is 0 and the result is NaN, since 0.0 / 0
                             // does not throw for double.
-                            if (calAdd) prop2.avgTemp /= diff.Count;
+                            if (calAdd) offset.avgTemp /= diff.Count;
                         }
                         else
                         {
                             // The user's offset is entered in the displayed temperature unit and
                             // converted with convert_degcDiff.
-                            prop2.avgTemp = MainForm.convert_degcDiff(extraoffset, MainForm.t_unit);
+                            offset.avgTemp = MainForm.convert_degcDiff(extraoffset, MainForm.t_unit);
                         }
                         
 
                         // In SQL LIKE, '_' matches any single character and '%' any run, so this
                         // finds the base name, any one character, OFFSET, then anything.
-                        prop1.mycommand.CommandText = "select job_name from jobtable where job_name like @jobname";
-                        prop1.mycommand.Parameters.Clear();
-                        prop1.mycommand.Parameters.AddWithValue("@jobname",
-                            prop1.dt_s.Rows[0].ItemArray[5].ToString() + "_OFFSET%");
+                        state.mycommand.CommandText = "select job_name from jobtable where job_name like @jobname";
+                        state.mycommand.Parameters.Clear();
+                        state.mycommand.Parameters.AddWithValue("@jobname",
+                            state.dt_s.Rows[0].ItemArray[5].ToString() + "_OFFSET%");
 
-                        SQLiteDataReader r = prop1.mycommand.ExecuteReader();
+                        SQLiteDataReader r = state.mycommand.ExecuteReader();
                         DataTable dt = new DataTable();
                         dt.Load(r);
                         r.Close();
                         r.Dispose();
-                        prop1.mycommand.Parameters.Clear();
+                        state.mycommand.Parameters.Clear();
                         if (dt.Rows.Count > 0)
                         {
                             // The text after the last "_OFFSET" in the last returned name, plus
@@ -334,53 +334,53 @@ namespace Dashboard_Professional
                         {
                             case 1:
 
-                                prop1.doAction = true;
+                                state.doAction = true;
                                 break;
 
                             case 2:
    
-                                prop1.newName  = Microsoft.VisualBasic.Interaction.InputBox("Enter name to save as :",
-                                    "Offset", prop1.dt_s.Rows[0].ItemArray[5].ToString() + "_OFFSET" + i_rep, -1, -1);
+                                state.newName  = Microsoft.VisualBasic.Interaction.InputBox("Enter name to save as :",
+                                    "Offset", state.dt_s.Rows[0].ItemArray[5].ToString() + "_OFFSET" + i_rep, -1, -1);
 
-                                if (prop1.newName != "") prop1.doAction = true;
+                                if (state.newName != "") state.doAction = true;
 
                                 break;
                         }
 
-                        if (prop1.doAction)
+                        if (state.doAction)
                         {
-                            counta_temp3 prop3 = new counta_temp3();
-                            prop3.prop2 = prop2;
-                            prop3.prop1 = prop1;
-                            prop3.inta = inta;
-                            prop3.pf = this;
+                            TemperatureOffsetTask task = new TemperatureOffsetTask();
+                            task.offset = offset;
+                            task.state = state;
+                            task.interval = interval;
+                            task.pf = this;
                             // The worker runs on its own thread while the wait form blocks this
                             // one modally. Its culture is set to MainForm.enCI, so number
                             // formatting there does not follow the machine's regional settings.
                             // IsBackground keeps it from holding the process open, and a worker
                             // still running when the wait form closes is aborted.
-                            prop3.wt = new WaitForm("Resampling interval...", 0);
-                            Thread thr6 = new Thread(prop3.wtF);
+                            task.wt = new WaitForm("Resampling interval...", 0);
+                            Thread thr6 = new Thread(task.Run);
                             thr6.CurrentCulture = MainForm.enCI;
                             thr6.CurrentUICulture = MainForm.enCI;
                             thr6.IsBackground = true;
                             thr6.Start();
-                            prop3.wt.ShowDialog();
+                            task.wt.ShowDialog();
                             if (thr6.IsAlive) thr6.Abort();
                         }
                     }
 
                     string uid = "";
 
-                    if(prop1.newName != "" && prop1.doAction == true)
+                    if(state.newName != "" && state.doAction == true)
                     {
                         try
                         {
                             // The highest jobuid is taken as the dataset the worker just saved.
                             // Any failure leaves uid empty, which falls back to repopulateAll
                             // below.
-                            prop1.mycommand.CommandText = "select max(jobuid) from jobtable";
-                            uid = prop1.mycommand.ExecuteScalar().ToString();
+                            state.mycommand.CommandText = "select max(jobuid) from jobtable";
+                            uid = state.mycommand.ExecuteScalar().ToString();
                         }
                         catch
                         {
@@ -390,19 +390,19 @@ namespace Dashboard_Professional
 
                     conn.Close();
                     conn.Dispose();
-                    prop1.mycommand.Dispose();
+                    state.mycommand.Dispose();
 
                     if (tabControlDGV.TabCount > 1)
                     {
                         dt_jt.Dispose();
                         dt1.Dispose();
                     }
-                    prop1.dt_s.Dispose();
+                    state.dt_s.Dispose();
                     dt2.Dispose();
 
                     // This runs only when something was applied or saved; a cancelled dialog
                     // leaves the plot untouched.
-                    if (prop1.doAction == true)
+                    if (state.doAction == true)
                     {
                         buttonEditDataCancel_Click(sender, e);
 
@@ -432,9 +432,9 @@ namespace Dashboard_Professional
         {
             try
             {     
-                counta_remove_anomaly inta = new counta_remove_anomaly();
-                inta.intStart = 0;
-                inta.intEnd = 0;
+                AnomalyInterval interval = new AnomalyInterval();
+                interval.intStart = 0;
+                interval.intEnd = 0;
                 int i;
 
                 for (i = 0; i < this.chartLinear.Annotations.Count; i++)
@@ -443,50 +443,50 @@ namespace Dashboard_Professional
                     {
                         if (this.chartLinear.Annotations[i].Tag.ToString().Contains("IntervalStart"))
                         {
-                            inta.intStart = Convert.ToInt64(this.chartLinear.Annotations[i].Tag.ToString().Split('=')[1]);
+                            interval.intStart = Convert.ToInt64(this.chartLinear.Annotations[i].Tag.ToString().Split('=')[1]);
                         }
                         else if (this.chartLinear.Annotations[i].Tag.ToString().Contains("IntervalEnd"))
                         {
-                            inta.intEnd = Convert.ToInt64(this.chartLinear.Annotations[i].Tag.ToString().Split('=')[1]);
+                            interval.intEnd = Convert.ToInt64(this.chartLinear.Annotations[i].Tag.ToString().Split('=')[1]);
                         }
                     }
                 }
 
-                if (inta.intStart != 0 && inta.intEnd != 0)
+                if (interval.intStart != 0 && interval.intEnd != 0)
                 {
-                    counta_remove_anomaly_temp2 prop1 = new counta_remove_anomaly_temp2();
+                    AnomalyRemovalState state = new AnomalyRemovalState();
                     int i_rep = 0;
                     // Here the selected tab itself, tab 0 included, is the dataset processed, and
                     // no reference is read.
                     string calc_uid = dgv[tabControlDGV.SelectedIndex].Columns[2].Name.Split('_')[1];
-                    prop1.doAction = false;
-                    prop1.newName = "";
+                    state.doAction = false;
+                    state.newName = "";
 
                     SQLiteConnection conn = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
                     conn.Open();
-                    prop1.mycommand = new SQLiteCommand(conn);
+                    state.mycommand = new SQLiteCommand(conn);
 
-                    prop1.mycommand.CommandText = "select * from jobtable where jobuid = @jobuid";
-                    prop1.mycommand.Parameters.Clear();
-                    prop1.mycommand.Parameters.AddWithValue("@jobuid", calc_uid);
-                    SQLiteDataReader r1 = prop1.mycommand.ExecuteReader();
-                    prop1.dt = new DataTable();
-                    prop1.dt.Load(r1);
+                    state.mycommand.CommandText = "select * from jobtable where jobuid = @jobuid";
+                    state.mycommand.Parameters.Clear();
+                    state.mycommand.Parameters.AddWithValue("@jobuid", calc_uid);
+                    SQLiteDataReader r1 = state.mycommand.ExecuteReader();
+                    state.dt = new DataTable();
+                    state.dt.Load(r1);
                     r1.Close();
                     r1.Dispose();
 
                     // Same next-suffix scheme as the offset path, with "_ANOMALY".
-                    prop1.mycommand.CommandText = "select job_name from jobtable where job_name like @jobname";
-                    prop1.mycommand.Parameters.Clear();
-                    prop1.mycommand.Parameters.AddWithValue("@jobname",
-                            prop1.dt.Rows[0].ItemArray[5].ToString() + "_ANOMALY%");
+                    state.mycommand.CommandText = "select job_name from jobtable where job_name like @jobname";
+                    state.mycommand.Parameters.Clear();
+                    state.mycommand.Parameters.AddWithValue("@jobname",
+                            state.dt.Rows[0].ItemArray[5].ToString() + "_ANOMALY%");
 
-                    SQLiteDataReader r = prop1.mycommand.ExecuteReader();
+                    SQLiteDataReader r = state.mycommand.ExecuteReader();
                     DataTable dt = new DataTable();
                     dt.Load(r);
                     r.Close();
                     r.Dispose();
-                    prop1.mycommand.Parameters.Clear();
+                    state.mycommand.Parameters.Clear();
                     if (dt.Rows.Count > 0)
                     {
                         i_rep = Convert.ToInt32(dt.Rows[dt.Rows.Count - 1].ItemArray[0].ToString().Split(new string[] { "_ANOMALY" },
@@ -508,43 +508,43 @@ namespace Dashboard_Professional
                     {
                         case 1:
 
-                            prop1.doAction = true;
+                            state.doAction = true;
                             break;
 
                         case 2:
 
-                            prop1.newName = Microsoft.VisualBasic.Interaction.InputBox("Enter name to save as :",
-                                "Pressure Anomaly", prop1.dt.Rows[0].ItemArray[5].ToString() + "_ANOMALY" + i_rep, -1, -1);
+                            state.newName = Microsoft.VisualBasic.Interaction.InputBox("Enter name to save as :",
+                                "Pressure Anomaly", state.dt.Rows[0].ItemArray[5].ToString() + "_ANOMALY" + i_rep, -1, -1);
                                 
-                            if (prop1.newName != "") prop1.doAction = true;
+                            if (state.newName != "") state.doAction = true;
 
                             break;
                     }
 
-                    if (prop1.doAction)
+                    if (state.doAction)
                     {
-                        counta_remove_anomaly_temp3 prop2 = new counta_remove_anomaly_temp3();
-                        prop2.prop1 = prop1;
-                        prop2.inta = inta;
-                        prop2.pf = this;
-                        prop2.wt = new WaitForm("Pressure anomaly removal...", 0);
-                        Thread thr7 = new Thread(prop2.wtF);
+                        AnomalyRemovalTask task = new AnomalyRemovalTask();
+                        task.state = state;
+                        task.interval = interval;
+                        task.pf = this;
+                        task.wt = new WaitForm("Pressure anomaly removal...", 0);
+                        Thread thr7 = new Thread(task.Run);
                         thr7.CurrentCulture = MainForm.enCI;
                         thr7.CurrentUICulture = MainForm.enCI;
                         thr7.IsBackground = true;
                         thr7.Start();
-                        prop2.wt.ShowDialog();
+                        task.wt.ShowDialog();
                         if (thr7.IsAlive) thr7.Abort();
                     }
 
                     string uid = "";
 
-                    if (prop1.newName != "" && prop1.doAction == true)
+                    if (state.newName != "" && state.doAction == true)
                     {
                         try
                         {
-                            prop1.mycommand.CommandText = "select max(jobuid) from jobtable";
-                            uid = prop1.mycommand.ExecuteScalar().ToString();
+                            state.mycommand.CommandText = "select max(jobuid) from jobtable";
+                            uid = state.mycommand.ExecuteScalar().ToString();
                         }
                         catch
                         {
@@ -554,10 +554,10 @@ namespace Dashboard_Professional
 
                     conn.Close();
                     conn.Dispose();
-                    prop1.mycommand.Dispose();
-                    prop1.dt.Dispose();
+                    state.mycommand.Dispose();
+                    state.dt.Dispose();
 
-                    if (prop1.doAction == true)
+                    if (state.doAction == true)
                     {
                         buttonEditDataCancel_Click(sender, e);
 
@@ -689,22 +689,22 @@ namespace Dashboard_Professional
         {
             try
         {
-                counta_depth prop1 = new counta_depth();
-                prop1.pf = this;
-                prop1.juid = new List<string>();
+                DepthWriteTask task = new DepthWriteTask();
+                task.pf = this;
+                task.juid = new List<string>();
                 
                 // One uid per tab, the text after the first '_' in column 2's name, handed to the
                 // worker with the form.
-                for (prop1.count = 0; prop1.count < tabControlDGV.TabCount; prop1.count++)
-                    prop1.juid.Add(dgv[prop1.count].Columns[2].Name.Split('_')[1]);
+                for (task.count = 0; task.count < tabControlDGV.TabCount; task.count++)
+                    task.juid.Add(dgv[task.count].Columns[2].Name.Split('_')[1]);
 
-                prop1.wt = new WaitForm("Saving depth values...", 0);
-                Thread thr8 = new Thread(prop1.wtF);
+                task.wt = new WaitForm("Saving depth values...", 0);
+                Thread thr8 = new Thread(task.Run);
                 thr8.CurrentCulture = MainForm.enCI;
                 thr8.CurrentUICulture = MainForm.enCI;
                 thr8.IsBackground = true;
                 thr8.Start();
-                prop1.wt.ShowDialog();
+                task.wt.ShowDialog();
                 if (thr8.IsAlive) thr8.Abort();
                 panelMainButtons.Visible = true;
                 panelDepthButtons.Visible = false;
@@ -851,7 +851,7 @@ namespace Dashboard_Professional
         /// <summary>
         /// Interval of an edit, filetime seconds.
         /// </summary>
-        private sealed class counta_offset
+        private sealed class EditInterval
         {
             public long intStart;
             public long intEnd;
@@ -861,7 +861,7 @@ namespace Dashboard_Professional
         /// State of a temperature offset: save choice and name, database.db command, the target's
         /// jobtable row (dt_s), its data file (cnn1, mycommand1), and the gain.
         /// </summary>
-        private sealed class counta_temp
+        private sealed class TemperatureOffsetState
         {
             public bool doAction;
             public string newName;
@@ -873,134 +873,134 @@ namespace Dashboard_Professional
             public double manScale;
         }
 
-        private sealed class counta_temp2
+        private sealed class TemperatureOffsetAmount
         {
             public double avgTemp;
         }
 
-        private sealed class counta_temp3
+        private sealed class TemperatureOffsetTask
         {
-            public counta_temp prop1;
-            public counta_temp2 prop2;
-            public counta_offset inta;
+            public TemperatureOffsetState state;
+            public TemperatureOffsetAmount offset;
+            public EditInterval interval;
             public PlotForm pf;
             public WaitForm wt;
 
             /// <summary>
             /// Temperature offset worker: within [intStart, intEnd] each temperature becomes
             /// temperature * manScale + avgTemp; other rows pass through. The result replaces the
-            /// target's readings (prop1.cnn1), or goes to a new job when prop1.newName is set.
+            /// target's readings (state.cnn1), or goes to a new job when state.newName is set.
             /// </summary>
-            public void wtF()
+            public void Run()
             {
                 try
                 {
-                    prop1.mycommand1.CommandText = "select * from calctable";
-                    SQLiteDataReader reader = prop1.mycommand1.ExecuteReader();
+                    state.mycommand1.CommandText = "select * from calctable";
+                    SQLiteDataReader reader = state.mycommand1.ExecuteReader();
                     DataTable dt = new DataTable();
                     dt.Load(reader);
                     reader.Close();
                     reader.Dispose();
 
-                    if (prop1.newName != "")
+                    if (state.newName != "")
                     {
                         int maxData = MainForm.curDirMaxDataCount();
 
-                        prop1.mycommand.CommandText = "begin transaction";
-                        prop1.mycommand.ExecuteNonQuery();
+                        state.mycommand.CommandText = "begin transaction";
+                        state.mycommand.ExecuteNonQuery();
 
-                        SetInsertCommand(prop1.mycommand, JobInsert,
-                                                        prop1.dt_s.Rows[0].ItemArray[1].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[2].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[3].ToString(),
+                        SetInsertCommand(state.mycommand, JobInsert,
+                                                        state.dt_s.Rows[0].ItemArray[1].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[2].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[3].ToString(),
                                                         maxData.ToString(),
-                                                        prop1.newName,
-                                                        prop1.dt_s.Rows[0].ItemArray[6].ToString(),
+                                                        state.newName,
+                                                        state.dt_s.Rows[0].ItemArray[6].ToString(),
                                                         DateTime.Now.Ticks.ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[8].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[9].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[10].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[11].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[12].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[13].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[14].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[15].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[16].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[17].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[18].ToString(),
-                                                        prop1.dt_s.Rows[0].ItemArray[19].ToString());
-                        prop1.mycommand.ExecuteNonQuery();
+                                                        state.dt_s.Rows[0].ItemArray[8].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[9].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[10].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[11].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[12].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[13].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[14].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[15].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[16].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[17].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[18].ToString(),
+                                                        state.dt_s.Rows[0].ItemArray[19].ToString());
+                        state.mycommand.ExecuteNonQuery();
 
-                        prop1.mycommand.Parameters.Clear();
-                        prop1.mycommand.CommandText = "commit";
-                        prop1.mycommand.ExecuteNonQuery();
+                        state.mycommand.Parameters.Clear();
+                        state.mycommand.CommandText = "commit";
+                        state.mycommand.ExecuteNonQuery();
 
-                        prop1.cnn1.Close();
+                        state.cnn1.Close();
 
                         SQLiteConnection.CreateFile(MainForm.cur_dir + "data\\" + maxData.ToString());
 
-                        prop1.cnn1 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + maxData.ToString());
-                        prop1.cnn1.Open();
+                        state.cnn1 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + maxData.ToString());
+                        state.cnn1.Open();
 
-                        prop1.mycommand1 = new SQLiteCommand(prop1.cnn1);
-                        prop1.mycommand1.CommandText = "begin transaction";
-                        prop1.mycommand1.ExecuteNonQuery();
+                        state.mycommand1 = new SQLiteCommand(state.cnn1);
+                        state.mycommand1.CommandText = "begin transaction";
+                        state.mycommand1.ExecuteNonQuery();
 
-                        prop1.mycommand1.CommandText = "create table if not exists smooth(suid integer primary key)";
-                        prop1.mycommand1.ExecuteNonQuery();
-                        prop1.mycommand1.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, " +
+                        state.mycommand1.CommandText = "create table if not exists smooth(suid integer primary key)";
+                        state.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, " +
                                                     "filetime integer, " +
                                                     "pressure real, " +
                                                     "temperature real, " +
                                                     "rtd real, " +
                                                     "datetime text)";
-                        prop1.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.ExecuteNonQuery();
                     }
                     else
                     {
-                        prop1.mycommand1.CommandText = "begin transaction";
-                        prop1.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.CommandText = "begin transaction";
+                        state.mycommand1.ExecuteNonQuery();
 
-                        prop1.mycommand1.CommandText = "drop table calctable";
-                        prop1.mycommand1.ExecuteNonQuery();
-                        prop1.mycommand1.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, " +
+                        state.mycommand1.CommandText = "drop table calctable";
+                        state.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, " +
                                                     "filetime integer, " +
                                                     "pressure real, " +
                                                     "temperature real, " +
                                                     "rtd real, " +
                                                     "datetime text)";
-                        prop1.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.ExecuteNonQuery();
                     }
-                    for (prop1.i = 0; prop1.i < dt.Rows.Count; prop1.i++)
+                    for (state.i = 0; state.i < dt.Rows.Count; state.i++)
                     {
-                        if (Convert.ToInt64(dt.Rows[prop1.i].ItemArray[1]) >= inta.intStart && Convert.ToInt64(dt.Rows[prop1.i].ItemArray[1]) <= inta.intEnd)
-                            SetInsertCommand(prop1.mycommand1, CalcInsert,
-                                Convert.ToInt64(dt.Rows[prop1.i].ItemArray[1]).ToString(),
-                                dt.Rows[prop1.i].ItemArray[2].ToString(),
-                                ((Convert.ToDouble(dt.Rows[prop1.i].ItemArray[3]) * prop1.manScale) + prop2.avgTemp).ToString(),
-                                dt.Rows[prop1.i].ItemArray[4].ToString(),
-                                DateTime.FromBinary(Convert.ToInt64(dt.Rows[prop1.i].ItemArray[1]) * 10000000L).ToString(MainForm.date_frmt + " " + MainForm.time_frmt));
+                        if (Convert.ToInt64(dt.Rows[state.i].ItemArray[1]) >= interval.intStart && Convert.ToInt64(dt.Rows[state.i].ItemArray[1]) <= interval.intEnd)
+                            SetInsertCommand(state.mycommand1, CalcInsert,
+                                Convert.ToInt64(dt.Rows[state.i].ItemArray[1]).ToString(),
+                                dt.Rows[state.i].ItemArray[2].ToString(),
+                                ((Convert.ToDouble(dt.Rows[state.i].ItemArray[3]) * state.manScale) + offset.avgTemp).ToString(),
+                                dt.Rows[state.i].ItemArray[4].ToString(),
+                                DateTime.FromBinary(Convert.ToInt64(dt.Rows[state.i].ItemArray[1]) * 10000000L).ToString(MainForm.date_frmt + " " + MainForm.time_frmt));
                         else
-                            SetInsertCommand(prop1.mycommand1, CalcInsert,
-                                Convert.ToInt64(dt.Rows[prop1.i].ItemArray[1]).ToString(),
-                                dt.Rows[prop1.i].ItemArray[2].ToString(),
-                                dt.Rows[prop1.i].ItemArray[3].ToString(),
-                                dt.Rows[prop1.i].ItemArray[4].ToString(),
-                                DateTime.FromBinary(Convert.ToInt64(dt.Rows[prop1.i].ItemArray[1]) * 10000000L).ToString(MainForm.date_frmt + " " + MainForm.time_frmt));
-                        prop1.mycommand1.ExecuteNonQuery();
+                            SetInsertCommand(state.mycommand1, CalcInsert,
+                                Convert.ToInt64(dt.Rows[state.i].ItemArray[1]).ToString(),
+                                dt.Rows[state.i].ItemArray[2].ToString(),
+                                dt.Rows[state.i].ItemArray[3].ToString(),
+                                dt.Rows[state.i].ItemArray[4].ToString(),
+                                DateTime.FromBinary(Convert.ToInt64(dt.Rows[state.i].ItemArray[1]) * 10000000L).ToString(MainForm.date_frmt + " " + MainForm.time_frmt));
+                        state.mycommand1.ExecuteNonQuery();
                     }
 
                     dt.Dispose();
 
-                    prop1.mycommand1.Parameters.Clear();
-                    prop1.mycommand1.CommandText = "commit";
-                    prop1.mycommand1.ExecuteNonQuery();
-                    prop1.cnn1.Close();
+                    state.mycommand1.Parameters.Clear();
+                    state.mycommand1.CommandText = "commit";
+                    state.mycommand1.ExecuteNonQuery();
+                    state.cnn1.Close();
                 }
                 catch (Exception ex)
                 {
                     pf.Invoke((Action)(() => MessageBox.Show(ex.Message, "Error - buttonDataTOffset_Click :(")));
-                    prop1.doAction = false;
+                    state.doAction = false;
                 }
 
                 while (!wt.InvokeRequired) Thread.Sleep(10);
@@ -1009,7 +1009,7 @@ namespace Dashboard_Professional
             }
         }
 
-        private sealed class counta_remove_anomaly
+        private sealed class AnomalyInterval
         {
             public long intStart;
             public long intEnd;
@@ -1019,7 +1019,7 @@ namespace Dashboard_Professional
         /// State of an anomaly removal: save choice and name, database.db command and the job's
         /// jobtable row.
         /// </summary>
-        private sealed class counta_remove_anomaly_temp2
+        private sealed class AnomalyRemovalState
         {
             public bool doAction;
             public string newName;
@@ -1027,10 +1027,10 @@ namespace Dashboard_Professional
             public DataTable dt;
         }
 
-        private sealed class counta_remove_anomaly_temp3
+        private sealed class AnomalyRemovalTask
         {
-            public counta_remove_anomaly_temp2 prop1;
-            public counta_remove_anomaly inta;
+            public AnomalyRemovalState state;
+            public AnomalyInterval interval;
             public PlotForm pf;
             public WaitForm wt;
 
@@ -1038,9 +1038,9 @@ namespace Dashboard_Professional
             /// Pressure anomaly removal worker: pressures strictly inside (intStart, intEnd) are
             /// replaced by the straight line through the interval's first and last samples; all
             /// other values are copied. The result replaces the job's readings, or goes to a new
-            /// job when prop1.newName is set.
+            /// job when state.newName is set.
             /// </summary>
-            public void wtF()
+            public void Run()
             {
             try
             {
@@ -1049,14 +1049,14 @@ namespace Dashboard_Professional
                 SQLiteDataReader sqlite_datareader;
                 DataTable dt1;
 
-                // Column 4 of the first prop1.dt row names the job's sample file
+                // Column 4 of the first state.dt row names the job's sample file
                 // under data\, and columns 1 to 17 feed the copied job row below.
-                dbConnection = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + prop1.dt.Rows[0][4]);
+                dbConnection = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + state.dt.Rows[0][4]);
                 dbConnection.Open();
                 sqlite_cmd = new SQLiteCommand(dbConnection);
                 // The window is inclusive at both ends. Its first and last samples are the
                 // anchors for the straight line.
-                sqlite_cmd.CommandText = "select * from calctable where filetime >= " + inta.intStart + " and filetime <= " + inta.intEnd;                        
+                sqlite_cmd.CommandText = "select * from calctable where filetime >= " + interval.intStart + " and filetime <= " + interval.intEnd;                        
                 sqlite_datareader = sqlite_cmd.ExecuteReader();
 
                 dt1 = new DataTable();
@@ -1120,48 +1120,48 @@ namespace Dashboard_Professional
                 sqlite_datareader.Close();
                 sqlite_datareader.Dispose();
 
-                if (prop1.newName != "")
+                if (state.newName != "")
                 {
                     Int32 name;
                     // This number is both the new job's calc_ind and the name of the file
                     // created below, which ties the jobtable row to its data file.
                     name = MainForm.curDirMaxDataCount();
 
-                    prop1.mycommand.CommandText = "begin transaction";
-                    prop1.mycommand.ExecuteNonQuery();
+                    state.mycommand.CommandText = "begin transaction";
+                    state.mycommand.ExecuteNonQuery();
 
-                    prop1.mycommand.CommandText =
+                    state.mycommand.CommandText =
                     "insert into jobtable(configuid, calibuid ,raw_ind, calc_ind, job_name, job_size, date_ret, wellname, uwi, field, formation, oil_company, survey_type, gauge_pos, run, notes, toolsn, date_start, date_end) values(" +
                     "@configuid, @calibuid, @raw_ind, @calc_ind, @job_name, @job_size, @date_ret, @wellname, @uwi, @field, @formation, @oil_company, @survey_type, @gauge_pos, @run, @notes, @toolsn, @date_start, @date_end)";
-                    prop1.mycommand.Parameters.Clear();
-                    prop1.mycommand.Parameters.AddWithValue("@configuid", prop1.dt.Rows[0][1].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@calibuid", prop1.dt.Rows[0][2].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@raw_ind", prop1.dt.Rows[0][3].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@calc_ind", name.ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@job_name", prop1.newName);
-                    prop1.mycommand.Parameters.AddWithValue("@job_size", prop1.dt.Rows[0][6].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@date_ret", System.DateTime.Now.Ticks.ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@wellname", prop1.dt.Rows[0][8].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@uwi", prop1.dt.Rows[0][9].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@field", prop1.dt.Rows[0][10].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@formation", prop1.dt.Rows[0][11].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@oil_company", prop1.dt.Rows[0][12].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@survey_type", prop1.dt.Rows[0][13].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@gauge_pos", prop1.dt.Rows[0][14].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@run", prop1.dt.Rows[0][15].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@notes", prop1.dt.Rows[0][16].ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@toolsn", prop1.dt.Rows[0][17].ToString());
+                    state.mycommand.Parameters.Clear();
+                    state.mycommand.Parameters.AddWithValue("@configuid", state.dt.Rows[0][1].ToString());
+                    state.mycommand.Parameters.AddWithValue("@calibuid", state.dt.Rows[0][2].ToString());
+                    state.mycommand.Parameters.AddWithValue("@raw_ind", state.dt.Rows[0][3].ToString());
+                    state.mycommand.Parameters.AddWithValue("@calc_ind", name.ToString());
+                    state.mycommand.Parameters.AddWithValue("@job_name", state.newName);
+                    state.mycommand.Parameters.AddWithValue("@job_size", state.dt.Rows[0][6].ToString());
+                    state.mycommand.Parameters.AddWithValue("@date_ret", System.DateTime.Now.Ticks.ToString());
+                    state.mycommand.Parameters.AddWithValue("@wellname", state.dt.Rows[0][8].ToString());
+                    state.mycommand.Parameters.AddWithValue("@uwi", state.dt.Rows[0][9].ToString());
+                    state.mycommand.Parameters.AddWithValue("@field", state.dt.Rows[0][10].ToString());
+                    state.mycommand.Parameters.AddWithValue("@formation", state.dt.Rows[0][11].ToString());
+                    state.mycommand.Parameters.AddWithValue("@oil_company", state.dt.Rows[0][12].ToString());
+                    state.mycommand.Parameters.AddWithValue("@survey_type", state.dt.Rows[0][13].ToString());
+                    state.mycommand.Parameters.AddWithValue("@gauge_pos", state.dt.Rows[0][14].ToString());
+                    state.mycommand.Parameters.AddWithValue("@run", state.dt.Rows[0][15].ToString());
+                    state.mycommand.Parameters.AddWithValue("@notes", state.dt.Rows[0][16].ToString());
+                    state.mycommand.Parameters.AddWithValue("@toolsn", state.dt.Rows[0][17].ToString());
                     // filetime counts seconds, and times 10,000,000 gives DateTime ticks:
                     // 5 s becomes 50,000,000. dt1 now holds every row, so start and end
                     // span the whole recording, not the window.
-                    prop1.mycommand.Parameters.AddWithValue("@date_start", (Convert.ToInt64(dt1.Rows[0].ItemArray[1]) * 10000000).ToString());
-                    prop1.mycommand.Parameters.AddWithValue("@date_end", (Convert.ToInt64(dt1.Rows[dt1.Rows.Count - 1].ItemArray[1]) * 10000000).ToString());
+                    state.mycommand.Parameters.AddWithValue("@date_start", (Convert.ToInt64(dt1.Rows[0].ItemArray[1]) * 10000000).ToString());
+                    state.mycommand.Parameters.AddWithValue("@date_end", (Convert.ToInt64(dt1.Rows[dt1.Rows.Count - 1].ItemArray[1]) * 10000000).ToString());
 
-                    prop1.mycommand.ExecuteNonQuery();
-                    prop1.mycommand.Parameters.Clear();
+                    state.mycommand.ExecuteNonQuery();
+                    state.mycommand.Parameters.Clear();
 
-                    prop1.mycommand.CommandText = "commit";
-                    prop1.mycommand.ExecuteNonQuery();
+                    state.mycommand.CommandText = "commit";
+                    state.mycommand.ExecuteNonQuery();
 
                     // All samples are already in dt1, so the source file is no longer
                     // needed.
@@ -1200,8 +1200,8 @@ namespace Dashboard_Professional
                     // The comparison is strict, so samples exactly at intStart or intEnd
                     // keep their recorded values. Where those samples exist, they are the
                     // line's ends anyway.
-                    if ((Convert.ToInt64(dt1.Rows[i].ItemArray[1]) > inta.intStart &&
-                        Convert.ToInt64(dt1.Rows[i].ItemArray[1]) < inta.intEnd))
+                    if ((Convert.ToInt64(dt1.Rows[i].ItemArray[1]) > interval.intStart &&
+                        Convert.ToInt64(dt1.Rows[i].ItemArray[1]) < interval.intEnd))
                     {                                
                         // Only pressure is replaced; temperature and rtd are copied as
                         // recorded. With the line above, a sample at 150 s gets 1.0 * 150
@@ -1254,7 +1254,7 @@ namespace Dashboard_Professional
                     {                            
                         MessageBox.Show(ex.Message, "Error - buttonDataAnomaly_Click :(");
                     });
-                prop1.doAction = false;
+                state.doAction = false;
             }
 
                 while (!wt.InvokeRequired) Thread.Sleep(10);
@@ -1269,7 +1269,7 @@ namespace Dashboard_Professional
         /// <summary>
         /// Depth write: one job uid a tab.
         /// </summary>
-        private sealed class counta_depth
+        private sealed class DepthWriteTask
         {
             public PlotForm pf;
             public List<string> juid;
@@ -1281,7 +1281,7 @@ namespace Dashboard_Professional
             /// interpolated onto every filetime of each job in juid; each data file is rewritten
             /// with a depth column and a depth table.
             /// </summary>
-            public void wtF()
+            public void Run()
             {
             try
             {

@@ -416,7 +416,7 @@ namespace Dashboard_Professional
                             }
 
                             // The report's events, in filetime order, are printed between the
-                            // samples; fm.LoadJobData reads each plotted job (at most two) and
+                            // samples; ReportDataPagesLoader.LoadJobData reads each plotted job (at most two) and
                             // keeps the samples at those events' times.
                             try
                             {
@@ -429,8 +429,8 @@ namespace Dashboard_Professional
 
                             wt = new WaitForm( "Creating PDF...", 0 );
 
-                            fk pdf = new fk { mycommand = mycommand, samplesPerPage = samplesPerPage, dtEventstable = dtEventstable, dataTable = dataTable, min_press = min_press, jobStartTime = jobStartTime, jobPosition = jobPosition, jobSN = jobSN, jobCalibDate = new List<string>() };
-                            thread = new Thread(new fm { adq = pdf, adr = this, wt = wt }.LoadJobData);
+                            ReportDataPagesState pdf = new ReportDataPagesState { mycommand = mycommand, samplesPerPage = samplesPerPage, dtEventstable = dtEventstable, dataTable = dataTable, min_press = min_press, jobStartTime = jobStartTime, jobPosition = jobPosition, jobSN = jobSN, jobCalibDate = new List<string>() };
+                            thread = new Thread(new ReportDataPagesLoader { state = pdf, pf = this, wt = wt }.LoadJobData);
                             thread.CurrentCulture = MainForm.enCI;
                             thread.CurrentUICulture = MainForm.enCI;
                             thread.IsBackground = true;

@@ -132,12 +132,12 @@ namespace Dashboard_Professional {
 
                 if (chartLinear.Series.Count != 0 && Properties.Settings.Default.settingPrintDataPages) {
                     // The queries run on a worker thread while the modal wait form is shown. The
-                    // worker shares mycommand and its connection with this method: fm.LoadJobData
+                    // worker shares mycommand and its connection with this method: ReportDataPagesLoader.LoadJobData
                     // reads each plotted job's (at most two) own calc data set into these lists and
                     // closes the wait form.
                     WaitForm waitFrm1 = new WaitForm("Creating PDF...",0);
-                    fk pdf = new fk { mycommand = mycommand, samplesPerPage = samplesPerPage, dtEventstable = dtEventstable, dataTable = dataTable, min_press = min_press, jobStartTime = jobStartTime, jobPosition = jobPosition, jobSN = jobSN, jobCalibDate = jobCalibDate };
-                    mythread1 = new Thread(new fm { adq = pdf, adr = this, wt = waitFrm1 }.LoadJobData);
+                    ReportDataPagesState pdf = new ReportDataPagesState { mycommand = mycommand, samplesPerPage = samplesPerPage, dtEventstable = dtEventstable, dataTable = dataTable, min_press = min_press, jobStartTime = jobStartTime, jobPosition = jobPosition, jobSN = jobSN, jobCalibDate = jobCalibDate };
+                    mythread1 = new Thread(new ReportDataPagesLoader { state = pdf, pf = this, wt = waitFrm1 }.LoadJobData);
                     // enCI is set as the worker's culture, so number and date text produced inside
                     // the thread follow it rather than the user's culture.
                     mythread1.CurrentCulture = MainForm.enCI;
@@ -1436,7 +1436,7 @@ namespace Dashboard_Professional {
                             printers.Add(printer);
                         }
                         // The reader prints the report on the printer chosen in the print dialog.
-                        mythread1 = new Thread(new AcrobatPrintTask { state = new fl { filename = filename }, printers = printers }.Run);
+                        mythread1 = new Thread(new AcrobatPrintTask { state = new ReportPrintState { filename = filename }, printers = printers }.Run);
                         mythread1.CurrentCulture = MainForm.enCI;
                         mythread1.CurrentUICulture = MainForm.enCI;
                         mythread1.IsBackground = true;

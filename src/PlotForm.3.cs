@@ -33,7 +33,7 @@ namespace Dashboard_Professional
 
             pr_off = 0;
 
-            ds ds_pars = new ds();
+            JobToPlot ds_pars = new JobToPlot();
             ds_pars.juid = juid;
 
             try
@@ -610,7 +610,7 @@ namespace Dashboard_Professional
         /// <summary>
         /// The job addtoplot loads (its jobuid).
         /// </summary>
-        private sealed class ds
+        private sealed class JobToPlot
         {
             public string juid;
         }
@@ -619,7 +619,7 @@ namespace Dashboard_Professional
         /// Makes sure the job's calc data set exists (MainForm.apply_smoothing), then closes wt once
         /// its ShowDialog is up; addtoplot reads the data itself afterwards.
         /// </summary>
-        private void load_dataset(ds pars, WaitForm wt)
+        private void load_dataset(JobToPlot pars, WaitForm wt)
         {
             MainForm.apply_smoothing(pars.juid);
             while (!wt.InvokeRequired) Thread.Sleep(10);

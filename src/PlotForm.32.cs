@@ -17,46 +17,46 @@ namespace Dashboard_Professional
     public partial class PlotForm : Form
     {
 
-        private sealed partial class fm
+        private sealed partial class ReportDataPagesLoader
         {
             public void LoadJobData()
             {
                 try
                 {
-                    adq.j = adr.dgv.Count;
-                    if (adq.j > 2)
-                        adq.j = 2;
-                    for (adq.i = 0; adq.i < adq.j; adq.i++)
+                    state.j = pf.dgv.Count;
+                    if (state.j > 2)
+                        state.j = 2;
+                    for (state.i = 0; state.i < state.j; state.i++)
                     {
                         DataTable jobTable = new DataTable();
-                        adq.mycommand.Parameters.Clear();
-                        adq.mycommand.CommandText = "select * from jobtable where jobuid = @jobuid";
+                        state.mycommand.Parameters.Clear();
+                        state.mycommand.CommandText = "select * from jobtable where jobuid = @jobuid";
                         // The job uid is the text after the first underscore in the third column's
                         // name.
-                        adq.mycommand.Parameters.AddWithValue("@jobuid", adr.dgv[adq.i].Columns[2].Name.Split('_')[1]);
-                        using (SQLiteDataReader reader = adq.mycommand.ExecuteReader())
+                        state.mycommand.Parameters.AddWithValue("@jobuid", pf.dgv[state.i].Columns[2].Name.Split('_')[1]);
+                        using (SQLiteDataReader reader = state.mycommand.ExecuteReader())
                         {
                             jobTable.Load(reader);
                         }
                         // The command is shared, so its parameters are cleared before each reuse
                         // to keep a stale binding out of the next query.
-                        adq.mycommand.Parameters.Clear();
+                        state.mycommand.Parameters.Clear();
                         // Fields are read by position from "select *", so this depends on the
                         // column order of jobtable: 14, 17, 2 (calibration uid) and 4 (data file
                         // name).
-                        adq.jobPosition.Add(jobTable.Rows[0].ItemArray[14].ToString());
-                        adq.jobSN.Add(jobTable.Rows[0].ItemArray[17].ToString());
+                        state.jobPosition.Add(jobTable.Rows[0].ItemArray[14].ToString());
+                        state.jobSN.Add(jobTable.Rows[0].ItemArray[17].ToString());
 
                         DataTable calTable = new DataTable();
-                        adq.mycommand.CommandText = "select minpress, calibdate from caltable where calibuid = @calibuid";
-                        adq.mycommand.Parameters.AddWithValue("@calibuid", jobTable.Rows[0].ItemArray[2].ToString());
-                        using (SQLiteDataReader reader = adq.mycommand.ExecuteReader())
+                        state.mycommand.CommandText = "select minpress, calibdate from caltable where calibuid = @calibuid";
+                        state.mycommand.Parameters.AddWithValue("@calibuid", jobTable.Rows[0].ItemArray[2].ToString());
+                        using (SQLiteDataReader reader = state.mycommand.ExecuteReader())
                         {
                             calTable.Load(reader);
                         }
-                        adq.mycommand.Parameters.Clear();
-                        adq.min_press.Add(Convert.ToDouble(calTable.Rows[0].ItemArray[0]));
-                        adq.jobCalibDate.Add(calTable.Rows[0].ItemArray[1].ToString());
+                        state.mycommand.Parameters.Clear();
+                        state.min_press.Add(Convert.ToDouble(calTable.Rows[0].ItemArray[0]));
+                        state.jobCalibDate.Add(calTable.Rows[0].ItemArray[1].ToString());
                         calTable.Dispose();
 
                         SQLiteConnection dataConnection = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + jobTable.Rows[0].ItemArray[4].ToString());
@@ -65,7 +65,7 @@ namespace Dashboard_Professional
 
                         // Only the first job sets the start time, the thinning step and which
                         // filetimes are kept. A second job is matched to those filetimes.
-                        if (adq.i == 0)
+                        if (state.i == 0)
                         {
                             DataTable startTable = new DataTable();
                             dataCommand.CommandText = "select filetime from calctable where suid = 1";
@@ -73,55 +73,55 @@ namespace Dashboard_Professional
                             {
                                 startTable.Load(reader);
                             }
-                            adq.jobStartTime.Add(Convert.ToInt64(startTable.Rows[0].ItemArray[0]));
+                            state.jobStartTime.Add(Convert.ToInt64(startTable.Rows[0].ItemArray[0]));
                             startTable.Dispose();
 
                             dataCommand.CommandText = "select count(*) from calctable";
-                            adq.sampleCount = Convert.ToInt32(dataCommand.ExecuteScalar());
+                            state.sampleCount = Convert.ToInt32(dataCommand.ExecuteScalar());
                             // Keeps about samplesPerPage × settingPrintDataPageCount samples. For
                             // example, 12000 samples at 500 per page over 4 pages gives 12000 /
                             // 2000 = 6, so every sixth sample is kept. Below half a page's worth
                             // the result rounds to 0, and it is raised to 1 so the modulo below is
                             // never by zero and every sample is kept.
-                            adq.filter = Convert.ToInt32(Math.Round(adq.sampleCount * 1d / (adq.samplesPerPage * Properties.Settings.Default.settingPrintDataPageCount)));
-                            if (adq.filter == 0)
-                                adq.filter = 1;
+                            state.filter = Convert.ToInt32(Math.Round(state.sampleCount * 1d / (state.samplesPerPage * Properties.Settings.Default.settingPrintDataPageCount)));
+                            if (state.filter == 0)
+                                state.filter = 1;
 
-                            adq.dataTable.Add(new DataTable());
+                            state.dataTable.Add(new DataTable());
                             StringBuilder query = new StringBuilder();
                             // Keeps suid 1, 1 + filter, 1 + 2 × filter and so on, plus any sample
                             // whose filetime equals an event time, so events are never thinned
                             // away.
-                            query.Append("select suid, filetime, pressure, temperature from calctable where ((suid-1)%" + adq.filter + " = 0)");
-                            for (adq.k = 0; adq.k < adq.dtEventstable.Rows.Count; adq.k++)
+                            query.Append("select suid, filetime, pressure, temperature from calctable where ((suid-1)%" + state.filter + " = 0)");
+                            for (state.k = 0; state.k < state.dtEventstable.Rows.Count; state.k++)
                             {
-                                string paramName = "@eventtime" + adq.k;
+                                string paramName = "@eventtime" + state.k;
                                 query.Append(" or filetime = " + paramName);
-                                dataCommand.Parameters.AddWithValue(paramName, adq.dtEventstable.Rows[adq.k].ItemArray[2].ToString());
+                                dataCommand.Parameters.AddWithValue(paramName, state.dtEventstable.Rows[state.k].ItemArray[2].ToString());
                             }
                             dataCommand.CommandText = query.ToString();
                             using (SQLiteDataReader reader = dataCommand.ExecuteReader())
                             {
-                                adq.dataTable[adq.i].Load(reader);
+                                state.dataTable[state.i].Load(reader);
                             }
                         }
                         else
                         {
-                            adq.dataTable.Add(new DataTable());
+                            state.dataTable.Add(new DataTable());
                             // Copies the first table's column names and types so the second
                             // table's rows can be added by position.
-                            for (adq.k = 0; adq.k < adq.dataTable[0].Columns.Count; adq.k++)
-                                adq.dataTable[adq.i].Columns.Add(adq.dataTable[0].Columns[adq.k].ColumnName, adq.dataTable[0].Columns[adq.k].DataType);
+                            for (state.k = 0; state.k < state.dataTable[0].Columns.Count; state.k++)
+                                state.dataTable[state.i].Columns.Add(state.dataTable[0].Columns[state.k].ColumnName, state.dataTable[0].Columns[state.k].DataType);
 
                             dataCommand.CommandText = "select suid, filetime, pressure, temperature from calctable where filetime = @filetime";
                             // Runs one query per kept row of the first job, so both tables have
                             // the same row count and order. A filetime missing from the second job
                             // gives a row of zeros with a null suid.
-                            for (adq.k = 0; adq.k < adq.dataTable[0].Rows.Count; adq.k++)
+                            for (state.k = 0; state.k < state.dataTable[0].Rows.Count; state.k++)
                             {
                                 DataTable sampleTable = new DataTable();
                                 dataCommand.Parameters.Clear();
-                                dataCommand.Parameters.AddWithValue("@filetime", adq.dataTable[0].Rows[adq.k].ItemArray[1]);
+                                dataCommand.Parameters.AddWithValue("@filetime", state.dataTable[0].Rows[state.k].ItemArray[1]);
                                 using (SQLiteDataReader reader = dataCommand.ExecuteReader())
                                 {
                                     sampleTable.Load(reader);
@@ -141,7 +141,7 @@ namespace Dashboard_Professional
                                     row[2] = 0;
                                     row[3] = 0;
                                 }
-                                adq.dataTable[adq.i].Rows.Add(row);
+                                state.dataTable[state.i].Rows.Add(row);
                                 sampleTable.Dispose();
                             }
                         }
@@ -167,10 +167,10 @@ namespace Dashboard_Professional
             }
         }
 
-        private sealed partial class fm
+        private sealed partial class ReportDataPagesLoader
         {
-            public PlotForm.fk adq;
-            public PlotForm adr;
+            public PlotForm.ReportDataPagesState state;
+            public PlotForm pf;
             public WaitForm wt;
         }
 
@@ -179,7 +179,7 @@ namespace Dashboard_Professional
         /// (at most two) its position, serial, calibration date, min. pressure, start time and
         /// thinned samples, with the events that are never thinned away.
         /// </summary>
-        private sealed class fk
+        private sealed class ReportDataPagesState
         {
             public int i, j, k, sampleCount, filter, samplesPerPage;
             public SQLiteCommand mycommand;
@@ -193,14 +193,14 @@ namespace Dashboard_Professional
         /// <summary>
         /// Shared state of the report print task: the report file to print.
         /// </summary>
-        private sealed class fl
+        private sealed class ReportPrintState
         {
             public string filename;
         }
 
         private sealed class WaitCloseTask1
         {
-            public PlotForm.fl state;
+            public PlotForm.ReportPrintState state;
             public WaitForm wt;
 
             public void Run()
@@ -216,7 +216,7 @@ namespace Dashboard_Professional
 
         private sealed class WaitCloseTask2
         {
-            public PlotForm.fl state;
+            public PlotForm.ReportPrintState state;
             public WaitForm wt;
 
             public void Run()
@@ -232,7 +232,7 @@ namespace Dashboard_Professional
 
         private sealed class WaitCloseTask3
         {
-            public PlotForm.fl state;
+            public PlotForm.ReportPrintState state;
             public WaitForm wt;
 
             public void Run()
@@ -248,7 +248,7 @@ namespace Dashboard_Professional
 
         private sealed class AcrobatPrintTask
         {
-            public PlotForm.fl state;
+            public PlotForm.ReportPrintState state;
             public List<string> printers;
 
             public void Run()

@@ -3,7 +3,7 @@ namespace Dashboard_Professional
 {
     partial class PlotForm
     {
-        // ---- the data pages worker of createBasicReport: it reads svtable/revicetable of another product's schema; the data pages read each job's own calc data set through fm.LoadJobData
+        // ---- the data pages worker of createBasicReport: it reads svtable/revicetable of another product's schema; the data pages read each job's own calc data set through ReportDataPagesLoader.LoadJobData
                     // The queries run on a worker thread while the modal wait form is shown. The
                     // worker shares mycommand and its connection with this method.
                     mythread1 = new Thread(delegate()
