@@ -153,10 +153,10 @@ namespace Dashboard_Professional
                         {
                             //start long job
                             WaitForm wf = new WaitForm("Pruning interval...", 0);
-                            // ei.aaq thins the readings in place or, with a new name, into a new
+                            // PruneTask.Run thins the readings in place or, with a new name, into a new
                             // job; it leaves doAction false on failure and closes the wait form.
-                            eg settings = new eg { skipSamples = skipSamples, pressDiff = pressDiff, doAction = doAction, newName = newName };
-                            Thread tt = new Thread(new ei { aam = new eh { mycommand = mycommand, dt = dt }, aan = settings, aao = new ef { intStart = intStart, intEnd = intEnd }, wt = wf, aap = this }.aaq);
+                            PruneSettings settings = new PruneSettings { skipSamples = skipSamples, pressDiff = pressDiff, doAction = doAction, newName = newName };
+                            Thread tt = new Thread(new PruneTask { state = new PruneState { mycommand = mycommand, dt = dt }, settings = settings, range = new PruneRange { intStart = intStart, intEnd = intEnd }, wt = wf, form = this }.Run);
                             // Conversions inside the worker use MainForm.enCI rather than the
                             // user's culture.
                             tt.CurrentCulture = MainForm.enCI;

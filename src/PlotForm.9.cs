@@ -338,11 +338,11 @@ namespace Dashboard_Professional {
                             // shown modally. The thread closes the form when it ends, whether it
                             // succeeds or fails.
                             WaitForm renew = new WaitForm("Resampling interval...", 0);
-                            // ed.aaf resamples the interval onto a grid of reSample seconds, in
+                            // ResampleTask.Run resamples the interval onto a grid of reSample seconds, in
                             // place or, with a new name, into a new job; it leaves doAction false
                             // on failure.
-                            ec state = new ec { reSample = reSample, newName = newName, doAction = doAction, mycommand = mycommand, dt = dt, cnn1 = cnn1, mycommand1 = mycommand1 };
-                            Thread th = new Thread(new ed { aac = state, aad = new eb { intStart = intStart, intEnd = intEnd }, aae = this, wt = renew }.aaf);
+                            ResampleState state = new ResampleState { reSample = reSample, newName = newName, doAction = doAction, mycommand = mycommand, dt = dt, cnn1 = cnn1, mycommand1 = mycommand1 };
+                            Thread th = new Thread(new ResampleTask { state = state, range = new ResampleRange { intStart = intStart, intEnd = intEnd }, form = this, wt = renew }.Run);
                             // Parsing reSample and the double.ToString values written into SQL
                             // text use MainForm.enCI rather than the user's culture.
                             th.CurrentCulture = MainForm.enCI; th.CurrentUICulture = MainForm.enCI;

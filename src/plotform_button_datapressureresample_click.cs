@@ -27,14 +27,14 @@ namespace Dashboard_Professional
             ((System.Data.Common.DbCommand)(command)).CommandText = insertInto + " values(" + string.Join(", ", names) + ")";
         }
 
-        private sealed partial class ed {
+        private sealed partial class ResampleTask {
             /// <summary>
-            /// Resamples calctable between aad.intStart and aad.intEnd onto a grid of aac.reSample
-            /// seconds, and keeps readings outside that span at their own times. When aac.newName
+            /// Resamples calctable between range.intStart and range.intEnd onto a grid of state.reSample
+            /// seconds, and keeps readings outside that span at their own times. When state.newName
             /// is not empty, the result goes to a new data file with its own job row. Otherwise it
             /// replaces calctable in place.
             /// </summary>
-            public void aaf() {
+            public void Run() {
                 int resample;
                 System.Collections.Generic.List<long> times;
                 double slope, intercept, pressure, temperature, rtd, nextTime, nextValue, prevTime, prevValue;
@@ -47,7 +47,7 @@ namespace Dashboard_Professional
                 try {
                     // Grid step, in the same seconds as filetime. It must be positive, or the grid
                     // loop below never reaches intEnd.
-                    resample = System.Convert.ToInt32(aac.reSample);
+                    resample = System.Convert.ToInt32(state.reSample);
                     times = new System.Collections.Generic.List<long>();
                     slope = 0.0;
                     intercept = 0.0;
@@ -58,183 +58,183 @@ namespace Dashboard_Professional
                     nextValue = 0.0;
                     prevTime = 0.0;
                     prevValue = 0.0;
-                    ((System.Data.Common.DbCommand)(aac.mycommand1)).CommandText = "select * from calctable";
+                    ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "select * from calctable";
                     // The whole table is read into dt1 before any write. The replace path drops
                     // calctable and the new-job path closes this connection, so dt1 is the only
                     // source from then on. There is no ORDER BY, and the search below expects rows
                     // in ascending filetime.
-                    reader = aac.mycommand1.ExecuteReader();
-                    aac.dt1 = new System.Data.DataTable();
-                    aac.dt1.Load((System.Data.IDataReader)(reader));
+                    reader = state.mycommand1.ExecuteReader();
+                    state.dt1 = new System.Data.DataTable();
+                    state.dt1.Load((System.Data.IDataReader)(reader));
                     ((System.Data.Common.DbDataReader)(reader)).Close();
                     ((System.Data.Common.DbDataReader)(reader)).Dispose();
-                    if (aac.newName != "") {
+                    if (state.newName != "") {
                         // The new job's data file is named by this index. The same value goes into
                         // the job row as calc_ind.
                         newIndex = Dashboard_Professional.MainForm.curDirMaxDataCount();
-                        ((System.Data.Common.DbCommand)(aac.mycommand)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(aac.mycommand)).ExecuteNonQuery();
+                        ((System.Data.Common.DbCommand)(state.mycommand)).CommandText = "begin transaction";
+                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
                         // Copies job row 0 by position, except for three columns: calc_ind gets
                         // newIndex, job_name gets the new name, and date_ret gets the current
                         // DateTime ticks.
-                        SetInsertCommand(aac.mycommand, JobInsert,
-                            aac.dt.Rows[0].ItemArray[1].ToString(),
-                            aac.dt.Rows[0].ItemArray[2].ToString(),
-                            aac.dt.Rows[0].ItemArray[3].ToString(),
+                        SetInsertCommand(state.mycommand, JobInsert,
+                            state.dt.Rows[0].ItemArray[1].ToString(),
+                            state.dt.Rows[0].ItemArray[2].ToString(),
+                            state.dt.Rows[0].ItemArray[3].ToString(),
                             newIndex.ToString(),
-                            aac.newName,
-                            aac.dt.Rows[0].ItemArray[6].ToString(),
+                            state.newName,
+                            state.dt.Rows[0].ItemArray[6].ToString(),
                             System.DateTime.Now.Ticks.ToString(),
-                            aac.dt.Rows[0].ItemArray[8].ToString(),
-                            aac.dt.Rows[0].ItemArray[9].ToString(),
-                            aac.dt.Rows[0].ItemArray[10].ToString(),
-                            aac.dt.Rows[0].ItemArray[11].ToString(),
-                            aac.dt.Rows[0].ItemArray[12].ToString(),
-                            aac.dt.Rows[0].ItemArray[13].ToString(),
-                            aac.dt.Rows[0].ItemArray[14].ToString(),
-                            aac.dt.Rows[0].ItemArray[15].ToString(),
-                            aac.dt.Rows[0].ItemArray[16].ToString(),
-                            aac.dt.Rows[0].ItemArray[17].ToString(),
-                            aac.dt.Rows[0].ItemArray[18].ToString(),
-                            aac.dt.Rows[0].ItemArray[19].ToString());
-                        ((System.Data.Common.DbCommand)(aac.mycommand)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(aac.mycommand)).CommandText = "commit";
-                        ((System.Data.Common.DbCommand)(aac.mycommand)).ExecuteNonQuery();
-                        ((System.Data.Common.DbConnection)(aac.cnn1)).Close();
+                            state.dt.Rows[0].ItemArray[8].ToString(),
+                            state.dt.Rows[0].ItemArray[9].ToString(),
+                            state.dt.Rows[0].ItemArray[10].ToString(),
+                            state.dt.Rows[0].ItemArray[11].ToString(),
+                            state.dt.Rows[0].ItemArray[12].ToString(),
+                            state.dt.Rows[0].ItemArray[13].ToString(),
+                            state.dt.Rows[0].ItemArray[14].ToString(),
+                            state.dt.Rows[0].ItemArray[15].ToString(),
+                            state.dt.Rows[0].ItemArray[16].ToString(),
+                            state.dt.Rows[0].ItemArray[17].ToString(),
+                            state.dt.Rows[0].ItemArray[18].ToString(),
+                            state.dt.Rows[0].ItemArray[19].ToString());
+                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
+                        ((System.Data.Common.DbCommand)(state.mycommand)).CommandText = "commit";
+                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
+                        ((System.Data.Common.DbConnection)(state.cnn1)).Close();
                         // The job row is committed and the source connection closed before the new
                         // file is made. From here on, cnn1 and mycommand1 refer to the new file.
                         System.Data.SQLite.SQLiteConnection.CreateFile(Dashboard_Professional.MainForm.cur_dir + "data\\" + newIndex);
-                        aac.cnn1 = new System.Data.SQLite.SQLiteConnection(("Data Source=" + Dashboard_Professional.MainForm.cur_dir + "data\\") + newIndex);
-                        ((System.Data.Common.DbConnection)(aac.cnn1)).Open();
+                        state.cnn1 = new System.Data.SQLite.SQLiteConnection(("Data Source=" + Dashboard_Professional.MainForm.cur_dir + "data\\") + newIndex);
+                        ((System.Data.Common.DbConnection)(state.cnn1)).Open();
                         // mycommand1 is rebound here, so every insert below writes to the new
                         // file.
-                        aac.mycommand1 = new System.Data.SQLite.SQLiteCommand((aac.cnn1));
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).CommandText = "create table if not exists smooth(suid integer primary key)";
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
+                        state.mycommand1 = new System.Data.SQLite.SQLiteCommand((state.cnn1));
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "begin transaction";
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "create table if not exists smooth(suid integer primary key)";
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
                     }
                     else {
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).CommandText = "drop table calctable";
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
-                        ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "begin transaction";
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "drop table calctable";
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
+                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
                     }
                     // Target times, in order: original readings up to intStart, then the grid,
                     // then original readings from intEnd on.
                     times.Clear();
-                    aac.i = 0;
-                    for (; aac.i < aac.dt1.Rows.Count; aac.i++) {
+                    state.i = 0;
+                    for (; state.i < state.dt1.Rows.Count; state.i++) {
                         // Readings at or before intStart are kept at their own times. The last of
                         // them anchors the grid, so at least one such reading is required.
-                        if ((System.Convert.ToInt64(aac.dt1.Rows[aac.i].ItemArray[1]) > aad.intStart) == false) times.Add(System.Convert.ToInt64(aac.dt1.Rows[aac.i].ItemArray[1]));
+                        if ((System.Convert.ToInt64(state.dt1.Rows[state.i].ItemArray[1]) > range.intStart) == false) times.Add(System.Convert.ToInt64(state.dt1.Rows[state.i].ItemArray[1]));
                     }
                     step = 1;
                     // The grid starts one step after the last kept reading. Example: last kept
                     // 1000 s, step 60, intEnd 1200 gives 1060, 1120 and 1180. The next point,
                     // 1240, is not below 1200, so the loop stops.
-                    aac.i = (times.Count - 1);
+                    state.i = (times.Count - 1);
                     // Because this is a do-while, the first grid point is always added, even when
                     // it already lies at or past intEnd.
                     do {
-                        times.Add(times[aac.i] + step * resample);
+                        times.Add(times[state.i] + step * resample);
                         step++;
                     }
-                    while ((times[aac.i] + step * resample) < aad.intEnd);
-                    aac.i = 0;
-                    for (; aac.i < aac.dt1.Rows.Count; aac.i++) {
+                    while ((times[state.i] + step * resample) < range.intEnd);
+                    state.i = 0;
+                    for (; state.i < state.dt1.Rows.Count; state.i++) {
                         // Readings at or after intEnd follow the grid at their own times.
-                        if ((System.Convert.ToInt64(aac.dt1.Rows[aac.i].ItemArray[1]) < aad.intEnd) == false) times.Add(System.Convert.ToInt64(aac.dt1.Rows[aac.i].ItemArray[1]));
+                        if ((System.Convert.ToInt64(state.dt1.Rows[state.i].ItemArray[1]) < range.intEnd) == false) times.Add(System.Convert.ToInt64(state.dt1.Rows[state.i].ItemArray[1]));
                     }
                     lower = 0;
                     upper = 0;
-                    aac.i = 0;
+                    state.i = 0;
                     index = 0;
                     // For each target t, lower ends as the last row at or before t and upper as
                     // the first row at or after t. On an exact hit they are the same row.
                     for (; index < times.Count; index++) {
-                        lower = aac.i;
-                        upper = aac.i;
+                        lower = state.i;
+                        upper = state.i;
                         // These two walks move lower back below t, then forward to the first row
                         // after t or to the last row. The decrement further down then makes it the
                         // last row at or before t.
-                        if ((System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]) < times[index]) == false) while (((System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]) >= times[index]) && (lower != 0))) if ((lower - 1 < 0) == false) lower--;
-                        if ((System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]) > times[index]) == false) while (((System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]) <= times[index]) && ((lower != (aac.dt1.Rows.Count - 1))))) if ((lower + 1) < aac.dt1.Rows.Count) lower++;
+                        if ((System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) < times[index]) == false) while (((System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) >= times[index]) && (lower != 0))) if ((lower - 1 < 0) == false) lower--;
+                        if ((System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) > times[index]) == false) while (((System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) <= times[index]) && ((lower != (state.dt1.Rows.Count - 1))))) if ((lower + 1) < state.dt1.Rows.Count) lower++;
                         // upper is handled the mirror way: forward past t, then back to the last
                         // row before t. The increment below then makes it the first row at or
                         // after t. Example: times 0, 10, 20, 30 with t=15 give lower=10 and
                         // upper=20; with t=20 both are 20.
-                        if ((System.Convert.ToInt64(aac.dt1.Rows[upper].ItemArray[1]) > times[index]) == false) while (((System.Convert.ToInt64(aac.dt1.Rows[upper].ItemArray[1]) <= times[index]) && ((upper != (aac.dt1.Rows.Count - 1))))) if ((upper + 1) < aac.dt1.Rows.Count) upper++;
-                        if ((System.Convert.ToInt64(aac.dt1.Rows[upper].ItemArray[1]) < times[index]) == false) while (((System.Convert.ToInt64(aac.dt1.Rows[upper].ItemArray[1]) >= times[index]) && (upper != 0))) if ((upper - 1 < 0) == false) upper--;
+                        if ((System.Convert.ToInt64(state.dt1.Rows[upper].ItemArray[1]) > times[index]) == false) while (((System.Convert.ToInt64(state.dt1.Rows[upper].ItemArray[1]) <= times[index]) && ((upper != (state.dt1.Rows.Count - 1))))) if ((upper + 1) < state.dt1.Rows.Count) upper++;
+                        if ((System.Convert.ToInt64(state.dt1.Rows[upper].ItemArray[1]) < times[index]) == false) while (((System.Convert.ToInt64(state.dt1.Rows[upper].ItemArray[1]) >= times[index]) && (upper != 0))) if ((upper - 1 < 0) == false) upper--;
                         if ((lower - 1 < 0) == false) lower--;
-                        if ((upper + 1) < aac.dt1.Rows.Count) upper++;
+                        if ((upper + 1) < state.dt1.Rows.Count) upper++;
                         // The next target starts its walks here. With ascending targets the walks
                         // stay short and never rescan from row 0.
-                        aac.i = lower;
+                        state.i = lower;
                         // On an exact hit the source row is copied unchanged.
-                        if ((System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]) == times[index])) {
+                        if ((System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) == times[index])) {
                             // filetime is in seconds, and multiplying by 10,000,000 turns it into
                             // 100-ns DateTime ticks for the text column; 1 s becomes 10,000,000
                             // ticks.
-                            SetInsertCommand(aac.mycommand1, CalcInsert,
-                                System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]).ToString(),
-                                aac.dt1.Rows[lower].ItemArray[2].ToString(),
-                                aac.dt1.Rows[lower].ItemArray[3].ToString(),
-                                aac.dt1.Rows[lower].ItemArray[4].ToString(),
-                                System.DateTime.FromBinary(System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                            ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
+                            SetInsertCommand(state.mycommand1, CalcInsert,
+                                System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]).ToString(),
+                                state.dt1.Rows[lower].ItemArray[2].ToString(),
+                                state.dt1.Rows[lower].ItemArray[3].ToString(),
+                                state.dt1.Rows[lower].ItemArray[4].ToString(),
+                                System.DateTime.FromBinary(System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
+                            ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
                         }
-                        else if (((times[index] > System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1])) && (times[index] < System.Convert.ToInt64(aac.dt1.Rows[upper].ItemArray[1])))) {
+                        else if (((times[index] > System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1])) && (times[index] < System.Convert.ToInt64(state.dt1.Rows[upper].ItemArray[1])))) {
                             // t lies strictly between the two rows, so nextTime - prevTime is
                             // never zero here.
-                            prevTime = System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]);
-                            nextTime = System.Convert.ToInt64(aac.dt1.Rows[upper].ItemArray[1]);
-                            prevValue = System.Convert.ToDouble(aac.dt1.Rows[lower].ItemArray[2]);
-                            nextValue = System.Convert.ToDouble(aac.dt1.Rows[upper].ItemArray[2]);
+                            prevTime = System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]);
+                            nextTime = System.Convert.ToInt64(state.dt1.Rows[upper].ItemArray[1]);
+                            prevValue = System.Convert.ToDouble(state.dt1.Rows[lower].ItemArray[2]);
+                            nextValue = System.Convert.ToDouble(state.dt1.Rows[upper].ItemArray[2]);
                             // Pressure, temperature and rtd each follow a straight line through
                             // the two neighbours. Example: (100 s, 2000) and (160 s, 2030) at
                             // t=120 give slope 0.5, intercept 1950 and value 2010.
                             slope = (nextValue - prevValue) / (nextTime - prevTime);
                             intercept = prevValue - slope * prevTime;
                             pressure = slope * times[index] + intercept;
-                            prevValue = System.Convert.ToDouble(aac.dt1.Rows[lower].ItemArray[3]);
-                            nextValue = System.Convert.ToDouble(aac.dt1.Rows[upper].ItemArray[3]);
+                            prevValue = System.Convert.ToDouble(state.dt1.Rows[lower].ItemArray[3]);
+                            nextValue = System.Convert.ToDouble(state.dt1.Rows[upper].ItemArray[3]);
                             slope = (nextValue - prevValue) / (nextTime - prevTime);
                             intercept = prevValue - slope * prevTime;
                             temperature = slope * times[index] + intercept;
-                            prevValue = System.Convert.ToDouble(aac.dt1.Rows[lower].ItemArray[4]);
-                            nextValue = System.Convert.ToDouble(aac.dt1.Rows[upper].ItemArray[4]);
+                            prevValue = System.Convert.ToDouble(state.dt1.Rows[lower].ItemArray[4]);
+                            nextValue = System.Convert.ToDouble(state.dt1.Rows[upper].ItemArray[4]);
                             slope = (nextValue - prevValue) / (nextTime - prevTime);
                             intercept = prevValue - slope * prevTime;
                             rtd = slope * times[index] + intercept;
-                            SetInsertCommand(aac.mycommand1, CalcInsert,
+                            SetInsertCommand(state.mycommand1, CalcInsert,
                                 times[index].ToString(),
                                 pressure.ToString(),
                                 temperature.ToString(),
                                 rtd.ToString(),
                                 System.DateTime.FromBinary(times[index] * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                            ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
+                            ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
                         }
                         else {
                             // Reached when t is neither a row time nor bracketed by two rows,
                             // which happens at the ends of the table. The row after lower is
                             // written with its own time, not with t.
                             lower++;
-                            SetInsertCommand(aac.mycommand1, CalcInsert,
-                                System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]).ToString(),
-                                aac.dt1.Rows[lower].ItemArray[2].ToString(),
-                                aac.dt1.Rows[lower].ItemArray[3].ToString(),
-                                aac.dt1.Rows[lower].ItemArray[4].ToString(),
-                                System.DateTime.FromBinary(System.Convert.ToInt64(aac.dt1.Rows[lower].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                            ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
+                            SetInsertCommand(state.mycommand1, CalcInsert,
+                                System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]).ToString(),
+                                state.dt1.Rows[lower].ItemArray[2].ToString(),
+                                state.dt1.Rows[lower].ItemArray[3].ToString(),
+                                state.dt1.Rows[lower].ItemArray[4].ToString(),
+                                System.DateTime.FromBinary(System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
+                            ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
                         }
                     }
-                    ((System.Data.Common.DbCommand)(aac.mycommand1)).CommandText = "commit";
-                    ((System.Data.Common.DbCommand)(aac.mycommand1)).ExecuteNonQuery();
+                    ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "commit";
+                    ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
                 }
                 catch (System.Exception exception) {
                     // The message is shown with Invoke, before the wait form closes, and only when
@@ -242,16 +242,16 @@ namespace Dashboard_Professional
                     showError = null;
                     notice = new ResampleErrorNotice();
                     notice.owner = this;
-                    notice.state = aac;
-                    notice.range = aad;
+                    notice.state = state;
+                    notice.range = range;
                     notice.ex = exception;
-                    if (aae.InvokeRequired) {
-                        Dashboard_Professional.PlotForm form = aae;
+                    if (form.InvokeRequired) {
+                        Dashboard_Professional.PlotForm form = this.form;
                         if ((showError == null)) showError = new System.Action(notice.Show);
                         form.Invoke((System.Delegate)(showError));
                     }
                     // doAction is false after any failure. A successful run leaves it as it was.
-                    aac.doAction = false;
+                    state.doAction = false;
                 }
                 // Close is queued before Dispose, so they run in that order. This happens after
                 // both success and failure.
@@ -271,18 +271,18 @@ namespace Dashboard_Professional
             /// </summary>
             internal sealed class ResampleErrorNotice
             {
-                public Dashboard_Professional.PlotForm.ed owner;
-                public Dashboard_Professional.PlotForm.ec state;
-                public Dashboard_Professional.PlotForm.eb range;
+                public Dashboard_Professional.PlotForm.ResampleTask owner;
+                public Dashboard_Professional.PlotForm.ResampleState state;
+                public Dashboard_Professional.PlotForm.ResampleRange range;
                 public System.Exception ex;
                 public void Show() => System.Windows.Forms.MessageBox.Show(ex.Message, "Error - buttonDataResample_Click :(");
             }
         }
 
-        private sealed partial class ed {
-            public Dashboard_Professional.PlotForm.ec aac;
-            public Dashboard_Professional.PlotForm.eb aad;
-            public Dashboard_Professional.PlotForm aae;
+        private sealed partial class ResampleTask {
+            public Dashboard_Professional.PlotForm.ResampleState state;
+            public Dashboard_Professional.PlotForm.ResampleRange range;
+            public Dashboard_Professional.PlotForm form;
             public WaitForm wt;
         }
 
@@ -290,7 +290,7 @@ namespace Dashboard_Professional
         /// State of one resample run: the grid step as typed, the save-as name, and the commands
         /// and tables on database.db (mycommand, dt) and on the data file (cnn1, mycommand1, dt1).
         /// </summary>
-        private sealed class ec {
+        private sealed class ResampleState {
             public string reSample;
             public string newName;
             public bool doAction;
@@ -302,7 +302,7 @@ namespace Dashboard_Professional
             public System.Data.DataTable dt1;
         }
 
-        private sealed class eb {
+        private sealed class ResampleRange {
             public long intStart;
             public long intEnd;
         }
@@ -311,7 +311,7 @@ namespace Dashboard_Professional
         /// Bounds compared against filetime seconds. The prune loop treats both bounds as
         /// exclusive.
         /// </summary>
-        private sealed class ef {
+        private sealed class PruneRange {
             public long intStart;
             public long intEnd;
         }
@@ -320,25 +320,25 @@ namespace Dashboard_Professional
         /// skipSamples is how many flat readings in a row are dropped before one is kept, so 0
         /// keeps them all.
         /// </summary>
-        private sealed class eg {
+        private sealed class PruneSettings {
             public int skipSamples;
             public double pressDiff;
             public bool doAction;
             public string newName;
         }
 
-        private sealed class eh {
+        private sealed class PruneState {
             public int i;
             public System.Data.SQLite.SQLiteCommand mycommand;
             public System.Data.DataTable dt;
         }
 
-        private sealed class ei {
-            public Dashboard_Professional.PlotForm.eh aam;
-            public Dashboard_Professional.PlotForm.eg aan;
-            public Dashboard_Professional.PlotForm.ef aao;
+        private sealed class PruneTask {
+            public Dashboard_Professional.PlotForm.PruneState state;
+            public Dashboard_Professional.PlotForm.PruneSettings settings;
+            public Dashboard_Professional.PlotForm.PruneRange range;
             public WaitForm wt;
-            public Dashboard_Professional.PlotForm aap;
+            public Dashboard_Professional.PlotForm form;
 
             /// <summary>
             /// Thins readings strictly inside (intStart, intEnd). A reading whose pressure differs
@@ -346,7 +346,7 @@ namespace Dashboard_Professional
             /// readings have already been dropped since the last write. All other readings are
             /// copied unchanged.
             /// </summary>
-            public void aaq() {
+            public void Run() {
                 System.Data.SQLite.SQLiteConnection connection;
                 System.Data.SQLite.SQLiteCommand command;
                 System.Data.SQLite.SQLiteDataReader reader;
@@ -359,7 +359,7 @@ namespace Dashboard_Professional
                 try {
                     // Opens the data file named by ItemArray[4] of job row 0. In the new job row,
                     // newIndex takes that place.
-                    connection = new System.Data.SQLite.SQLiteConnection(("Data Source=" + Dashboard_Professional.MainForm.cur_dir + "data\\") + aam.dt.Rows[0].ItemArray[4]);
+                    connection = new System.Data.SQLite.SQLiteConnection(("Data Source=" + Dashboard_Professional.MainForm.cur_dir + "data\\") + state.dt.Rows[0].ItemArray[4]);
                     ((System.Data.Common.DbConnection)(connection)).Open();
                     command = new System.Data.SQLite.SQLiteCommand((connection));
                     ((System.Data.Common.DbCommand)(command)).CommandText = "select * from calctable";
@@ -370,33 +370,33 @@ namespace Dashboard_Professional
                     table.Load((System.Data.IDataReader)(reader));
                     ((System.Data.Common.DbDataReader)(reader)).Close();
                     ((System.Data.Common.DbDataReader)(reader)).Dispose();
-                    if (aan.newName != "") {
+                    if (settings.newName != "") {
                         newIndex = Dashboard_Professional.MainForm.curDirMaxDataCount();
-                        ((System.Data.Common.DbCommand)(aam.mycommand)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(aam.mycommand)).ExecuteNonQuery();
-                        SetInsertCommand(aam.mycommand, JobInsert,
-                            aam.dt.Rows[0].ItemArray[1].ToString(),
-                            aam.dt.Rows[0].ItemArray[2].ToString(),
-                            aam.dt.Rows[0].ItemArray[3].ToString(),
+                        ((System.Data.Common.DbCommand)(state.mycommand)).CommandText = "begin transaction";
+                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
+                        SetInsertCommand(state.mycommand, JobInsert,
+                            state.dt.Rows[0].ItemArray[1].ToString(),
+                            state.dt.Rows[0].ItemArray[2].ToString(),
+                            state.dt.Rows[0].ItemArray[3].ToString(),
                             newIndex.ToString(),
-                            aan.newName,
-                            aam.dt.Rows[0].ItemArray[6].ToString(),
+                            settings.newName,
+                            state.dt.Rows[0].ItemArray[6].ToString(),
                             System.DateTime.Now.Ticks.ToString(),
-                            aam.dt.Rows[0].ItemArray[8].ToString(),
-                            aam.dt.Rows[0].ItemArray[9].ToString(),
-                            aam.dt.Rows[0].ItemArray[10].ToString(),
-                            aam.dt.Rows[0].ItemArray[11].ToString(),
-                            aam.dt.Rows[0].ItemArray[12].ToString(),
-                            aam.dt.Rows[0].ItemArray[13].ToString(),
-                            aam.dt.Rows[0].ItemArray[14].ToString(),
-                            aam.dt.Rows[0].ItemArray[15].ToString(),
-                            aam.dt.Rows[0].ItemArray[16].ToString(),
-                            aam.dt.Rows[0].ItemArray[17].ToString(),
-                            aam.dt.Rows[0].ItemArray[18].ToString(),
-                            aam.dt.Rows[0].ItemArray[19].ToString());
-                        ((System.Data.Common.DbCommand)(aam.mycommand)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(aam.mycommand)).CommandText = "commit";
-                        ((System.Data.Common.DbCommand)(aam.mycommand)).ExecuteNonQuery();
+                            state.dt.Rows[0].ItemArray[8].ToString(),
+                            state.dt.Rows[0].ItemArray[9].ToString(),
+                            state.dt.Rows[0].ItemArray[10].ToString(),
+                            state.dt.Rows[0].ItemArray[11].ToString(),
+                            state.dt.Rows[0].ItemArray[12].ToString(),
+                            state.dt.Rows[0].ItemArray[13].ToString(),
+                            state.dt.Rows[0].ItemArray[14].ToString(),
+                            state.dt.Rows[0].ItemArray[15].ToString(),
+                            state.dt.Rows[0].ItemArray[16].ToString(),
+                            state.dt.Rows[0].ItemArray[17].ToString(),
+                            state.dt.Rows[0].ItemArray[18].ToString(),
+                            state.dt.Rows[0].ItemArray[19].ToString());
+                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
+                        ((System.Data.Common.DbCommand)(state.mycommand)).CommandText = "commit";
+                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
                         ((System.Data.Common.DbConnection)(connection)).Close();
                         // From here on, connection and command refer to the new file, which gets
                         // an empty smooth table and a fresh calctable.
@@ -421,23 +421,23 @@ namespace Dashboard_Professional
                     }
                     // Counts flat readings dropped since the last one written.
                     skipped = 0;
-                    for (aam.i = 0; aam.i < table.Rows.Count; aam.i++) {
+                    for (state.i = 0; state.i < table.Rows.Count; state.i++) {
                         // Row 0 is never thinned because it has no row before it to compare with.
-                        if ((System.Convert.ToInt64(table.Rows[aam.i].ItemArray[1]) > aao.intStart && System.Convert.ToInt64(table.Rows[aam.i].ItemArray[1]) < aao.intEnd && aam.i > 0)) {
+                        if ((System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]) > range.intStart && System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]) < range.intEnd && state.i > 0)) {
                             // The comparison is with the previous source row, not the last written
                             // one. A slow drift under the threshold per step is therefore thinned
                             // however far it moves in total.
-                            if ((System.Math.Abs(System.Convert.ToDouble(table.Rows[aam.i].ItemArray[2]) - System.Convert.ToDouble(table.Rows[aam.i - 1].ItemArray[2])) < Dashboard_Professional.MainForm.convert_psi(aan.pressDiff, 0, Dashboard_Professional.MainForm.p_unit))) {
+                            if ((System.Math.Abs(System.Convert.ToDouble(table.Rows[state.i].ItemArray[2]) - System.Convert.ToDouble(table.Rows[state.i - 1].ItemArray[2])) < Dashboard_Professional.MainForm.convert_psi(settings.pressDiff, 0, Dashboard_Professional.MainForm.p_unit))) {
                                 // Example with skipSamples 3 and eight flat readings in a row:
                                 // three are dropped, the fourth is kept, three more are dropped
                                 // and the eighth is kept.
-                                if ((skipped < aan.skipSamples) == false) {
+                                if ((skipped < settings.skipSamples) == false) {
                                     SetInsertCommand(command, CalcInsert,
-                                        System.Convert.ToInt64(table.Rows[aam.i].ItemArray[1]).ToString(),
-                                        table.Rows[aam.i].ItemArray[2].ToString(),
-                                        table.Rows[aam.i].ItemArray[3].ToString(),
-                                        table.Rows[aam.i].ItemArray[4].ToString(),
-                                        System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[aam.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
+                                        System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]).ToString(),
+                                        table.Rows[state.i].ItemArray[2].ToString(),
+                                        table.Rows[state.i].ItemArray[3].ToString(),
+                                        table.Rows[state.i].ItemArray[4].ToString(),
+                                        System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
                                     ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
                                     skipped = 0;
                                 }
@@ -447,11 +447,11 @@ namespace Dashboard_Professional
                             }
                             else {
                                 SetInsertCommand(command, CalcInsert,
-                                    System.Convert.ToInt64(table.Rows[aam.i].ItemArray[1]).ToString(),
-                                    table.Rows[aam.i].ItemArray[2].ToString(),
-                                    table.Rows[aam.i].ItemArray[3].ToString(),
-                                    table.Rows[aam.i].ItemArray[4].ToString(),
-                                    System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[aam.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
+                                    System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]).ToString(),
+                                    table.Rows[state.i].ItemArray[2].ToString(),
+                                    table.Rows[state.i].ItemArray[3].ToString(),
+                                    table.Rows[state.i].ItemArray[4].ToString(),
+                                    System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
                                 ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
                                 // A pressure step at or above the threshold restarts the count.
                                 skipped = 0;
@@ -460,11 +460,11 @@ namespace Dashboard_Professional
                         else {
                             // Rows outside the range, and row 0, are always copied.
                             SetInsertCommand(command, CalcInsert,
-                                System.Convert.ToInt64(table.Rows[aam.i].ItemArray[1]).ToString(),
-                                table.Rows[aam.i].ItemArray[2].ToString(),
-                                table.Rows[aam.i].ItemArray[3].ToString(),
-                                table.Rows[aam.i].ItemArray[4].ToString(),
-                                System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[aam.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
+                                System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]).ToString(),
+                                table.Rows[state.i].ItemArray[2].ToString(),
+                                table.Rows[state.i].ItemArray[3].ToString(),
+                                table.Rows[state.i].ItemArray[4].ToString(),
+                                System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
                             ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
                         }
                     }
@@ -479,17 +479,17 @@ namespace Dashboard_Professional
                     showError = null;
                     notice = new PruneErrorNotice();
                     notice.owner = this;
-                    notice.state = aam;
-                    notice.settings = aan;
-                    notice.range = aao;
+                    notice.state = state;
+                    notice.settings = settings;
+                    notice.range = range;
                     notice.ex = exception;
-                    if (aap.InvokeRequired) {
-                        Dashboard_Professional.PlotForm form = aap;
+                    if (form.InvokeRequired) {
+                        Dashboard_Professional.PlotForm form = this.form;
                         if ((showError == null)) showError = new System.Action(notice.Show);
                         form.Invoke((System.Delegate)(showError));
                     }
                     // doAction is false after any failure.
-                    aan.doAction = false;
+                    settings.doAction = false;
                 }
                 while (!wt.InvokeRequired) System.Threading.Thread.Sleep(10);
                 if (wt.InvokeRequired) {
@@ -507,10 +507,10 @@ namespace Dashboard_Professional
             /// </summary>
             internal sealed class PruneErrorNotice
             {
-                public Dashboard_Professional.PlotForm.ei owner;
-                public Dashboard_Professional.PlotForm.eh state;
-                public Dashboard_Professional.PlotForm.eg settings;
-                public Dashboard_Professional.PlotForm.ef range;
+                public Dashboard_Professional.PlotForm.PruneTask owner;
+                public Dashboard_Professional.PlotForm.PruneState state;
+                public Dashboard_Professional.PlotForm.PruneSettings settings;
+                public Dashboard_Professional.PlotForm.PruneRange range;
                 public System.Exception ex;
                 public void Show() => System.Windows.Forms.MessageBox.Show(ex.Message, "Error - buttonDataPrune_Click :(");
             }

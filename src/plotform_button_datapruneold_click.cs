@@ -7,9 +7,9 @@ namespace Dashboard_Professional
     public partial class PlotForm : Form
     {
         /// <summary>
-        /// Same two fields as ef, but a separate type, so values are not shared between them.
+        /// Same two fields as PruneRange, but a separate type, so values are not shared between them.
         /// </summary>
-        private sealed class ek {
+        private sealed class PruneOldRange {
             public long intStart;
             public long intEnd;
         }
@@ -17,7 +17,7 @@ namespace Dashboard_Professional
         /// <summary>
         /// Per-run state: loop counter, outcome flag, target name, main command and job table.
         /// </summary>
-        private sealed class el {
+        private sealed class PruneOldState {
             public int i;
             public bool doAction;
             public string newName;
@@ -25,11 +25,11 @@ namespace Dashboard_Professional
             public System.Data.DataTable dt;
         }
 
-        private sealed partial class em {
-            public Dashboard_Professional.PlotForm.el aay;
-            public Dashboard_Professional.PlotForm.ek aaz;
+        private sealed partial class PruneOldTask {
+            public Dashboard_Professional.PlotForm.PruneOldState state;
+            public Dashboard_Professional.PlotForm.PruneOldRange range;
             public WaitForm wt;
-            public Dashboard_Professional.PlotForm aba;
+            public Dashboard_Professional.PlotForm form;
         }
     }
 }
