@@ -6,7 +6,7 @@ namespace Dashboard_Professional
     {
         /// <summary>
         /// One firmware upload to a PSG (upload_hex): the open files, the report body, the wait form and
-        /// the result. drawload is the worker: upload_hex(WaitForm) (MainForm.31.cs), which reads the form's readers.
+        /// the result. drawload is the worker: upload_hex(WaitForm) (MainForm.SyncAndHexUpload.cs), which reads the form's readers.
         /// </summary>
         public class App_Lang
         {

@@ -6,7 +6,7 @@ namespace Dashboard_Professional
     {
         /// <summary>
         /// One firmware upload to a BT_CON (upload_hex): the open files, the report body, the wait form and
-        /// the result. drawload is the worker: BtConUpload.Upload (MainForm.32.cs).
+        /// the result. drawload is the worker: BtConUpload.Upload (MainForm.UploadWorkers.cs).
         /// </summary>
         public class App_Lang_BT
         {

@@ -6,7 +6,7 @@ namespace Dashboard_Professional
     {
         /// <summary>
         /// One firmware upload to a KC3B (upload_hex): the open files, the report body, the wait form and
-        /// the result. drawload is the worker: Kc3bUpload.Upload (MainForm.32.cs).
+        /// the result. drawload is the worker: Kc3bUpload.Upload (MainForm.UploadWorkers.cs).
         /// </summary>
         public class App_Lang_KC3B
         {

@@ -6,7 +6,7 @@ namespace Dashboard_Professional
     {
         /// <summary>
         /// One firmware upload to a SAB (upload_hex): the open files, the report body, the wait form and
-        /// the result. drawload is the worker: SabUpload.Upload (MainForm.32.cs).
+        /// the result. drawload is the worker: SabUpload.Upload (MainForm.UploadWorkers.cs).
         /// </summary>
         public class App_Lang_SAB
         {

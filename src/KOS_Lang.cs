@@ -6,7 +6,7 @@ namespace Dashboard_Professional
     {
         /// <summary>
         /// One firmware upload to a KOS (upload_hex): the open files, the report body, the wait form and
-        /// the result. drawload is the worker: KosUpload.UploadKosFiles (MainForm.32.cs).
+        /// the result. drawload is the worker: KosUpload.UploadKosFiles (MainForm.UploadWorkers.cs).
         /// </summary>
         public class KOS_Lang
         {

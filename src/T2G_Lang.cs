@@ -6,7 +6,7 @@ namespace Dashboard_Professional
     {
         /// <summary>
         /// One firmware upload to a TORTUGO (upload_hex): the open files, the report body, the wait form and
-        /// the result. drawload is the worker: upload_hex_t2g(WaitForm) (MainForm.31.cs), which reads the form's readers.
+        /// the result. drawload is the worker: upload_hex_t2g(WaitForm) (MainForm.SyncAndHexUpload.cs), which reads the form's readers.
         /// </summary>
         public class T2G_Lang
         {

@@ -61,7 +61,7 @@ class Gauge:
         return datetime.now() + self.clock
 
     def controller(self):
-        """The controller text: values at the columns the program reads (PlotDialog.5.cs, BluetoothService)."""
+        """The controller text: values at the columns the program reads (PlotDialog.BluetoothLive.cs, BluetoothService)."""
         text = bytearray(b" " * 307)
 
         def put(col, label, value):

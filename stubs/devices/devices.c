@@ -1,4 +1,4 @@
-/* Stand-in for the Windows device list calls of DeviceManagement (src/Dashboard_Professional_Mobile_Form1.cs):
+/* Stand-in for the Windows device list calls of DeviceManagement (src/Program.cs):
  * the setupapi and advapi32 functions it P/Invokes, which don't exist on Linux. The program's .config maps
  * those DLLs here (Mono dllmap). The present devices are the instance ids listed in the environment variable
  * DASHBOARD_USB_DEVICES, "ID[=PORTNAME];ID...", e.g.

@@ -44,7 +44,7 @@ def e(v):
 
 
 def config_lines(a, label, clock, logging, create_job, pressure, temperature, total):
-    """The 84 lines of CONFIG.DAT, as laid out by the program's own fallback (MainForm.7.cs)."""
+    """The 84 lines of CONFIG.DAT, as laid out by the program's own fallback (MainForm.NewGauge.cs)."""
     bat_max = a.batt_max
     bat = int(round(bat_max * a.battery / 100.0))
     punit = a.punit - 8 if a.punit > 7 else a.punit
@@ -99,8 +99,8 @@ def hw_diag(a):
 
 def psg_setup(a, v327):
     """SETUP.DAT of a PSG: the v3.2.7+ layout (838 bytes) or the older one with a label before each value
-    (877 bytes), as loadPSGData/buttonSetupSave_Click (PlotDialog.10/11.cs), update_days (MainForm.8.cs) and
-    upload_hex's conversion between them (MainForm.31.cs) use them."""
+    (877 bytes), as loadPSGData/buttonSetupSave_Click (PlotDialog.PsgSetupLoad.cs, PlotDialog.PsgSetupSave.cs), update_days (MainForm.GaugeConfiguration.cs) and
+    upload_hex's conversion between them (MainForm.SyncAndHexUpload.cs) use them."""
     off = datetime.now().astimezone().utcoffset().total_seconds() / 60 / 15
     tz = "%+03d" % int(off)
     q = lambda s, n: '"' + s.ljust(n) + '"'
@@ -129,7 +129,7 @@ def t2g_setup(a):
 
 
 def sample_times(a, n):
-    """Seconds after the start of each sample, stepped as upload_kc3 steps them (MainForm.17.cs): the
+    """Seconds after the start of each sample, stepped as upload_kc3 steps them (MainForm.UploadKc3.cs): the
     variable-rate rows in order, then the fixed rate (also used while only one variable count is left)."""
     left = [c for r, c in a.var] + [0] * (10 - len(a.var))
     rates = [r for r, c in a.var] + [0] * (10 - len(a.var))

@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the mail server the program sends its notices through (send_mail, MainForm.18.cs:
+"""Stand-in for the mail server the program sends its notices through (send_mail, MainForm.ImportMailCalibration.cs:
 smtp.gmail.com, port 587, STARTTLS, AUTH with the sender's address and a password).
 
   smtp.py [--port 587] [--dir /var/lib/stand-in-servers/mail]

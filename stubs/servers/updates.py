@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Stand-in for the web servers of the program's update check (check_updates, MainForm.12.cs): the six update
+"""Stand-in for the web servers of the program's update check (check_updates, MainForm.UpdateCheck.cs): the six update
 lists at http://www.updates-a.example/wp-content/uploads/2012/03/{Dashupload,BTupload,kc3cupload,kc3bupload}.txt
 and http://www.updates-b.example/wp-content/uploads/2016/07/{PSGupload,PSGNewupload}.txt, and the zips they name.
 

@@ -1,9 +1,9 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.36.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.ExportKc3.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm
     {
-        // ---- another design's copy of buttonASCIICancel_Click (kept: MainForm.18.cs)
+        // ---- another design's copy of buttonASCIICancel_Click (kept: MainForm.ImportMailCalibration.cs)
         /// <summary>
         /// Updates the main grid row for jobuid on a worker thread while the UI thread waits.
         /// </summary>
@@ -31,7 +31,7 @@ namespace Dashboard_Professional
                 wt.BeginInvoke((Action)(() => wt.Dispose()));
             }
         }
-        // ---- another design's copy of buttonASCIIApply_Click (kept: MainForm.18.cs)
+        // ---- another design's copy of buttonASCIIApply_Click (kept: MainForm.ImportMailCalibration.cs)
         /// <summary>
         /// The save dialog runs on the UI thread before the worker starts. The export itself runs
         /// on the worker while the UI thread spins.

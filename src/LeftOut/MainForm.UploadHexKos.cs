@@ -1,9 +1,9 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.31.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.SyncAndHexUpload.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm
     {
-        // ---- repeat of KosUpload.UploadKosFiles (MainForm.32.cs), which KOS_Lang.drawload runs: this copy restores the KOS program as KOSWIN.EXE, while upload_hex reads and replace_kos_exe writes KOS.EXE; its LogError exists nowhere
+        // ---- repeat of KosUpload.UploadKosFiles (MainForm.UploadWorkers.cs), which KOS_Lang.drawload runs: this copy restores the KOS program as KOSWIN.EXE, while upload_hex reads and replace_kos_exe writes KOS.EXE; its LogError exists nowhere
         /// <summary>
         /// Same sequence for kos_gauge without a SETUP.DAT: BOOT.HEX, then CONFIG.DAT, then
         /// KOSWIN.EXE.

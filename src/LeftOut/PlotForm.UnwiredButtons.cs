@@ -1,9 +1,9 @@
-// Left out of the build (see README, "Left out"): parts of PlotForm taken out of PlotForm.28.cs.
+// Left out of the build (see README, "Left out"): parts of PlotForm taken out of the first commit's PlotForm.28.cs, which then held nothing else.
 namespace Dashboard_Professional
 {
     partial class PlotForm
     {
-        // ---- button3_Click: no control in this design and reads comboBox1/comboBox2/dateTimePickerStartTime that nothing creates; smoothing runs through the Database panel (issue 5)
+        // ---- button3_Click: no control in this design and reads comboBox1/comboBox2/dateTimePickerStartTime that nothing creates; smoothing runs through the Database panel
         private void button3_Click(object sender, EventArgs e)
         {
             DateTime userTime;
@@ -40,7 +40,7 @@ namespace Dashboard_Professional
             demoThread.Start();
             while (!demoThread.IsAlive) ;
         }
-        // ---- button4_Click: the complete time-fix write, wired nowhere, reads comboBox1/comboBox2/dateTimePickerStartTime that nothing creates; issue 5 joins its logic into buttonTimeSave_Click
+        // ---- button4_Click: the complete time-fix write, wired nowhere, reads comboBox1/comboBox2/dateTimePickerStartTime that nothing creates; its logic is joined into buttonTimeSave_Click
         private void button4_Click(object sender, EventArgs e)
         {
             DateTime userTime;

@@ -1,4 +1,4 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.6.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.GaugeSetup.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm

@@ -1,4 +1,4 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.18.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.ImportMailCalibration.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm

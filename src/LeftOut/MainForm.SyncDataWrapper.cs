@@ -1,9 +1,9 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.11.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.DatabaseButtons.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm
     {
-        // ---- wrapper copy of sync_data (kept: MainForm.31.cs)
+        // ---- wrapper copy of sync_data (kept: MainForm.SyncAndHexUpload.cs)
         /// <summary>
         /// Runs the sync of juid_m and juid_s on a worker thread while the modal wait form blocks
         /// the UI.

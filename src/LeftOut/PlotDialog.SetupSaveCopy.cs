@@ -1,9 +1,9 @@
-// Left out of the build (see README, "Left out"): parts of PlotDialog taken out of PlotDialog.14.cs.
+// Left out of the build (see README, "Left out"): parts of PlotDialog taken out of PlotDialog.LivePlotPaint.cs.
 namespace Dashboard_Professional
 {
     partial class PlotDialog
     {
-        // ---- copy of buttonSetupSave_Click (kept: PlotDialog.11.cs; its Bluetooth transfer is joined by the Bluetooth issue)
+        // ---- copy of buttonSetupSave_Click (kept: PlotDialog.PsgSetupSave.cs, which also sends the setup over Bluetooth)
         private void buttonSetupSave_Click(object sender, EventArgs e)
         {
             try

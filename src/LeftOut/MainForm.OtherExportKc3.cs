@@ -1,9 +1,9 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.20.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.ExportAscii.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm
     {
-        // ---- another product's export_kc3 (kept: MainForm.36.cs)
+        // ---- another product's export_kc3 (kept: MainForm.ExportKc3.cs)
         /// <summary>
         /// Runs on a background thread. It writes every job to its own CSV in the export folder,
         /// zips the folder, hands the zip to the e-mail form, and then empties the folder.

@@ -1,9 +1,9 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.29.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.DeleteWorkers.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm
     {
-        // ---- handler of MainForm.5.Designer.cs's menu (another product's design): reads its menu items and the missing Shortcut_Bluetooth, LoadBT, ThreadA
+        // ---- handler of MainForm.MenuStrip.Designer.cs's menu (another product's design): reads its menu items and the missing Shortcut_Bluetooth, LoadBT, ThreadA
         /// <summary>
         /// Shared by the Refresh Devices and None Found! items. It opens Shortcut_Bluetooth while
         /// no device list has loaded or while the BtSearch setting is off; otherwise it reloads the

@@ -1,4 +1,4 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.19.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.AsciiGridAndSettings.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm

@@ -1,4 +1,4 @@
-// Left out of the build (see README, "Left out"): parts of PlotForm taken out of PlotForm.24.cs (createBasicReport's worker bodies).
+// Left out of the build (see README, "Left out"): parts of PlotForm taken out of PlotForm.BasicReport.cs (createBasicReport's worker bodies).
 namespace Dashboard_Professional
 {
     partial class PlotForm

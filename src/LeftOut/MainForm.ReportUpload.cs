@@ -1,9 +1,9 @@
-// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.9.cs.
+// Left out of the build (see README, "Left out"): parts of MainForm taken out of MainForm.GaugeJobs.cs.
 namespace Dashboard_Professional
 {
     partial class MainForm
     {
-        // ---- another product's report upload (reports.example, filePeek, ThreadedClient...); the gauge status report is sendReport(WaitForm) in MainForm.30.cs
+        // ---- another product's report upload (reports.example, filePeek, ThreadedClient...); the gauge status report is sendReport(WaitForm) in MainForm.StatusReport.cs
         private void sendReport()
         {
             Thread t;

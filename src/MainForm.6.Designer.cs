@@ -1,8 +1,0 @@
-namespace Dashboard_Professional
-{
-    using System.Windows.Forms;
-
-    public partial class MainForm : Form
-    {
-    }
-}
