@@ -335,7 +335,7 @@ namespace Dashboard_Professional
                 case WM_DEVICECHANGE:
                     switch ((int)m.WParam)
                     {
-                        case 0x0007: // DBT_DEVNODES_CHANGED
+                        case DBT_DEVNODES_CHANGED:
                             dongleStateChanged();
                             break;
                     }

@@ -55,7 +55,7 @@ namespace Dashboard_Professional
                 case 8: // CustomMsgBox
                     loadCustMsgBox();
                     break;
-                case 9: // setup axes
+                case RequestType.AxesConfig:
                     loadSetupAxes();
                     break;
                 case 10:

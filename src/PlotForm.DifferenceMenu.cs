@@ -285,7 +285,7 @@ namespace Dashboard_Professional
                 PlotDialog.setupY2Max = this.chartDifference.ChartAreas[0].AxisY2.ScaleView.ViewMaximum;
                 PlotDialog.setupY2Int = this.chartDifference.ChartAreas[0].AxisY2.Interval;
 
-                PlotDialog f = new PlotDialog(9);
+                PlotDialog f = new PlotDialog(PlotDialog.RequestType.AxesConfig);
                 f.ShowDialog();
 
                 if (PlotDialog.setupAxesChanged)
