@@ -19,7 +19,7 @@ namespace Dashboard_Professional
                 bool got_shut_in_time = false;
                 bool got_stop = false;
                 bool got_sbhp = false;
-                bool time_diff_fd = false;
+                bool has_depth = false;
                 int k, j;
                 int event_uid = 0;
                 int prev_press_event = -1;
@@ -626,9 +626,9 @@ namespace Dashboard_Professional
                         // The depth column is selected, and DGAL filled, only when a table named
                         // depth is found by this query. Otherwise DGAL stays blank.
                         if (Convert.ToInt32(data_cmd.ExecuteScalar()) != 0)
-                            time_diff_fd = true;
+                            has_depth = true;
                         else
-                            time_diff_fd = false;
+                            has_depth = false;
                         // These times come from the shared report events, not the gauge, so every
                         // gauge uses the same reading window.
                         for (j = 0; j < rep_events_info.Rows.Count; j++)
@@ -644,7 +644,7 @@ namespace Dashboard_Professional
                         }
                         dt_dataset = new DataTable();
                         data_cmd.CommandText = "select filetime, pressure*6.894757, temperature";
-                        if (time_diff_fd) data_cmd.CommandText += ", depth";
+                        if (has_depth) data_cmd.CommandText += ", depth";
                         // Readings are taken strictly between 7500 before the last column-15 event
                         // time and 1800 after the last column-13 event time, in the same seconds
                         // as the event times. For example, 100000 and 104000 select readings from
@@ -669,7 +669,7 @@ namespace Dashboard_Professional
                             // reading 5400 seconds after the first gives 1.50000 hours rather than
                             // a truncated 1.
                             temp_msg += ((Convert.ToInt64(dt_dataset.Rows[j].ItemArray[0]) - first_bhp_time) / 3600.0).ToString("0.00000") + ",";
-                            if (time_diff_fd && dt_dataset.Rows[j].ItemArray[3].ToString() != "")
+                            if (has_depth && dt_dataset.Rows[j].ItemArray[3].ToString() != "")
                                 temp_msg += Convert.ToDouble(dt_dataset.Rows[j].ItemArray[3]).ToString("0.00000") + ",";
                             else
                                 temp_msg += ",";
