@@ -24,7 +24,7 @@ namespace Dashboard_Professional
                 names[n] = "@p" + n;
                 command.Parameters.AddWithValue(names[n], values[n]);
             }
-            ((System.Data.Common.DbCommand)(command)).CommandText = insertInto + " values(" + string.Join(", ", names) + ")";
+            command.CommandText = insertInto + " values(" + string.Join(", ", names) + ")";
         }
 
         private sealed partial class ResampleTask {
@@ -58,22 +58,22 @@ namespace Dashboard_Professional
                     nextValue = 0.0;
                     prevTime = 0.0;
                     prevValue = 0.0;
-                    ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "select * from calctable";
+                    state.mycommand1.CommandText = "select * from calctable";
                     // The whole table is read into dt1 before any write. The replace path drops
                     // calctable and the new-job path closes this connection, so dt1 is the only
                     // source from then on. There is no ORDER BY, and the search below expects rows
                     // in ascending filetime.
                     reader = state.mycommand1.ExecuteReader();
                     state.dt1 = new System.Data.DataTable();
-                    state.dt1.Load((System.Data.IDataReader)(reader));
-                    ((System.Data.Common.DbDataReader)(reader)).Close();
-                    ((System.Data.Common.DbDataReader)(reader)).Dispose();
+                    state.dt1.Load(reader);
+                    reader.Close();
+                    reader.Dispose();
                     if (state.newName != "") {
                         // The new job's data file is named by this index. The same value goes into
                         // the job row as calc_ind.
                         newIndex = Dashboard_Professional.MainForm.curDirMaxDataCount();
-                        ((System.Data.Common.DbCommand)(state.mycommand)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
+                        state.mycommand.CommandText = "begin transaction";
+                        state.mycommand.ExecuteNonQuery();
                         // Copies job row 0 by position, except for three columns: calc_ind gets
                         // newIndex, job_name gets the new name, and date_ret gets the current
                         // DateTime ticks.
@@ -97,32 +97,32 @@ namespace Dashboard_Professional
                             state.dt.Rows[0].ItemArray[17].ToString(),
                             state.dt.Rows[0].ItemArray[18].ToString(),
                             state.dt.Rows[0].ItemArray[19].ToString());
-                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(state.mycommand)).CommandText = "commit";
-                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
-                        ((System.Data.Common.DbConnection)(state.cnn1)).Close();
+                        state.mycommand.ExecuteNonQuery();
+                        state.mycommand.CommandText = "commit";
+                        state.mycommand.ExecuteNonQuery();
+                        state.cnn1.Close();
                         // The job row is committed and the source connection closed before the new
                         // file is made. From here on, cnn1 and mycommand1 refer to the new file.
                         System.Data.SQLite.SQLiteConnection.CreateFile(Dashboard_Professional.MainForm.cur_dir + "data\\" + newIndex);
                         state.cnn1 = new System.Data.SQLite.SQLiteConnection(("Data Source=" + Dashboard_Professional.MainForm.cur_dir + "data\\") + newIndex);
-                        ((System.Data.Common.DbConnection)(state.cnn1)).Open();
+                        state.cnn1.Open();
                         // mycommand1 is rebound here, so every insert below writes to the new
                         // file.
                         state.mycommand1 = new System.Data.SQLite.SQLiteCommand((state.cnn1));
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "create table if not exists smooth(suid integer primary key)";
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                        state.mycommand1.CommandText = "begin transaction";
+                        state.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.CommandText = "create table if not exists smooth(suid integer primary key)";
+                        state.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
+                        state.mycommand1.ExecuteNonQuery();
                     }
                     else {
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "drop table calctable";
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
-                        ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                        state.mycommand1.CommandText = "begin transaction";
+                        state.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.CommandText = "drop table calctable";
+                        state.mycommand1.ExecuteNonQuery();
+                        state.mycommand1.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
+                        state.mycommand1.ExecuteNonQuery();
                     }
                     // Target times, in order: original readings up to intStart, then the grid,
                     // then original readings from intEnd on.
@@ -186,7 +186,7 @@ namespace Dashboard_Professional
                                 state.dt1.Rows[lower].ItemArray[3].ToString(),
                                 state.dt1.Rows[lower].ItemArray[4].ToString(),
                                 System.DateTime.FromBinary(System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                            ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                            state.mycommand1.ExecuteNonQuery();
                         }
                         else if (((times[index] > System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1])) && (times[index] < System.Convert.ToInt64(state.dt1.Rows[upper].ItemArray[1])))) {
                             // t lies strictly between the two rows, so nextTime - prevTime is
@@ -217,7 +217,7 @@ namespace Dashboard_Professional
                                 temperature.ToString(),
                                 rtd.ToString(),
                                 System.DateTime.FromBinary(times[index] * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                            ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                            state.mycommand1.ExecuteNonQuery();
                         }
                         else {
                             // Reached when t is neither a row time nor bracketed by two rows,
@@ -230,11 +230,11 @@ namespace Dashboard_Professional
                                 state.dt1.Rows[lower].ItemArray[3].ToString(),
                                 state.dt1.Rows[lower].ItemArray[4].ToString(),
                                 System.DateTime.FromBinary(System.Convert.ToInt64(state.dt1.Rows[lower].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                            ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                            state.mycommand1.ExecuteNonQuery();
                         }
                     }
-                    ((System.Data.Common.DbCommand)(state.mycommand1)).CommandText = "commit";
-                    ((System.Data.Common.DbCommand)(state.mycommand1)).ExecuteNonQuery();
+                    state.mycommand1.CommandText = "commit";
+                    state.mycommand1.ExecuteNonQuery();
                 }
                 catch (System.Exception exception) {
                     // The message is shown with Invoke, before the wait form closes, and only when
@@ -246,9 +246,8 @@ namespace Dashboard_Professional
                     notice.range = range;
                     notice.ex = exception;
                     if (form.InvokeRequired) {
-                        Dashboard_Professional.PlotForm form = this.form;
-                        if ((showError == null)) showError = new System.Action(notice.Show);
-                        form.Invoke((System.Delegate)(showError));
+                        if (showError == null) showError = new System.Action(notice.Show);
+                        form.Invoke(showError);
                     }
                     // doAction is false after any failure. A successful run leaves it as it was.
                     state.doAction = false;
@@ -257,12 +256,10 @@ namespace Dashboard_Professional
                 // both success and failure.
                 while (!wt.InvokeRequired) System.Threading.Thread.Sleep(10);
                 if (wt.InvokeRequired) {
-                    WaitForm closingForm = wt;
-                    if ((closeWait == null)) closeWait = new System.Action(() => wt.Close());
-                    closingForm.BeginInvoke((System.Delegate)(closeWait));
-                    WaitForm disposingForm = wt;
-                    if ((disposeWait == null)) disposeWait = new System.Action(() => wt.Dispose());
-                    disposingForm.BeginInvoke((System.Delegate)(disposeWait));
+                    if (closeWait == null) closeWait = new System.Action(() => wt.Close());
+                    wt.BeginInvoke(closeWait);
+                    if (disposeWait == null) disposeWait = new System.Action(() => wt.Dispose());
+                    wt.BeginInvoke(disposeWait);
                 }
             }
 
@@ -360,20 +357,20 @@ namespace Dashboard_Professional
                     // Opens the data file named by ItemArray[4] of job row 0. In the new job row,
                     // newIndex takes that place.
                     connection = new System.Data.SQLite.SQLiteConnection(("Data Source=" + Dashboard_Professional.MainForm.cur_dir + "data\\") + state.dt.Rows[0].ItemArray[4]);
-                    ((System.Data.Common.DbConnection)(connection)).Open();
+                    connection.Open();
                     command = new System.Data.SQLite.SQLiteCommand((connection));
-                    ((System.Data.Common.DbCommand)(command)).CommandText = "select * from calctable";
+                    command.CommandText = "select * from calctable";
                     // The rows are read into memory before calctable is dropped or the connection
                     // is closed below.
                     reader = command.ExecuteReader();
                     table = new System.Data.DataTable();
-                    table.Load((System.Data.IDataReader)(reader));
-                    ((System.Data.Common.DbDataReader)(reader)).Close();
-                    ((System.Data.Common.DbDataReader)(reader)).Dispose();
+                    table.Load(reader);
+                    reader.Close();
+                    reader.Dispose();
                     if (settings.newName != "") {
                         newIndex = Dashboard_Professional.MainForm.curDirMaxDataCount();
-                        ((System.Data.Common.DbCommand)(state.mycommand)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
+                        state.mycommand.CommandText = "begin transaction";
+                        state.mycommand.ExecuteNonQuery();
                         SetInsertCommand(state.mycommand, JobInsert,
                             state.dt.Rows[0].ItemArray[1].ToString(),
                             state.dt.Rows[0].ItemArray[2].ToString(),
@@ -394,30 +391,30 @@ namespace Dashboard_Professional
                             state.dt.Rows[0].ItemArray[17].ToString(),
                             state.dt.Rows[0].ItemArray[18].ToString(),
                             state.dt.Rows[0].ItemArray[19].ToString());
-                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(state.mycommand)).CommandText = "commit";
-                        ((System.Data.Common.DbCommand)(state.mycommand)).ExecuteNonQuery();
-                        ((System.Data.Common.DbConnection)(connection)).Close();
+                        state.mycommand.ExecuteNonQuery();
+                        state.mycommand.CommandText = "commit";
+                        state.mycommand.ExecuteNonQuery();
+                        connection.Close();
                         // From here on, connection and command refer to the new file, which gets
                         // an empty smooth table and a fresh calctable.
                         System.Data.SQLite.SQLiteConnection.CreateFile(Dashboard_Professional.MainForm.cur_dir + "data\\" + newIndex);
                         connection = new System.Data.SQLite.SQLiteConnection(("Data Source=" + Dashboard_Professional.MainForm.cur_dir + "data\\") + newIndex);
-                        ((System.Data.Common.DbConnection)(connection)).Open();
+                        connection.Open();
                         command = new System.Data.SQLite.SQLiteCommand((connection));
-                        ((System.Data.Common.DbCommand)(command)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(command)).CommandText = "create table if not exists smooth(suid integer primary key)";
-                        ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(command)).CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
-                        ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
+                        command.CommandText = "begin transaction";
+                        command.ExecuteNonQuery();
+                        command.CommandText = "create table if not exists smooth(suid integer primary key)";
+                        command.ExecuteNonQuery();
+                        command.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
+                        command.ExecuteNonQuery();
                     }
                     else {
-                        ((System.Data.Common.DbCommand)(command)).CommandText = "begin transaction";
-                        ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(command)).CommandText = "drop table calctable";
-                        ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
-                        ((System.Data.Common.DbCommand)(command)).CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
-                        ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
+                        command.CommandText = "begin transaction";
+                        command.ExecuteNonQuery();
+                        command.CommandText = "drop table calctable";
+                        command.ExecuteNonQuery();
+                        command.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, " + "temperature real, rtd real, datetime text)";
+                        command.ExecuteNonQuery();
                     }
                     // Counts flat readings dropped since the last one written.
                     skipped = 0;
@@ -438,7 +435,7 @@ namespace Dashboard_Professional
                                         table.Rows[state.i].ItemArray[3].ToString(),
                                         table.Rows[state.i].ItemArray[4].ToString(),
                                         System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                                    ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
+                                    command.ExecuteNonQuery();
                                     skipped = 0;
                                 }
                                 else {
@@ -452,7 +449,7 @@ namespace Dashboard_Professional
                                     table.Rows[state.i].ItemArray[3].ToString(),
                                     table.Rows[state.i].ItemArray[4].ToString(),
                                     System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                                ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
+                                command.ExecuteNonQuery();
                                 // A pressure step at or above the threshold restarts the count.
                                 skipped = 0;
                             }
@@ -465,14 +462,14 @@ namespace Dashboard_Professional
                                 table.Rows[state.i].ItemArray[3].ToString(),
                                 table.Rows[state.i].ItemArray[4].ToString(),
                                 System.DateTime.FromBinary(System.Convert.ToInt64(table.Rows[state.i].ItemArray[1]) * 10000000).ToString((Dashboard_Professional.MainForm.date_frmt + " " + Dashboard_Professional.MainForm.time_frmt)));
-                            ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
+                            command.ExecuteNonQuery();
                         }
                     }
-                    ((System.Data.Common.DbCommand)(command)).CommandText = "commit";
-                    ((System.Data.Common.DbCommand)(command)).ExecuteNonQuery();
-                    ((System.Data.Common.DbConnection)(connection)).Close();
-                    ((System.ComponentModel.Component)(connection)).Dispose();
-                    ((System.ComponentModel.Component)(command)).Dispose();
+                    command.CommandText = "commit";
+                    command.ExecuteNonQuery();
+                    connection.Close();
+                    connection.Dispose();
+                    command.Dispose();
                     table.Dispose();
                 }
                 catch (System.Exception exception) {
@@ -484,21 +481,18 @@ namespace Dashboard_Professional
                     notice.range = range;
                     notice.ex = exception;
                     if (form.InvokeRequired) {
-                        Dashboard_Professional.PlotForm form = this.form;
-                        if ((showError == null)) showError = new System.Action(notice.Show);
-                        form.Invoke((System.Delegate)(showError));
+                        if (showError == null) showError = new System.Action(notice.Show);
+                        form.Invoke(showError);
                     }
                     // doAction is false after any failure.
                     settings.doAction = false;
                 }
                 while (!wt.InvokeRequired) System.Threading.Thread.Sleep(10);
                 if (wt.InvokeRequired) {
-                    WaitForm closingForm = wt;
-                    if ((closeWait == null)) closeWait = new System.Action(() => wt.Close());
-                    closingForm.BeginInvoke((System.Delegate)(closeWait));
-                    WaitForm disposingForm = wt;
-                    if ((disposeWait == null)) disposeWait = new System.Action(() => wt.Dispose());
-                    disposingForm.BeginInvoke((System.Delegate)(disposeWait));
+                    if (closeWait == null) closeWait = new System.Action(() => wt.Close());
+                    wt.BeginInvoke(closeWait);
+                    if (disposeWait == null) disposeWait = new System.Action(() => wt.Dispose());
+                    wt.BeginInvoke(disposeWait);
                 }
             }
 
