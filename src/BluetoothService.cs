@@ -247,17 +247,19 @@ namespace Dashboard_Professional
                                         // Reads exactly one fixed-size frame before handing it on.
                                         // A frame is never reported partly filled. The loop ends
                                         // once mState leaves STATE_CONNECTED.
-                                        while (mState == STATE_CONNECTED && !e1.Cancel)
+                                        while (mState == STATE_CONNECTED && !((BackgroundWorker)o1).CancellationPending)
                                         {
                                             rx_buff_size = 0;
                                             do
                                             {
-                                                rx_buff[rx_buff_size] = (byte)stream.ReadByte();
+                                                int rb = stream.ReadByte();
+                                                if (rb < 0) throw new IOException();
+                                                rx_buff[rx_buff_size] = (byte)rb;
                                                 rx_buff_size++;
                                             } while (rx_buff_size < MAX_PKT_SIZE);
                                             if (rx_buff_size == MAX_PKT_SIZE)
                                             {
-                                                mConnectedThread.ReportProgress(0);
+                                                mConnectedThread.ReportProgress(0, (byte[])rx_buff.Clone());
                                             }
                                         }
                                     }
@@ -272,7 +274,7 @@ namespace Dashboard_Professional
                                     switch (e1.ProgressPercentage)
                                     {
                                         case 0:
-                                            btStackProcessData(rx_buff);
+                                            btStackProcessData((byte[])e1.UserState);
                                             break;
                                         case 1:
                                             connectionLost();
@@ -284,11 +286,11 @@ namespace Dashboard_Professional
                             // Retry counting restarts after a successful link.
                             mRetry = 0;
                             mConnectThread.ReportProgress((int)0);                            
-                            while (mState == STATE_CONNECTING && !e.Cancel) ;
+                            while (mState == STATE_CONNECTING && !((BackgroundWorker)o).CancellationPending) ;
                             mConnectedThread.RunWorkerAsync();        
                             // Single-slot writer: a frame handed over by write() is sent here,
                             // with a 1 ms poll between checks.
-                            while (mState == STATE_CONNECTED && !e.Cancel)
+                            while (mState == STATE_CONNECTED && !((BackgroundWorker)o).CancellationPending)
                             {
                                 if (writeFlag)
                                 {
@@ -616,6 +618,7 @@ namespace Dashboard_Professional
                             }
                             btStackUSBEnable(false);
                         }
+                        else btStackUSBEnable(false);
                         break;
                     case SET_FILE_LISTX:
                         // A length of 8 or less, or 0xFFFF, means no more entries. The list is
