@@ -48,7 +48,7 @@ namespace Dashboard_Professional
                 internal int cbSize;
                 internal Guid ClassGuid;
                 internal int DevInst;
-                internal int Reserved;
+                internal IntPtr Reserved;
             }
                                      
         // Win32 SP_DEVICE_INTERFACE_DATA structure used by some SetupDixxx() functions.
@@ -261,10 +261,12 @@ namespace Dashboard_Professional
                                 if (!SetupDiGetDeviceInstanceId(hDevInfo, ref DeviceInfoData, deviceInstanceIdTempPtr, deviceInstanceIdTemp.Length, ref requiredSize))
                                   {
                                     Console.WriteLine("SetupDiGetDeviceInstanceId() error");
+                                    Marshal.FreeHGlobal(deviceInstanceIdTempPtr);
                                 }
                                 else
                                 {
                                     deviceInstanceIdTemp=Marshal.PtrToStringAnsi(deviceInstanceIdTempPtr);
+                                    Marshal.FreeHGlobal(deviceInstanceIdTempPtr);
                                     // This is a substring match against ids of the form
                                     // USB\VID_xxxx&PID_yyyy\..., with vendorId and productId
                                     // inserted as given, so their case and digit count must match
@@ -301,10 +303,12 @@ namespace Dashboard_Professional
                                             {
                                                 Console.WriteLine("error");
                                              }
+                                             Marshal.FreeHGlobal(propBufferPtr);
                                          }
                                          else
                                          {
                                          propBuffer=Marshal.PtrToStringAnsi(propBufferPtr,propBufferSize);
+                                         Marshal.FreeHGlobal(propBufferPtr);
                                         deviceDesc = propBuffer;
 
                                     }
@@ -329,6 +333,7 @@ namespace Dashboard_Professional
                         {
                             // Clean up.
                             SetupDiDestroyDeviceInfoList(hDevInfo);
+                            Marshal.FreeHGlobal(classNameBuffer);
                         }
                         return returnValue;
                     } // FindUsbDevice().
@@ -368,10 +373,12 @@ namespace Dashboard_Professional
                                 if (!SetupDiGetDeviceInstanceId(hDevInfo, ref DeviceInfoData, deviceInstanceIdTempPtr, deviceInstanceIdTemp.Length, ref requiredSize))
                                   {
                                     Console.WriteLine("SetupDiGetDeviceInstanceId() error");
+                                    Marshal.FreeHGlobal(deviceInstanceIdTempPtr);
                                 }
                                 else
                                 {
                                     deviceInstanceIdTemp=Marshal.PtrToStringAnsi(deviceInstanceIdTempPtr);
+                                    Marshal.FreeHGlobal(deviceInstanceIdTempPtr);
                                     // string.Format with no arguments returns the literal
                                     // unchanged.
                                     if (deviceInstanceIdTemp.Contains(string.Format("BTH\\MS_BTHBRB")))
@@ -395,10 +402,12 @@ namespace Dashboard_Professional
                                             {
                                                 Console.WriteLine("error");
                                              }
+                                             Marshal.FreeHGlobal(propBufferPtr);
                                          }
                                          else
                                          {
                                          propBuffer=Marshal.PtrToStringAnsi(propBufferPtr,propBufferSize);
+                                         Marshal.FreeHGlobal(propBufferPtr);
                                         deviceDesc = propBuffer;
 
                                     }
@@ -423,6 +432,7 @@ namespace Dashboard_Professional
                         {
                             // Clean up.
                             SetupDiDestroyDeviceInfoList(hDevInfo);
+                            Marshal.FreeHGlobal(classNameBuffer);
                         }
                         return returnValue;
                     } // FindBluetoothDevice().
@@ -457,10 +467,12 @@ namespace Dashboard_Professional
                                  if (!SetupDiGetDeviceInstanceId(hDevInfo, ref DeviceInfoData, deviceInstanceIdTempPtr, deviceInstanceIdTemp.Length, ref requiredSize))
                                    {
                                      Console.WriteLine("SetupDiGetDeviceInstanceId() error");
+                                     Marshal.FreeHGlobal(deviceInstanceIdTempPtr);
                                  }
                                  else
                                  {
                                      deviceInstanceIdTemp=Marshal.PtrToStringAnsi(deviceInstanceIdTempPtr);
+                                     Marshal.FreeHGlobal(deviceInstanceIdTempPtr);
                                      // Under the FTDIBUS enumerator the code expects '+' between
                                      // VID and PID, unlike the '&' matched in FindUsbDevice.
                                      if (deviceInstanceIdTemp.Contains(string.Format("VID_{0}+PID_{1}", vendorId,productId)))
@@ -491,10 +503,12 @@ namespace Dashboard_Professional
                                              {
                                                  Console.WriteLine("error");
                                               }
+                                              Marshal.FreeHGlobal(propBufferPtr);
                                           }
                                           else
                                           {
                                           propBuffer=Marshal.PtrToStringAnsi(propBufferPtr,propBufferSize);
+                                          Marshal.FreeHGlobal(propBufferPtr);
                                          deviceDesc = propBuffer;
 
                                      }
@@ -519,6 +533,7 @@ namespace Dashboard_Professional
                          {
                              // Clean up.
                              SetupDiDestroyDeviceInfoList(hDevInfo);
+                             Marshal.FreeHGlobal(classNameBuffer);
                          }
                          return returnValue;
                      } // FindComPort().
