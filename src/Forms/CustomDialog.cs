@@ -307,8 +307,8 @@ namespace Dashboard_Professional.Forms
         {
             try
             {
-                // Edits on rows above index 8 are committed and then that row is removed.
-                if(e.RowIndex > 8)
+                // Edits on rows at index 8 or above are committed and then that row is removed.
+                if(e.RowIndex >= 8)
                 {
                     dgvSetupSWRM.EndEdit();
                     MessageBox.Show("Cannot add more than 8 slaves.");
