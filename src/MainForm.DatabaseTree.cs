@@ -10,7 +10,8 @@ namespace Dashboard_Professional
     {
         private void treeViewDB_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            // Every failure ends in the empty catch at the bottom. If jobtable has no row for the
+            // Every failure ends in the catch at the bottom, which reports it once the caller's own loop runs again
+            // (a reset refreshes the tree while its wait form closes). If jobtable has no row for the
             // uid, Rows[0] throws and nothing is filled.
             try
             {
@@ -177,7 +178,7 @@ namespace Dashboard_Professional
 
                 dt_j.Dispose();
             }
-            catch { }
+            catch (Exception ex) { BeginInvoke((Action)(() => System.Windows.Forms.MessageBox.Show(ex.Message, "Error!"))); }
         }
 
         /// <summary>
@@ -544,7 +545,7 @@ namespace Dashboard_Professional
                     }
                 }
             }
-            catch { }
+            catch (Exception ex) { System.Windows.Forms.MessageBox.Show(ex.Message, "Error!"); }
         }
 
     }

@@ -372,11 +372,18 @@ namespace Dashboard_Professional.Tests
                 using (var d = new Dialogs(form, "Yes", "OK"))
                 {
                     Program.Click(form, "resetDataToolStripMenuItem_Click");
+                    Application.DoEvents();
                     Assert.Contains(d.Said, s => s.StartsWith("Error - resetDataToolStripMenuItem_Click :(: "));
                 }
                 File.WriteAllBytes(rawFile, rawBytes);
                 TreeView tree = C<TreeView>(form, "treeViewDB");
-                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "JOB001_CAL");
+                // The failed reset left the job's calc set empty, and selecting the job says so.
+                using (var d = new Dialogs(form, "OK"))
+                {
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "JOB001_CAL");
+                    Application.DoEvents();
+                    Assert.Contains(d.Said, s => s.EndsWith(": Object cannot be cast from DBNull to other types."));
+                }
 
                 // Reset Data rebuilds the new job's calc set from its raw set, smoothed this time.
                 File.Delete(Path.Combine(Program.DataFolder, "data", job.Rows[0][1].ToString()));
