@@ -172,7 +172,10 @@ namespace Dashboard_Professional
                     textNotes.Text = "";
                     if (treeViewDB.SelectedNode != null)
                     {
-                        update_maingrid(main_tree_array[treeViewDB.SelectedNode.Index]);
+                        TreeNode tn = treeViewDB.SelectedNode;
+                        while (tn.Level != 0)
+                            tn = tn.Parent;
+                        update_maingrid(main_tree_array[tn.Index]);
                     }
                     else
                         treeViewDB.SelectedNode = null;
