@@ -83,18 +83,20 @@ namespace Dashboard_Professional
                     {
 
 
-                        StreamReader sr22 = new StreamReader(cur_dir + "backup\\dashupload.txt");
-                        ctr = 0;
-                        while (!sr22.EndOfStream)
+                        using (StreamReader sr22 = new StreamReader(cur_dir + "backup\\dashupload.txt"))
                         {
-                            if (sr22.ReadLine() != av3_list[ctr])
+                            ctr = 0;
+                            while (!sr22.EndOfStream)
                             {
-                                update = true;
+                                if (sr22.ReadLine() != av3_list[ctr])
+                                {
+                                    update = true;
+                                }
+                                ctr++;
                             }
-                            ctr++;
+                            sr22.Close();
+                            sr22.Dispose();
                         }
-                        sr22.Close();
-                        sr22.Dispose();
                         if (ctr != av3_list.Count)
                         {
                             update = true;
