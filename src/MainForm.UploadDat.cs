@@ -46,32 +46,32 @@ namespace Dashboard_Professional
                     calib_det.CalID = string.Concat(arrayDelta[519], arrayDelta[520], arrayDelta[521], arrayDelta[522], arrayDelta[523], arrayDelta[524]);
                     for (int x = 0; x < 15; x++)
                     {
-                        PCoeff[x] = Convert.ToDouble(string.Concat(arrayDelta[545 + (x*33)], arrayDelta[546 + (x*33)], arrayDelta[547 + (x*33)], arrayDelta[548 + (x*33)], arrayDelta[549 + (x*33)], arrayDelta[550 + (x*33)], arrayDelta[551 + (x*33)], arrayDelta[552 + (x*33)], arrayDelta[553 + (x*33)], arrayDelta[554 + (x*33)], arrayDelta[555 + (x*33)], arrayDelta[556 + (x*33)], arrayDelta[557 + (x*33)]));
+                        PCoeff[x] = Convert.ToDouble(string.Concat(arrayDelta[545 + (x*33)], arrayDelta[546 + (x*33)], arrayDelta[547 + (x*33)], arrayDelta[548 + (x*33)], arrayDelta[549 + (x*33)], arrayDelta[550 + (x*33)], arrayDelta[551 + (x*33)], arrayDelta[552 + (x*33)], arrayDelta[553 + (x*33)], arrayDelta[554 + (x*33)], arrayDelta[555 + (x*33)], arrayDelta[556 + (x*33)], arrayDelta[557 + (x*33)]), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     // There are ten 13-char fields on a 31-char stride. For x = 9 the field starts
                     // at 1038 + 279 = 1317 and ends at 1329.
                     for (int x = 0; x < 10; x++)
                     {
-                        TCoeff[x] = Convert.ToDouble(string.Concat(arrayDelta[1038 + (x * 31)], arrayDelta[1039 + (x * 31)], arrayDelta[1040 + (x * 31)], arrayDelta[1041 + (x * 31)], arrayDelta[1042 + (x * 31)], arrayDelta[1043 + (x * 31)], arrayDelta[1044 + (x * 31)], arrayDelta[1045 + (x * 31)], arrayDelta[1046 + (x * 31)], arrayDelta[1047 + (x * 31)], arrayDelta[1048 + (x * 31)], arrayDelta[1049 + (x * 31)], arrayDelta[1050 + (x * 31)]));
+                        TCoeff[x] = Convert.ToDouble(string.Concat(arrayDelta[1038 + (x * 31)], arrayDelta[1039 + (x * 31)], arrayDelta[1040 + (x * 31)], arrayDelta[1041 + (x * 31)], arrayDelta[1042 + (x * 31)], arrayDelta[1043 + (x * 31)], arrayDelta[1044 + (x * 31)], arrayDelta[1045 + (x * 31)], arrayDelta[1046 + (x * 31)], arrayDelta[1047 + (x * 31)], arrayDelta[1048 + (x * 31)], arrayDelta[1049 + (x * 31)], arrayDelta[1050 + (x * 31)]), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     // This ten-char date is also the "to" date in the mail header.
                     calib_det.CalibDate = string.Concat(arrayDelta[1345], arrayDelta[1346], arrayDelta[1347], arrayDelta[1348], arrayDelta[1349], arrayDelta[1350], arrayDelta[1351], arrayDelta[1352], arrayDelta[1353], arrayDelta[1354]);
                     calib_det.MaxPress = Convert.ToInt32(string.Concat(arrayDelta[1372], arrayDelta[1373], arrayDelta[1374], arrayDelta[1375], arrayDelta[1376]));
-                    calib_det.MinPress = Convert.ToDouble(string.Concat(arrayDelta[1394], arrayDelta[1395], arrayDelta[1396], arrayDelta[1397], arrayDelta[1398]));
+                    calib_det.MinPress = Convert.ToDouble(string.Concat(arrayDelta[1394], arrayDelta[1395], arrayDelta[1396], arrayDelta[1397], arrayDelta[1398]), System.Globalization.CultureInfo.InvariantCulture);
                     calib_det.MaxTemp = Convert.ToInt32(string.Concat(arrayDelta[1419], arrayDelta[1420], arrayDelta[1421], arrayDelta[1422]));
                     calib_det.MinTemp = Convert.ToInt32(string.Concat(arrayDelta[1443], arrayDelta[1444], arrayDelta[1445], arrayDelta[1446]));
-                    calib_det.PressOffset = Convert.ToSingle(string.Concat(arrayDelta[1467], arrayDelta[1468], arrayDelta[1469], arrayDelta[1470], arrayDelta[1471], arrayDelta[1472], arrayDelta[1473], arrayDelta[1474], arrayDelta[1475], arrayDelta[1476], arrayDelta[1477], arrayDelta[1478], arrayDelta[1479]));
-                    calib_det.TempOffset = Convert.ToSingle(string.Concat(arrayDelta[1503], arrayDelta[1504], arrayDelta[1505], arrayDelta[1506], arrayDelta[1507], arrayDelta[1508], arrayDelta[1509], arrayDelta[1510], arrayDelta[1511], arrayDelta[1512], arrayDelta[1513], arrayDelta[1514], arrayDelta[1515]));
-                    calib_det.PCOffset = Convert.ToSingle(string.Concat(arrayDelta[1542], arrayDelta[1543], arrayDelta[1544], arrayDelta[1545], arrayDelta[1546], arrayDelta[1547], arrayDelta[1548], arrayDelta[1549], arrayDelta[1550], arrayDelta[1551], arrayDelta[1552], arrayDelta[1553], arrayDelta[1554]));
-                    calib_det.TCOffset = Convert.ToSingle(string.Concat(arrayDelta[1584], arrayDelta[1585], arrayDelta[1586], arrayDelta[1587], arrayDelta[1588], arrayDelta[1589], arrayDelta[1590], arrayDelta[1591], arrayDelta[1592], arrayDelta[1593], arrayDelta[1594], arrayDelta[1595], arrayDelta[1596]));
-                    calib_det.PressScal = Convert.ToSingle(string.Concat(arrayDelta[1618], arrayDelta[1619], arrayDelta[1620], arrayDelta[1621], arrayDelta[1622], arrayDelta[1623], arrayDelta[1624], arrayDelta[1625], arrayDelta[1626], arrayDelta[1627], arrayDelta[1628], arrayDelta[1629], arrayDelta[1630]));
-                    calib_det.TempScal = Convert.ToSingle(string.Concat(arrayDelta[1655], arrayDelta[1656], arrayDelta[1657], arrayDelta[1658], arrayDelta[1659], arrayDelta[1660], arrayDelta[1661], arrayDelta[1662], arrayDelta[1663], arrayDelta[1664], arrayDelta[1665], arrayDelta[1666], arrayDelta[1667]));
+                    calib_det.PressOffset = Convert.ToSingle(string.Concat(arrayDelta[1467], arrayDelta[1468], arrayDelta[1469], arrayDelta[1470], arrayDelta[1471], arrayDelta[1472], arrayDelta[1473], arrayDelta[1474], arrayDelta[1475], arrayDelta[1476], arrayDelta[1477], arrayDelta[1478], arrayDelta[1479]), System.Globalization.CultureInfo.InvariantCulture);
+                    calib_det.TempOffset = Convert.ToSingle(string.Concat(arrayDelta[1503], arrayDelta[1504], arrayDelta[1505], arrayDelta[1506], arrayDelta[1507], arrayDelta[1508], arrayDelta[1509], arrayDelta[1510], arrayDelta[1511], arrayDelta[1512], arrayDelta[1513], arrayDelta[1514], arrayDelta[1515]), System.Globalization.CultureInfo.InvariantCulture);
+                    calib_det.PCOffset = Convert.ToSingle(string.Concat(arrayDelta[1542], arrayDelta[1543], arrayDelta[1544], arrayDelta[1545], arrayDelta[1546], arrayDelta[1547], arrayDelta[1548], arrayDelta[1549], arrayDelta[1550], arrayDelta[1551], arrayDelta[1552], arrayDelta[1553], arrayDelta[1554]), System.Globalization.CultureInfo.InvariantCulture);
+                    calib_det.TCOffset = Convert.ToSingle(string.Concat(arrayDelta[1584], arrayDelta[1585], arrayDelta[1586], arrayDelta[1587], arrayDelta[1588], arrayDelta[1589], arrayDelta[1590], arrayDelta[1591], arrayDelta[1592], arrayDelta[1593], arrayDelta[1594], arrayDelta[1595], arrayDelta[1596]), System.Globalization.CultureInfo.InvariantCulture);
+                    calib_det.PressScal = Convert.ToSingle(string.Concat(arrayDelta[1618], arrayDelta[1619], arrayDelta[1620], arrayDelta[1621], arrayDelta[1622], arrayDelta[1623], arrayDelta[1624], arrayDelta[1625], arrayDelta[1626], arrayDelta[1627], arrayDelta[1628], arrayDelta[1629], arrayDelta[1630]), System.Globalization.CultureInfo.InvariantCulture);
+                    calib_det.TempScal = Convert.ToSingle(string.Concat(arrayDelta[1655], arrayDelta[1656], arrayDelta[1657], arrayDelta[1658], arrayDelta[1659], arrayDelta[1660], arrayDelta[1661], arrayDelta[1662], arrayDelta[1663], arrayDelta[1664], arrayDelta[1665], arrayDelta[1666], arrayDelta[1667]), System.Globalization.CultureInfo.InvariantCulture);
                     calib_det.RTDOffset = Convert.ToInt32(string.Concat(arrayDelta[1691], arrayDelta[1692], arrayDelta[1693], arrayDelta[1694], arrayDelta[1695]));
                     // There are four 13-char fields on a 30-char stride. The last, x = 3, covers
                     // 1803..1815, still inside the 2048 chars.
                     for (int x = 0; x < 4; x++)
                     {
-                        RTDCoeff[x] = Convert.ToSingle(string.Concat(arrayDelta[1713 + (x*30)], arrayDelta[1714 + (x*30)], arrayDelta[1715 + (x*30)], arrayDelta[1716 + (x*30)], arrayDelta[1717 + (x*30)], arrayDelta[1718 + (x*30)], arrayDelta[1719 + (x*30)], arrayDelta[1720 + (x*30)], arrayDelta[1721 + (x*30)], arrayDelta[1722 + (x*30)], arrayDelta[1723 + (x*30)], arrayDelta[1724 + (x*30)], arrayDelta[1725 + (x*30)]));
+                        RTDCoeff[x] = Convert.ToSingle(string.Concat(arrayDelta[1713 + (x*30)], arrayDelta[1714 + (x*30)], arrayDelta[1715 + (x*30)], arrayDelta[1716 + (x*30)], arrayDelta[1717 + (x*30)], arrayDelta[1718 + (x*30)], arrayDelta[1719 + (x*30)], arrayDelta[1720 + (x*30)], arrayDelta[1721 + (x*30)], arrayDelta[1722 + (x*30)], arrayDelta[1723 + (x*30)], arrayDelta[1724 + (x*30)], arrayDelta[1725 + (x*30)]), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     
                     //check if calibration exists in database
@@ -296,7 +296,7 @@ namespace Dashboard_Professional
                                 }
                             }
                             temp_header = temp_header + "To :\n";
-                            var writer = new System.IO.BinaryWriter(System.IO.File.OpenWrite(psg_gauge + "SETUP.DAT"));
+                            var writer = new System.IO.BinaryWriter(System.IO.File.Open(psg_gauge + "SETUP.DAT", System.IO.FileMode.Create, System.IO.FileAccess.Write));
                             writer.Write(arrayDelta);
                             writer.Close();
                             // The new file's chars follow "To :", so the mail shows old and new
@@ -334,7 +334,7 @@ namespace Dashboard_Professional
                                 }
                             }
                             temp_header = temp_header + "To :\n";
-                            var writer = new System.IO.BinaryWriter(System.IO.File.OpenWrite(sab_device + "SETUP.DAT"));
+                            var writer = new System.IO.BinaryWriter(System.IO.File.Open(sab_device + "SETUP.DAT", System.IO.FileMode.Create, System.IO.FileAccess.Write));
                             writer.Write(arrayDelta);
                             writer.Close();
                             for (int a = 0; a < reader.BaseStream.Length; a++)
@@ -369,7 +369,7 @@ namespace Dashboard_Professional
                                 }
                             }
                             temp_header = temp_header + "To :\n";
-                            var writer = new System.IO.BinaryWriter(System.IO.File.OpenWrite(bt_con + "SETUP.DAT"));
+                            var writer = new System.IO.BinaryWriter(System.IO.File.Open(bt_con + "SETUP.DAT", System.IO.FileMode.Create, System.IO.FileAccess.Write));
                             writer.Write(arrayDelta);
                             writer.Close();
                             for (int a = 0; a < reader.BaseStream.Length; a++)
