@@ -662,7 +662,7 @@ namespace Dashboard_Professional
         /// <summary>
         /// The version is taken from 11 characters starting at index 11 of dat_config[3]; the
         /// numbers come after the first 'v'. For example, v3.2.7 gives true, v3.2.6 gives false and
-        /// v4.0.0 gives true. The middle number is never checked. Any short or unparsable text
+        /// v4.0.0 gives true. The middle number is compared as well. Any short or unparsable text
         /// returns false.
         /// </summary>
         public static bool isPSGv327()
@@ -671,7 +671,7 @@ namespace Dashboard_Professional
             {
                 string swVersion = dat_config[3].Substring(11, 11);
                 string ver = swVersion.Split('v')[1];
-                if (((Convert.ToInt32(ver.Split('.')[0]) > 3) || (Convert.ToInt32(ver.Split('.')[2]) > 6 && Convert.ToInt32(ver.Split('.')[0]) >= 2))) return true;
+                if (new Version(Convert.ToInt32(ver.Split('.')[0]), Convert.ToInt32(ver.Split('.')[1]), Convert.ToInt32(ver.Split('.')[2])) >= new Version(3, 2, 7)) return true;
                 else return false;
             }
             catch { return false; }
@@ -686,7 +686,7 @@ namespace Dashboard_Professional
             {
                 string swVersion = fwName;
                 string ver = swVersion.Split('v')[1];
-                if (((Convert.ToInt32(ver.Split('.')[0]) > 3) || (Convert.ToInt32(ver.Split('.')[2]) > 6 && Convert.ToInt32(ver.Split('.')[0]) >= 2))) return true;
+                if (new Version(Convert.ToInt32(ver.Split('.')[0]), Convert.ToInt32(ver.Split('.')[1]), Convert.ToInt32(ver.Split('.')[2])) >= new Version(3, 2, 7)) return true;
                 else return false;
             }
             catch { return false; }
