@@ -356,6 +356,8 @@ namespace Dashboard_Professional
                             // interval and its table are committed together.
                             sql_cmd.CommandText = "begin transaction";
                             sql_cmd.ExecuteNonQuery();
+                            try
+                            {
 
                             // All depths are stored as text, and a blank field is stored as an
                             // empty string, not NULL.
@@ -432,6 +434,15 @@ namespace Dashboard_Professional
 
                             sql_cmd.CommandText = "commit";
                             sql_cmd.ExecuteNonQuery();
+                            }
+                            catch
+                            {
+                                // Closing discards the uncommitted transaction and releases the database.
+                                sql_con.Close();
+                                sql_con.Dispose();
+                                sql_cmd.Dispose();
+                                throw;
+                            }
 
                             sql_con.Close();
                             sql_con.Dispose();
