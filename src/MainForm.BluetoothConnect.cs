@@ -171,7 +171,7 @@ namespace Dashboard_Professional
                                         else
                                         {
                                             temp_str2 = Dashboard_Professional.Properties.Settings.Default.btNamesAddresses;
-                                            Dashboard_Professional.Properties.Settings.Default.btNamesAddresses = temp_str2.Split(new string[] { temp_str2 }, StringSplitOptions.None)[0] + temp_str2.Split(new string[] { temp_str2 }, StringSplitOptions.None)[1];
+                                            Dashboard_Professional.Properties.Settings.Default.btNamesAddresses = String.Join(" ", Array.FindAll(temp_str2.Split(' '), s => !s.EndsWith("|" + infoThread.btAddress)));
                                             Dashboard_Professional.Properties.Settings.Default.Save();
                                             upDp_list = true;
                                         }
