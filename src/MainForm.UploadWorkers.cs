@@ -50,7 +50,7 @@ namespace Dashboard_Professional
 					// therefore reads "<label before> to <label after>", appended to whatever body
 					// already held.
 					this.body = this.body + new DriveInfo(MainForm.kos_gauge).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(MainForm.kos_gauge + "BOOT.HEX"));
+					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.kos_gauge + "BOOT.HEX"));
 					// Any failure while writing or closing BOOT.HEX is swallowed. The sequence
 					// then goes on to the wait and the other files even if the boot file was not
 					// fully written.
@@ -76,10 +76,10 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.kos_gauge));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(MainForm.kos_gauge + "CONFIG.DAT"));
+					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.kos_gauge + "CONFIG.DAT"));
 					binaryWriter2.Write(array2);
 					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(MainForm.kos_gauge + "KOS.EXE"));
+					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.kos_gauge + "KOS.EXE"));
 					binaryWriter3.Write(array3);
 					binaryWriter3.Close();
 					MainForm.gauge_test = false;
@@ -758,7 +758,7 @@ namespace Dashboard_Professional
 					// the new image. It is empty when no PSG.EXE exists yet, giving "update from
 					// to <new>".
 					string previousVersion = File.Exists(MainForm.psg_gauge + "PSG.EXE") ? FileVersionInfo.GetVersionInfo(MainForm.psg_gauge + "PSG.EXE").ProductVersion : "";
-					BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(MainForm.psg_gauge + "PSG.EXE"));
+					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.psg_gauge + "PSG.EXE"));
 					binaryWriter.Write(array);
 					binaryWriter.Close();
 					string body = string.Concat(new string[]
@@ -851,7 +851,7 @@ namespace Dashboard_Professional
 					// An empty previous version means TORTUGO.EXE was not on the device before
 					// this write.
 					string previousVersion = File.Exists(MainForm.t2g_gauge + "TORTUGO.EXE") ? FileVersionInfo.GetVersionInfo(MainForm.t2g_gauge + "TORTUGO.EXE").ProductVersion : "";
-					BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(MainForm.t2g_gauge + "TORTUGO.EXE"));
+					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.t2g_gauge + "TORTUGO.EXE"));
 					binaryWriter.Write(array);
 					binaryWriter.Close();
 					string body = string.Concat(new string[]
