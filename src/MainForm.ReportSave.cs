@@ -77,9 +77,11 @@ namespace Dashboard_Professional
                         if (dataGridViewReport.SelectedRows.Count > 0)
                         {
                             SQLiteConnection db2 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
+                            SQLiteCommand cmd = new SQLiteCommand(db2);
+                            try
+                            {
                             db2.Open();
 
-                            SQLiteCommand cmd = new SQLiteCommand(db2);
                             cmd.CommandText = "begin transaction";
                             cmd.ExecuteNonQuery();
 
@@ -285,15 +287,15 @@ namespace Dashboard_Professional
                             cmd.CommandText = "commit";
                             cmd.ExecuteNonQuery();
 
+                            cmd.CommandText = "begin transaction";
+                            cmd.ExecuteNonQuery();
+
                             cmd.CommandText = "select count(*) from sqlite_master where type='table' and name='repjobtable'";
                             if (Convert.ToInt32(cmd.ExecuteScalar()) != 0)
                             {
                                 cmd.CommandText = "delete from repjobtable where repuid = " + dataGridViewReport.SelectedRows[0].Cells["ID"].Value.ToString();
                                 cmd.ExecuteNonQuery();
                             }
-
-                            cmd.CommandText = "begin transaction";
-                            cmd.ExecuteNonQuery();
 
                             cmd.CommandText = "create table if not exists repjobtable(repjobuid integer primary key autoincrement, repuid integer, jobuid integer, gauge_sn text, gauge_pos text, gauge_type text, gauge_man text, max_press text, resolution text, accuracy text, caldate text, run_depth text, run_depth_unit text, min_press text)";
                             cmd.ExecuteNonQuery();
@@ -347,6 +349,12 @@ namespace Dashboard_Professional
 
                             db2.Dispose();
                             cmd.Dispose();
+                            }
+                            finally
+                            {
+                                cmd.Dispose();
+                                db2.Dispose();
+                            }
 
                             dataGridViewReport.Enabled = true;
                             dataGridViewReport.Visible = true;
