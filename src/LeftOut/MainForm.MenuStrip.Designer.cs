@@ -354,6 +354,12 @@ namespace Dashboard_Professional
             // 
             // bluetoothMenu
             // 
+            this.bluetoothMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripSelectApplication,
+            this.toolStripSelectCOM,
+            this.comBluetoothMenuItemList,
+            this.separatorBluetooth,
+            this.btTest});
             this.bluetoothMenu.Image = global::Dashboard_Professional.Properties.Resources.Bluetooth___Logo__Symbol__PNG_;
             this.bluetoothMenu.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.bluetoothMenu.ImageTransparentColor = System.Drawing.Color.Beige;
