@@ -193,7 +193,11 @@ namespace Dashboard_Professional
 
                                 // Invoke runs abort on the thread that owns waitform, which ends
                                 // its ShowDialog.
-                                waitform.Invoke(new UpdateAbort(waitform.abort));
+                                try
+                                {
+                                    waitform.Invoke(new UpdateAbort(waitform.abort));
+                                }
+                                catch (InvalidOperationException) { }
 
                             });
 
