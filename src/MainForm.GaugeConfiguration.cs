@@ -307,9 +307,9 @@ namespace Dashboard_Professional
                             // config_save appends "CONFIG.DAT" straight onto the same value.
                             if (drive.Name.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar == MainForm.psg_gauge)
                             {
-                                count_val = (double)drive.AvailableFreeSpace;
                                 cycleSec = 3600;
                                 azSec = 3;
+                                count_val = (double)drive.AvailableFreeSpace;
 
                                 // Only the PSG drive fills in the battery terms. The other gauge
                                 // types set only free space and use their own fixed rates in the
@@ -838,7 +838,11 @@ namespace Dashboard_Professional
                         // "00030". The 1 to 65535 range keeps it within five digits.
                         dat_config[6] = dat_config[6].Substring(0, 20) + (System.Convert.ToInt32(this.textFixedRate.Text)).ToString("00000");
                     }
-                    else MessageBox.Show("Fixed rate/ Overrun must be between 1 - 65535 seconds.", "Program error");                    
+                    else
+                    {
+                        MessageBox.Show("Fixed rate/ Overrun must be between 1 - 65535 seconds.", "Program error");
+                        conversion = true;
+                    }
 
                     if (this.radioVariableRate.Checked == true)
                     {
