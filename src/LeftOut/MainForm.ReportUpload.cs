@@ -96,7 +96,7 @@ namespace Dashboard_Professional
                                 for (int i = 0; i < report_step1; i++)
                                     pressure_main.Add(read_pressure_step_line(filePeek(false)));
 
-                                if (pressure_main.Count != 5)
+                                if (pressure_main.Count > 5)
                                     pressure_main[4] = pressure_main[3];
                                 #endregion
 
@@ -268,6 +268,7 @@ namespace Dashboard_Professional
                             else
                             {
                                 MessageBox.Show("There was a problem getting server information!", ":(");
+                                wt.CloseProgressDialog();
                                 return;
                             }
                             #endregion
@@ -275,6 +276,7 @@ namespace Dashboard_Professional
                         else
                         {
                             MessageBox.Show("This function is only available in Imperial Units...", "Warning");
+                            wt.CloseProgressDialog();
                             return;
                         }
                     }
@@ -282,6 +284,7 @@ namespace Dashboard_Professional
                     {
                         MessageBox.Show(exc.Message, "Error :(");
                         Invoke(new MethodInvoker(delegate { this.Show(); }));
+                        wt.CloseProgressDialog();
                         return;
                     }
                     #endregion
@@ -327,6 +330,7 @@ namespace Dashboard_Professional
                         MessageBox.Show("Error Message:\n" + exc.Message + Environment.NewLine + Environment.NewLine +
                                         "Inner Exception:\n" + ((exc.InnerException != null) ? exc.InnerException.Message : ""), ":(");
                         Invoke(new MethodInvoker(delegate { this.Show(); }));
+                        wt.CloseProgressDialog();
                         return;
                     }
 
@@ -517,7 +521,7 @@ namespace Dashboard_Professional
                                     wt.UpdateProgressStatus("Acquiring data...", 80);
 
                                     for (int i = 0; i < cs.Length; i++)
-                                        if ((cs[cs.Length - 1] != null) || (cs[cs.Length - 1] == "")) Array.Resize<string>(ref cs, cs.Length - 1);
+                                        if ((cs[cs.Length - 1] == null) || (cs[cs.Length - 1] == "")) Array.Resize<string>(ref cs, cs.Length - 1);
 
                                     try { File.Delete(cur_dir + "settings//" + backupFilePath); } catch { }
                                     System.IO.File.WriteAllLines(cur_dir + "settings//" + backupFilePath, cs);
@@ -602,7 +606,7 @@ namespace Dashboard_Professional
                                         for (int i = 0; i < report_step1; i++)
                                             pressure_main.Add(read_pressure_step_line(filePeek(zip)));
 
-                                        if (pressure_main.Count != 5)
+                                        if (pressure_main.Count > 5)
                                             pressure_main[4] = pressure_main[3];
                                         #endregion
 
@@ -858,7 +862,7 @@ namespace Dashboard_Professional
                                         }
 
                                         for (int i = 0; i < main_backup.Length; i++)
-                                            if ((main_backup[main_backup.Length - 1] != null) || (main_backup[main_backup.Length - 1] == "")) Array.Resize<string>(ref main_backup, main_backup.Length - 1);
+                                            if ((main_backup[main_backup.Length - 1] == null) || (main_backup[main_backup.Length - 1] == "")) Array.Resize<string>(ref main_backup, main_backup.Length - 1);
 
                                         File.Delete(cur_dir + "settings//" + backupFilePath);
                                         File.WriteAllLines(cur_dir + "settings//" + backupFilePath, main_backup);
