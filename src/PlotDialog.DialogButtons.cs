@@ -372,10 +372,10 @@ namespace Dashboard_Professional
         {
             try
             {
-                // ToBinary here is read as a count of 100-ns ticks, so dividing by 10,000,000
+                // Ticks is a count of 100-ns ticks, so dividing by 10,000,000
                 // gives whole seconds, with the fraction dropped.
-                setupXMin = dateTimeSetupAxesTimeMin.Value.ToBinary() / 10000000L;
-                setupXMax = dateTimeSetupAxesTimeMax.Value.ToBinary() / 10000000L;
+                setupXMin = dateTimeSetupAxesTimeMin.Value.Ticks / 10000000L;
+                setupXMax = dateTimeSetupAxesTimeMax.Value.Ticks / 10000000L;
                 switch (comboSetupAxesTimeInterval.SelectedIndex)
                 {
                     case 4:
