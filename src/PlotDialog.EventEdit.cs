@@ -62,9 +62,10 @@ namespace Dashboard_Professional
                         }
 
                         // Add a new event to the list
-                        SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
+                        using (SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db"))
+                        using (SQLiteCommand sqlite_comm = new SQLiteCommand(sqlite_conn))
+                        {
                         sqlite_conn.Open();
-                        SQLiteCommand sqlite_comm = new SQLiteCommand(sqlite_conn);
                         sqlite_comm.CommandText = "begin transaction";
                         sqlite_comm.ExecuteNonQuery();
 
@@ -122,6 +123,7 @@ namespace Dashboard_Professional
                         sqlite_conn.Close();
                         sqlite_conn.Dispose();
                         sqlite_comm.Dispose();
+                        }
                         
                         dataGridViewEvents.Enabled = true;
                         buttonAddEvent.Enabled = true;
