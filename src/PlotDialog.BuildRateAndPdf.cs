@@ -254,22 +254,24 @@ namespace Dashboard_Professional
             iTextSharp.text.Document document = null;
             PdfCopy copy = null;
             iTextSharp.text.pdf.PdfImportedPage page = null;
+            FileStream stream = null;
 
             try
             {
                 reader = new PdfReader(dataGridViewPDF[3, dataGridViewPDF.SelectedRows[0].Index].Value.ToString());
                 document = new iTextSharp.text.Document(reader.GetPageSizeWithRotation(Convert.ToInt32(dataGridViewPDF[1, dataGridViewPDF.SelectedRows[0].Index].Value)));
-                // This loop keeps retrying the delete until the file is gone, so it does not
-                // return while the file stays locked.
-                while (File.Exists(MainForm.cur_dir + "dummy.pdf"))
+                // This loop retries the delete for about a second while the viewer lets go of
+                // the file; a file that stays locked is passed on to the message below.
+                for (int tries = 0; File.Exists(MainForm.cur_dir + "dummy.pdf"); tries++)
                 {
                     try
                     {
                         File.Delete(MainForm.cur_dir + "dummy.pdf");
                     }
-                    catch { }
+                    catch { if (tries >= 50) throw; System.Threading.Thread.Sleep(20); }
                 }
-                copy = new PdfCopy(document, new FileStream(MainForm.cur_dir + "dummy.pdf", FileMode.Create));
+                stream = new FileStream(MainForm.cur_dir + "dummy.pdf", FileMode.Create);
+                copy = new PdfCopy(document, stream);
 
                 document.Open();
                 page = copy.GetImportedPage(reader, Convert.ToInt32(dataGridViewPDF[1, dataGridViewPDF.SelectedRows[0].Index].Value));
@@ -283,6 +285,10 @@ namespace Dashboard_Professional
             }
             catch (Exception ex)
             {
+                if (stream != null)
+                    stream.Close();
+                if (reader != null)
+                    reader.Close();
                 MessageBox.Show(ex.Message, "Error :(");
             }
         }
