@@ -182,9 +182,9 @@ namespace Dashboard_Professional
                     }
 
                     if ((index1 + 50) > (diff_tbl.Count - 1))
-                        index_max = diff_tbl.Count - 1;
+                        index_max = diff_tbl.Count;
                     else if (index1 < 50)
-                        index_max = Math.Min(100, diff_tbl.Count - 1);
+                        index_max = Math.Min(100, diff_tbl.Count);
                     else
                         index_max = index1 + 50;
 
