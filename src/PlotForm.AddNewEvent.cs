@@ -24,6 +24,7 @@ namespace Dashboard_Professional
         /// </summary>
         private void buttonAddNewEvent_Click(object sender, EventArgs e)
         {
+            SQLiteConnection conn = null;
             try
             {
                 int i;
@@ -56,7 +57,7 @@ namespace Dashboard_Professional
                         string fdepth = "";
                         // cur_dir is joined without a separator, so it has to end with one
                         // already.
-                        SQLiteConnection conn = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
+                        conn = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
                         conn.Open();
                         SQLiteCommand cmd = new SQLiteCommand(conn);
                         ftime = dgv[tabControlDGV.SelectedIndex].SelectedRows[0].Cells[0].Value.ToString();
@@ -169,9 +170,9 @@ namespace Dashboard_Professional
                             sqlite_datareader_temp.Close();
                             sqlite_datareader_temp.Dispose();
 
-                            // This is set before the gauge rows are written. From this point every
-                            // later click takes the else branch and attaches to this report.
-                            basicRepuid = dtab_rep.Rows[0].ItemArray[0].ToString();
+                            // basicRepuid is set only after the gauge rows and the event are
+                            // committed. From then on every later click takes the else branch.
+                            string newRepuid = dtab_rep.Rows[0].ItemArray[0].ToString();
                             dtab_rep.Dispose();
 
 //repjobtable
@@ -329,7 +330,7 @@ namespace Dashboard_Professional
                                 cmd.CommandText = "insert into repjobtable" +
                                                   "(repuid, jobuid, gauge_sn, gauge_pos, gauge_type, gauge_man, max_press, resolution, accuracy, caldate, min_press) " +
                                                   "values (@repuid, @jobuid, @gauge_sn, @gauge_pos, @gauge_type, @gauge_man, @max_press, '0.0003', '0.021', @caldate, @min_press)";
-                                cmd.Parameters.AddWithValue("@repuid", basicRepuid);
+                                cmd.Parameters.AddWithValue("@repuid", newRepuid);
                                 cmd.Parameters.AddWithValue("@jobuid", dgv[i].Columns[2].Name.Split('_')[1]);
                                 cmd.Parameters.AddWithValue("@gauge_sn", dtab_jobtable1.Rows[0].ItemArray[17].ToString());
                                 cmd.Parameters.AddWithValue("@gauge_pos", dtab_jobtable1.Rows[0].ItemArray[14].ToString());
@@ -367,7 +368,7 @@ namespace Dashboard_Professional
                             cmd.CommandText = "insert into eventstable" +
                                               "(repuid, filetime, name, pressure, temperature, annot, min_press, grad_stop, on_bottom, off_bottom, shut_in, md_unit, calc_unit) " +
                                               "values (@repuid, @filetime, @name, @pressure, @temperature, @annot, @min_press, '0','0','0','0','0','0')";
-                            cmd.Parameters.AddWithValue("@repuid", basicRepuid);
+                            cmd.Parameters.AddWithValue("@repuid", newRepuid);
                             cmd.Parameters.AddWithValue("@filetime", ftime);
                             cmd.Parameters.AddWithValue("@name", txt);
                             cmd.Parameters.AddWithValue("@pressure", ftemp);
@@ -378,6 +379,7 @@ namespace Dashboard_Professional
                             cmd.Parameters.Clear();
                             cmd.CommandText = "commit";
                             cmd.ExecuteNonQuery();
+                            basicRepuid = newRepuid;
                         }
                         else
                         {
@@ -432,6 +434,11 @@ namespace Dashboard_Professional
                 // Every failure above ends here, including missing lookup rows and malformed
                 // names.
                 MessageBox.Show(ex.Message, "Error - buttonAddNewEvent_Click :(");
+            }
+            finally
+            {
+                if (conn != null)
+                    conn.Dispose();
             }
         }
     }
