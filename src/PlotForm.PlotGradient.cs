@@ -339,7 +339,8 @@ namespace Dashboard_Professional
 
                         }
 
-                        b++;
+                        if (b < seg_blx.Count && (seg_blx[b] == 3 || seg_blx[b] == 5))
+                            b++;
 
                         if (b < seg_blx.Count && seg_blx[b] == 1)
                         {
@@ -352,7 +353,8 @@ namespace Dashboard_Professional
                             mkn_slope.Add(new DataPoint(x_press[b], y_tvd[b]));
                         }
 
-                        b++;
+                        if (b < seg_blx.Count && seg_blx[b] == 4)
+                            b++;
 
                         if (b < seg_blx.Count && seg_blx[b] == 2)
                         {
@@ -878,9 +880,10 @@ namespace Dashboard_Professional
                                     }
                                     else
                                     {
-                                        // Reversing here returns the lists to recording order, so
-                                        // a1 and a2 are the first stops in that order that are
-                                        // shallower and deeper than MPP. Pressure is solved from
+                                        // Reversing here returns the lists to recording order.
+                                        // a1 and a2 are the nearest stops shallower and deeper
+                                        // than MPP; when no stop is shallower, the two shallowest
+                                        // stops are used. Pressure is solved from
                                         // the straight line through them, with calc_slope called
                                         // pressure first as in the fits.
                                         if (slopeGetter)
@@ -889,8 +892,8 @@ namespace Dashboard_Professional
                                             y_tvd.Reverse();
                                         }
 
-                                        int a1 = y_tvd.IndexOf(y_tvd.FirstOrDefault(t => t < mpp_tvd));
-                                        int a2 = y_tvd.IndexOf(y_tvd.FirstOrDefault(t => t > mpp_tvd));
+                                        int a1 = y_tvd.IndexOf(y_tvd.Where(t => t < mpp_tvd).DefaultIfEmpty(y_tvd.Min()).Max());
+                                        int a2 = y_tvd.IndexOf(y_tvd.Where(t => t > y_tvd[a1]).Min());
 
                                         double m_slope = calc_slope(x_press[a1], y_tvd[a1], x_press[a2], y_tvd[a2]);
                                         double n_slope = y_tvd[a1] - m_slope * x_press[a1];
