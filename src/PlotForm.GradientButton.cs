@@ -495,6 +495,11 @@ namespace Dashboard_Professional
 
                                                         isTrueAddItem = true;
 
+                                                        if (calloutContactType.Contains(predeterm))
+                                                        {
+                                                            llvt = MainForm.convert_depth_elevation(MainForm.convert_mKB(y, Dashboard_Professional.Properties.Settings.Default.settingReportDepthUnit), 1);
+                                                        }
+
                                                         for (int k = 0; k < gradientResults.Count; k++)
                                                             if (gradientResults[k].Split(',')[0] == calloutContact.Tag.ToString())
                                                                 gradientResults[k] = calloutContact.Tag.ToString() + "," + calloutContact.Text;
@@ -504,9 +509,9 @@ namespace Dashboard_Professional
                                             {
                                                 chartGradient.Annotations.Add(calloutContact);
                                                 gradientResults.Add(calloutContact.Tag.ToString() + "," + calloutContact.Text);
-                                                // llvt is set only when the callout is first added
-                                                // and the contact involves the datum fluid. Moving
-                                                // an existing contact leaves it unchanged.
+                                                // llvt is set when the contact involves the datum
+                                                // fluid, both when the callout is first added and
+                                                // when an existing one is replaced above.
                                                 if (calloutContactType.Contains(predeterm))
                                                 {
                                                     llvt = MainForm.convert_depth_elevation(MainForm.convert_mKB(y, Dashboard_Professional.Properties.Settings.Default.settingReportDepthUnit), 1);
