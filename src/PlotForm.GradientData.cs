@@ -562,6 +562,7 @@ namespace Dashboard_Professional
                     // These reset for each page; addition carries over from the page before.
                     j = 0;
                     first = false;
+                    int nextAddition = addition;
                     for (int i = 1; i < dataGridViewGrad.Columns.Count; i++)
                     {
                         if (dataGridViewGrad.Columns[i].Visible)
@@ -611,7 +612,7 @@ namespace Dashboard_Professional
                                         // last row sits 820 pt from the top.
                                         if (wri.PageSize.Height < 90 + ((g - addition + 1) * 20))
                                         {
-                                            addition = g;
+                                            nextAddition = g;
                                             g = dataGridViewGrad.Rows.Count;
                                             first = true;
                                         }
@@ -625,6 +626,8 @@ namespace Dashboard_Professional
 
                     if (!first)
                         addition = dataGridViewGrad.Rows.Count;
+                    else
+                        addition = nextAddition;
 
                     // page counts only the pages of this section.
                     page++;
