@@ -62,11 +62,15 @@ public partial class PlotForm : System.Windows.Forms.Form {
             reader0.Dispose();
             
             mainCommand.Parameters.Clear();
-            // The parameters are cleared because this query takes none. PI_present only shows that
-            // prodtable exists in the file. It does not show that the table holds rows for this
-            // report.
+            // The parameters are cleared because this query takes none. PI_present is set only when
+            // prodtable exists in the file and holds rows for this report.
             mainCommand.CommandText = ("select count(*) from sqlite_master where type=\'table\' and name=\'prodtable\'");
-            if (System.Convert.ToInt32(mainCommand.ExecuteScalar()) != 0) PI_present = true;
+            if (System.Convert.ToInt32(mainCommand.ExecuteScalar()) != 0) {
+                mainCommand.Parameters.AddWithValue("@repuid", repuid);
+                mainCommand.CommandText = ("select count(*) from prodtable where repuid = @repuid");
+                if (System.Convert.ToInt32(mainCommand.ExecuteScalar()) != 0) PI_present = true;
+                mainCommand.Parameters.Clear();
+            }
             System.Data.DataTable get_report_events = new System.Data.DataTable();
             
             // The events and jobs queries below both reuse this command, so @repuid must be added
