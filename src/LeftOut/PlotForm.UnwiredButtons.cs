@@ -108,7 +108,7 @@ namespace Dashboard_Professional
                         // timeShift is a field and is added to, not replaced. It is in seconds,
                         // the same unit as filetime.
                         if (startTime != userTime)
-                            timeShift += dateTimePickerStartDate.Value.Ticks / 10000000 - startTime.Ticks / 10000000;
+                            timeShift += userTime.Ticks / 10000000 - startTime.Ticks / 10000000;
 
                         // Shift the time base
                         if (timeShift != 0)
@@ -242,7 +242,7 @@ namespace Dashboard_Professional
                             mycommand3.ExecuteNonQuery();
 
                             pos = 0;
-                            for (ii = 1; ii < dt4.Rows.Count; ii++)
+                            for (ii = 0; ii < dt4.Rows.Count; ii++)
                             {
                                 if (pos < stretched.Count)
                                 {
