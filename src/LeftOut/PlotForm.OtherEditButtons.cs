@@ -615,15 +615,15 @@ namespace Dashboard_Professional
                                     if(Convert.ToInt64(dt.Rows[iii].ItemArray[1]) >= intStart && Convert.ToInt64(dt.Rows[iii].ItemArray[1]) <= intEnd)
                                     dt_temp.Rows.Add(dt.Rows[iii].ItemArray[1],
                                         (Convert.ToDouble(dt.Rows[iii].ItemArray[2]) + shiftval).ToString(),
+                                        dt.Rows[iii].ItemArray[3],
                                         dt.Rows[iii].ItemArray[4],
-                                        dt.Rows[iii].ItemArray[5],
-                                        dt.Rows[iii].ItemArray[6]);
+                                        dt.Rows[iii].ItemArray[5]);
                                     else
                                         dt_temp.Rows.Add(dt.Rows[iii].ItemArray[1],
                                         dt.Rows[iii].ItemArray[2],
+                                        dt.Rows[iii].ItemArray[3],
                                         dt.Rows[iii].ItemArray[4],
-                                        dt.Rows[iii].ItemArray[5],
-                                        dt.Rows[iii].ItemArray[6]);
+                                        dt.Rows[iii].ItemArray[5]);
                                 }
                                 dt.Dispose();
 
@@ -648,22 +648,12 @@ namespace Dashboard_Professional
                                 this.Text = this.dt.Rows[0].ItemArray[7].ToString() + " +++modified";
 
 
-                                this.mycommand.CommandText = "begin transaction";
-                                this.mycommand.ExecuteNonQuery();
-
-                                this.mycommand.CommandText = "drop table calctable";
-                                this.mycommand.ExecuteNonQuery();
-                                this.mycommand.CommandText = "create table calctable(suid integer primary key autoincrement, " +
-                                                            "filetime integer, " +
-                                                            "pressure real, " +
-                                                            "temperature real, " +
-                                                            "rtd real, " +
-                                                            "datetime text)";
-                                this.mycommand.ExecuteNonQuery();
-
                                 mycommand1 = new SQLiteCommand(cnn1);
 
                                 mycommand1.CommandText = "begin transaction";
+                                mycommand1.ExecuteNonQuery();
+
+                                mycommand1.CommandText = "drop table calctable";
                                 mycommand1.ExecuteNonQuery();
 
                                 mycommand1.CommandText = "create table if not exists smooth(suid integer primary key)";
