@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Collections.Generic;
 using System.Media;
+using System.Globalization;
 
 using System.Windows.Forms.DataVisualization.Charting;
 
@@ -344,7 +345,7 @@ namespace Dashboard_Professional
                             data_cmd = new SQLiteCommand(dataConnection);
                             // The range is taken from the first and last entries of time. The
                             // bracket search below also assumes time ascends.
-                            data_cmd.CommandText = "select filetime from calctable where filetime >= " + time[0].ToString() + " and filetime <= " + time[time.Count - 1].ToString();
+                            data_cmd.CommandText = "select filetime from calctable where filetime >= " + time[0].ToString(CultureInfo.InvariantCulture) + " and filetime <= " + time[time.Count - 1].ToString(CultureInfo.InvariantCulture);
                             DataTable datat = new DataTable();
                             sqlite_datareader = data_cmd.ExecuteReader();
                             datat.Load(sqlite_datareader);
@@ -378,11 +379,10 @@ namespace Dashboard_Professional
 
                             // The file can be deleted only after dataConnection is closed. Only
                             // calctable is carried over; smooth and depth are recreated empty.
-                            File.Delete(MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
-                            SQLiteConnection.CreateFile(MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
+                            SQLiteConnection.CreateFile(MainForm.cur_dir + dt.Rows[0][4].ToString() + ".tmp");
                             SQLiteConnection dbConnection2;
                             SQLiteCommand sqlite_cmd2;
-                            dbConnection2 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
+                            dbConnection2 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + dt.Rows[0][4].ToString() + ".tmp");
                             dbConnection2.Open();
                             sqlite_cmd2 = new SQLiteCommand(dbConnection2);
 
@@ -502,6 +502,8 @@ namespace Dashboard_Professional
                             dbConnection2.Close();
                             dbConnection2.Dispose();
                             sqlite_cmd2.Dispose();
+                            File.Delete(MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
+                            File.Move(MainForm.cur_dir + dt.Rows[0][4].ToString() + ".tmp", MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
 
                             dbConnection.Close();
                             dbConnection.Dispose();
