@@ -363,7 +363,7 @@ namespace Dashboard_Professional
 
                 // Rows are replaced position by position from the edited copy.
                 for (int i = 0; i < aForm.eventstable.Rows.Count; i++)
-                    eventstbl.Rows[i] = aForm.eventstable.Rows[i].ItemArray;
+                    eventstbl.Rows[i].ItemArray = aForm.eventstable.Rows[i].ItemArray;
 
                 aForm.Dispose();
             }
