@@ -4,6 +4,7 @@ namespace Dashboard_Professional
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SQLite;
+    using System.Globalization;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
 
@@ -199,7 +200,7 @@ namespace Dashboard_Professional
                                             minDepth = Convert.ToDouble(depthTable.Rows[0].ItemArray[1]);
                                             depthTable.Dispose();
                                         }
-                                        dataCommand.CommandText = "select count(*) from calctable where filetime>=" + selStart + " and filetime<=" + selEnd;
+                                        dataCommand.CommandText = "select count(*) from calctable where filetime>=" + selStart.ToString(CultureInfo.InvariantCulture) + " and filetime<=" + selEnd.ToString(CultureInfo.InvariantCulture);
                                         int rowCount = Convert.ToInt32(dataCommand.ExecuteScalar());
                                         // Rows per pixel of chart width, so about one point is
                                         // drawn per pixel. For example, 50000 rows on an 800-pixel
@@ -320,7 +321,7 @@ namespace Dashboard_Professional
                                             {
                                                 dataCommand.CommandText = dataCommand.CommandText + ", depth as Depth_" + name;
                                             }
-                                            dataCommand.CommandText = dataCommand.CommandText + ", suid from calctable where (filetime>=" + selStart + " and filetime<=" + selEnd + ")";
+                                            dataCommand.CommandText = dataCommand.CommandText + ", suid from calctable where (filetime>=" + selStart.ToString(CultureInfo.InvariantCulture) + " and filetime<=" + selEnd.ToString(CultureInfo.InvariantCulture) + ")";
                                             if (segmentSteps.Count == 0)
                                             {
                                                 // (suid-1) % step keeps suid 1, 1+step, 1+2*step and
@@ -358,7 +359,7 @@ namespace Dashboard_Professional
                                             {
                                                 dataCommand.CommandText = dataCommand.CommandText + ", depth as Depth_" + name;
                                             }
-                                            dataCommand.CommandText = dataCommand.CommandText + ", suid from calctable where filetime>=" + selStart + " and filetime<=" + selEnd + " and (suid-1) % " + rowStep.ToString() + " = 0";
+                                            dataCommand.CommandText = dataCommand.CommandText + ", suid from calctable where filetime>=" + selStart.ToString(CultureInfo.InvariantCulture) + " and filetime<=" + selEnd.ToString(CultureInfo.InvariantCulture) + " and (suid-1) % " + rowStep.ToString() + " = 0";
                                         }
                                         // Whatever loadReportSQL returns is appended after the
                                         // filter, so it must continue the same statement.
@@ -407,6 +408,9 @@ namespace Dashboard_Professional
                                             }
                                         }
                                         dataTable.Dispose();
+                                        dataCommand.Dispose();
+                                        dataConnection.Close();
+                                        dataConnection.Dispose();
                                         jobTable.Dispose();
                                         configTable.Dispose();
                                         connection.Close();
