@@ -15,7 +15,7 @@ namespace Dashboard_Professional {
       try {
         if (chartLinear.Series.Count > 0) {
           if (comp_reset) { while (zoom_x.Count > 1) { zoom_x.RemoveAt(1); } while (zoom_y.Count > 1) { zoom_y.RemoveAt(1); } while (zoom_y2.Count > 1) { zoom_y2.RemoveAt(1); } }
-          else {zoom_x.RemoveAt(zoom_x.Count - 1); zoom_y.RemoveAt(zoom_y.Count - 1); zoom_y2.RemoveAt(zoom_y2.Count - 1);}
+          else { if (zoom_x.Count > 1) { zoom_x.RemoveAt(zoom_x.Count - 1); } if (zoom_y.Count > 1) { zoom_y.RemoveAt(zoom_y.Count - 1); } if (zoom_y2.Count > 1) { zoom_y2.RemoveAt(zoom_y2.Count - 1); } }
           
           // The flag is true only while the selection handler is called from here.
           zoom_out_flag = true; double zstart, zend;
