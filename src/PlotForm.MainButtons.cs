@@ -130,6 +130,8 @@ namespace Dashboard_Professional
                         SQLiteConnection dbConn = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
                         dbConn.Open();
                         SQLiteCommand dbCmd = new SQLiteCommand(dbConn);
+                        try
+                        {
 
                         // When there is no eventstable, the refresh is skipped, but the connection
                         // is still closed and the events grid repopulated below.
@@ -334,9 +336,13 @@ namespace Dashboard_Professional
                             events.Dispose();
                         }
 
+                        }
+                        finally
+                        {
                         dbConn.Close();
                         dbConn.Dispose();
                         dbCmd.Dispose();
+                        }
 
                         // The events grid is repopulated after the commit and the close, so it
                         // shows the values just written.
@@ -347,6 +353,8 @@ namespace Dashboard_Professional
                         SQLiteConnection dbConn = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
                         dbConn.Open();
                         SQLiteCommand dbCmd = new SQLiteCommand(dbConn);
+                        try
+                        {
 
                         dbCmd.CommandText = "select count(*) from sqlite_master where type='table' and name='eventstable'";
                         if (Convert.ToInt32(dbCmd.ExecuteScalar()) != 0)
@@ -459,9 +467,13 @@ namespace Dashboard_Professional
                             events.Dispose();
                         }
 
+                        }
+                        finally
+                        {
                         dbConn.Close();
                         dbConn.Dispose();
                         dbCmd.Dispose();
+                        }
 
                         populateBasicEvents();
                     }
