@@ -638,6 +638,7 @@ namespace Dashboard_Professional
                             }
                             btStackUSBEnable(false, handle);
                         }
+                        else btStackUSBEnable(false, handle);
                         break;
 
                     case SET_FILE_LISTX:
