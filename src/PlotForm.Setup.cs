@@ -17,9 +17,14 @@ namespace Dashboard_Professional
         {
             InitializeComponent();
             if (Dashboard_Professional.Properties.Settings.Default.settingPlotFormMax) WindowState = FormWindowState.Maximized; else WindowState = FormWindowState.Normal;
-            // SplitterDistance throws if the saved value does not fit the container's panel
-            // limits. That exception is not caught here.
-            splitLinearPage.SplitterDistance = Dashboard_Professional.Properties.Settings.Default.settingSplitLinear;
+            try
+            {
+                splitLinearPage.SplitterDistance = Dashboard_Professional.Properties.Settings.Default.settingSplitLinear;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                // saved value does not fit the current container - keep the designer default
+            }
             elapsedTimeToolStripMenuItem.Checked = Dashboard_Professional.Properties.Settings.Default.settingXaxisFormat;         // transfer settings to data grid context menus
             gridTimeToolStripMenuItem.Checked = Dashboard_Professional.Properties.Settings.Default.settingXaxisGrid;
             gridPressureToolStripMenuItem.Checked = Dashboard_Professional.Properties.Settings.Default.settingYaxisGrid;
