@@ -418,7 +418,7 @@ namespace Dashboard_Professional
                             k = 50;
                         }
                         if (first_row + 50 > diff_tbl.Count - 1)
-                            k_end = diff_tbl.Count - 1;
+                            k_end = diff_tbl.Count;
                         else if (first_row == 0)
                             k_end = 100;
                         else
