@@ -464,9 +464,9 @@ namespace Dashboard_Professional
                     }
                     else
                     {
-                        zoom2_x.RemoveAt(zoom2_x.Count - 1);
-                        zoom2_y.RemoveAt(zoom2_y.Count - 1);
-                        zoom2_y2.RemoveAt(zoom2_y2.Count - 1);
+                        if (zoom2_x.Count > 1) zoom2_x.RemoveAt(zoom2_x.Count - 1);
+                        if (zoom2_y.Count > 1) zoom2_y.RemoveAt(zoom2_y.Count - 1);
+                        if (zoom2_y2.Count > 1) zoom2_y2.RemoveAt(zoom2_y2.Count - 1);
                     }
 
                     // While this flag is set, the replayed selection events move the view without
