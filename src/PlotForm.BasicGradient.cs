@@ -239,7 +239,7 @@ namespace Dashboard_Professional {
                             DataTable dt2 = new DataTable();
                             cmd.CommandText = "select * from (select * from eventstable order by filetime asc) where repuid = @repuid";
                             cmd.Parameters.AddWithValue("@repuid", repUID);
-                            if (start != end) cmd.CommandText += " and filetime>=" + start + " and filetime<=" + end;
+                            if (start != end) cmd.CommandText += " and filetime>=" + start.ToString(System.Globalization.CultureInfo.InvariantCulture) + " and filetime<=" + end.ToString(System.Globalization.CultureInfo.InvariantCulture);
                             SQLiteDataReader s2 = cmd.ExecuteReader();
 
                             dt2.Load(s2);
