@@ -14,6 +14,7 @@ namespace Dashboard_Professional {
     public partial class PlotForm : Form {
         #region Miscellaneous Events
         private void buttonAddNewGradient_Click(object sender, EventArgs e) {
+            SQLiteConnection connection = null;
             try {
                 int j;
                 string depth = "";
@@ -52,7 +53,7 @@ namespace Dashboard_Professional {
                         return;
                     }
 
-                    SQLiteConnection connection = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
+                    connection = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "database.db");
                     connection.Open();
                     SQLiteCommand m_dbCommand = new SQLiteCommand(connection);
 
@@ -133,9 +134,9 @@ namespace Dashboard_Professional {
                         m3_dbDataTable.Load(m3_dbData);
                         m3_dbData.Close();
                         m3_dbData.Dispose();
-                        // Once set, later adds skip report creation and go straight to the else
-                        // branch below.
-                        basicRepuid = m3_dbDataTable.Rows[0].ItemArray[0].ToString();
+                        // basicRepuid is set only once the gauge rows and the event are committed.
+                        // From then on later adds skip report creation and go to the else branch.
+                        string newRepuid = m3_dbDataTable.Rows[0].ItemArray[0].ToString();
                         m3_dbDataTable.Dispose();
 
                         m_dbCommand.CommandText = "begin transaction";
@@ -256,7 +257,7 @@ namespace Dashboard_Professional {
                             catch { } // Try to determine the calibration date
 
                             m_dbCommand.CommandText = "insert into repjobtable(repuid, jobuid, gauge_sn, gauge_pos, gauge_type, gauge_man, max_press, resolution, accuracy, caldate, min_press) values (@repuid, @jobuid, @gauge_sn, @gauge_pos, @gauge_type, @gauge_man, @max_press, @resolution, @accuracy, @caldate, @min_press)";
-                            m_dbCommand.Parameters.AddWithValue("@repuid", basicRepuid);
+                            m_dbCommand.Parameters.AddWithValue("@repuid", newRepuid);
                             m_dbCommand.Parameters.AddWithValue("@jobuid", dgv[j].Columns[2].Name.Split('_')[1]);
                             m_dbCommand.Parameters.AddWithValue("@gauge_sn", m4_dbDataTable.Rows[0].ItemArray[17].ToString());
                             m_dbCommand.Parameters.AddWithValue("@gauge_pos", m4_dbDataTable.Rows[0].ItemArray[14].ToString());
@@ -288,7 +289,7 @@ namespace Dashboard_Professional {
                         // '0'. The edit and delete handlers use that value to recognise depth
                         // events.
                         m_dbCommand.CommandText = "insert into eventstable(repuid, filetime, depth_tvd, pressure, temperature, annot, min_press, grad_stop, on_bottom, off_bottom, shut_in, md_unit, calc_unit) values (@repuid, @filetime, @depth_tvd, @pressure, @temperature, @annot, @min_press, '1','0','0','0','0','0')";
-                        m_dbCommand.Parameters.AddWithValue("@repuid", basicRepuid);
+                        m_dbCommand.Parameters.AddWithValue("@repuid", newRepuid);
                         m_dbCommand.Parameters.AddWithValue("@filetime", timestamp);
                         // Depth is converted from the display unit with convert_m before storage.
                         m_dbCommand.Parameters.AddWithValue("@depth_tvd", MainForm.convert_m(depth_val, MainForm.d_unit).ToString());
@@ -300,6 +301,7 @@ namespace Dashboard_Professional {
                         m_dbCommand.Parameters.Clear();
                         m_dbCommand.CommandText = "commit";
                         m_dbCommand.ExecuteNonQuery();
+                        basicRepuid = newRepuid;
                     }
                     else {
                         m_dbCommand.CommandText = "begin transaction";
@@ -333,6 +335,7 @@ namespace Dashboard_Professional {
                 }
             }
             catch (Exception error) { MessageBox.Show(error.Message, "Error - buttonAddNewGradient_Click :("); }
+            finally { if (connection != null) connection.Dispose(); }
         }
         private void toolStripEditBasicEvent_Click(object sender, EventArgs e) {
             try {
