@@ -551,7 +551,7 @@ namespace Dashboard_Professional
                             mycommand3.ExecuteNonQuery();
 
                             pos = 0;
-                            for (ii = 1; ii < dt4.Rows.Count; ii++)
+                            for (ii = 0; ii < dt4.Rows.Count; ii++)
                             {
                                 if (pos < stretched.Count)
                                 {

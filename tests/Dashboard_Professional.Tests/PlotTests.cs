@@ -302,7 +302,7 @@ namespace Dashboard_Professional.Tests
                 AddJob(plot, jobs[1]);
 
                 // Stretch: the time of a second-job row picked with Select is moved onto the time of a row picked with
-                // Stretch, scaling its time base about its start by f; its values are laid on the first job's rows after
+                // Stretch, scaling its time base about its start by f; its values are laid on the first job's rows from
                 // the first one, up to its new end.
                 Row(plot, 1, 20);
                 long select = Convert.ToInt64(Grid(plot, 1).Rows[20].Cells[0].Value);
@@ -314,11 +314,12 @@ namespace Dashboard_Professional.Tests
                 using (Answer(plot))
                     Program.Click(plot, "buttonTimeSave_Click");
                 double[][] s = Rows(jobs[1]);
-                Assert.Equal(Enumerable.Range(1, (int)(399 * f)).Select(m => (double)(T0 + 10 * m)), s.Select(r => r[0]));
-                for (int m = 1; m <= s.Length; m++)
+                Assert.Equal(Enumerable.Range(0, (int)(399 * f) + 1).Select(m => (double)(T0 + 10 * m)), s.Select(r => r[0]));
+                Assert.Equal(T0 * TimeSpan.TicksPerSecond, Convert.ToInt64(Program.Query("select date_start from jobtable where jobuid = " + jobs[1]).Rows[0][0]));
+                for (int m = 0; m < s.Length; m++)
                 {
                     var near = b.Skip((int)(m / f) - 1).Take(3).Select(r => r[1]);
-                    Assert.InRange(s[m - 1][1], near.Min() - 1e-6, near.Max() + 1e-6);
+                    Assert.InRange(s[m][1], near.Min() - 1e-6, near.Max() + 1e-6);
                 }
                 b = s;
 
