@@ -1385,13 +1385,13 @@ namespace Dashboard_Professional
                     // as empty text.
                     dt1.Columns["depth"].DefaultValue = "";
 
-                    // The file can be deleted only after dataConnection is closed. Only
-                    // calctable is carried over; smooth and depth are recreated empty.
-                    File.Delete(MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
-                    SQLiteConnection.CreateFile(MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
+                    // The new file is written beside database.db and replaces the old one only
+                    // once it is complete. Only calctable is carried over; smooth and depth are
+                    // recreated empty.
+                    SQLiteConnection.CreateFile(MainForm.cur_dir + dt.Rows[0][4].ToString() + ".tmp");
                     SQLiteConnection dbConnection2;
                     SQLiteCommand sqlite_cmd2;
-                    dbConnection2 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
+                    dbConnection2 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + dt.Rows[0][4].ToString() + ".tmp");
                     dbConnection2.Open();
                     sqlite_cmd2 = new SQLiteCommand(dbConnection2);
 
@@ -1511,6 +1511,8 @@ namespace Dashboard_Professional
                     dbConnection2.Close();
                     dbConnection2.Dispose();
                     sqlite_cmd2.Dispose();
+                    File.Delete(MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
+                    File.Move(MainForm.cur_dir + dt.Rows[0][4].ToString() + ".tmp", MainForm.cur_dir + "data\\" + dt.Rows[0][4].ToString());
 
                     dbConnection.Close();
                     dbConnection.Dispose();
