@@ -269,18 +269,20 @@ namespace Dashboard_Professional
                     {
 
 
-                        StreamReader sr22 = new StreamReader(cur_dir + "backup\\btupload.txt");
-                        ctr = 0;
-                        while (!sr22.EndOfStream)
+                        using (StreamReader sr22 = new StreamReader(cur_dir + "backup\\btupload.txt"))
                         {
-                            if (sr22.ReadLine() != av3_list[ctr])
+                            ctr = 0;
+                            while (!sr22.EndOfStream)
                             {
-                                update = true;
+                                if (sr22.ReadLine() != av3_list[ctr])
+                                {
+                                    update = true;
+                                }
+                                ctr++;
                             }
-                            ctr++;
+                            sr22.Close();
+                            sr22.Dispose();
                         }
-                        sr22.Close();
-                        sr22.Dispose();
                         if (ctr != av3_list.Count)
                         {
                             update = true;
@@ -397,18 +399,20 @@ namespace Dashboard_Professional
                         {
 
 
-                            StreamReader sr22 = new StreamReader(cur_dir + "backup\\kc3cupload.txt");
-                            ctr = 0;
-                            while (!sr22.EndOfStream)
+                            using (StreamReader sr22 = new StreamReader(cur_dir + "backup\\kc3cupload.txt"))
                             {
-                                if (sr22.ReadLine() != av3_list[ctr])
+                                ctr = 0;
+                                while (!sr22.EndOfStream)
                                 {
-                                    update = true;
+                                    if (sr22.ReadLine() != av3_list[ctr])
+                                    {
+                                        update = true;
+                                    }
+                                    ctr++;
                                 }
-                                ctr++;
+                                sr22.Close();
+                                sr22.Dispose();
                             }
-                            sr22.Close();
-                            sr22.Dispose();
                             if (ctr != av3_list.Count)
                             {
                                 update = true;
@@ -528,18 +532,20 @@ namespace Dashboard_Professional
                         {
 
 
-                            StreamReader sr22 = new StreamReader(cur_dir + "backup\\kc3bupload.txt");
-                            ctr = 0;
-                            while (!sr22.EndOfStream)
+                            using (StreamReader sr22 = new StreamReader(cur_dir + "backup\\kc3bupload.txt"))
                             {
-                                if (sr22.ReadLine() != av3_list[ctr])
+                                ctr = 0;
+                                while (!sr22.EndOfStream)
                                 {
-                                    update = true;
+                                    if (sr22.ReadLine() != av3_list[ctr])
+                                    {
+                                        update = true;
+                                    }
+                                    ctr++;
                                 }
-                                ctr++;
+                                sr22.Close();
+                                sr22.Dispose();
                             }
-                            sr22.Close();
-                            sr22.Dispose();
                             if (ctr != av3_list.Count)
                             {
                                 update = true;
@@ -657,18 +663,20 @@ namespace Dashboard_Professional
                         {
 
 
-                            StreamReader sr22 = new StreamReader(cur_dir + "backup\\PSGupload.txt");
-                            ctr = 0;
-                            while (!sr22.EndOfStream)
+                            using (StreamReader sr22 = new StreamReader(cur_dir + "backup\\PSGupload.txt"))
                             {
-                                if (sr22.ReadLine() != av3_list[ctr])
+                                ctr = 0;
+                                while (!sr22.EndOfStream)
                                 {
-                                    update = true;
+                                    if (sr22.ReadLine() != av3_list[ctr])
+                                    {
+                                        update = true;
+                                    }
+                                    ctr++;
                                 }
-                                ctr++;
+                                sr22.Close();
+                                sr22.Dispose();
                             }
-                            sr22.Close();
-                            sr22.Dispose();
                             if (ctr != av3_list.Count)
                             {
                                 update = true;
@@ -786,18 +794,20 @@ namespace Dashboard_Professional
                         {
 
 
-                            StreamReader sr22 = new StreamReader(cur_dir + "backup\\PSGNewupload.txt");
-                            ctr = 0;
-                            while (!sr22.EndOfStream)
+                            using (StreamReader sr22 = new StreamReader(cur_dir + "backup\\PSGNewupload.txt"))
                             {
-                                if (sr22.ReadLine() != av3_list[ctr])
+                                ctr = 0;
+                                while (!sr22.EndOfStream)
                                 {
-                                    update = true;
+                                    if (sr22.ReadLine() != av3_list[ctr])
+                                    {
+                                        update = true;
+                                    }
+                                    ctr++;
                                 }
-                                ctr++;
+                                sr22.Close();
+                                sr22.Dispose();
                             }
-                            sr22.Close();
-                            sr22.Dispose();
                             if (ctr != av3_list.Count)
                             {
                                 update = true;
