@@ -365,7 +365,7 @@ namespace Dashboard_Professional
                     body = body + new DriveInfo(psg_gauge).VolumeLabel + " to ";
                     // BOOT.HEX is written first. Any failure while writing or closing it is
                     // swallowed, and the upload carries on.
-                    BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(psg_gauge + "BOOT.HEX"));
+                    BinaryWriter binaryWriter = new BinaryWriter(File.Create(psg_gauge + "BOOT.HEX"));
                     try
                     {
                         // gauge_test stays true from here until all four files are written.
@@ -383,7 +383,7 @@ namespace Dashboard_Professional
                     while (!Directory.Exists(psg_gauge))
                     {
                     }
-                    BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(psg_gauge + "CONFIG.DAT"));
+                    BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(psg_gauge + "CONFIG.DAT"));
                     binaryWriter2.Write(array2);
                     binaryWriter2.Close();
                     // The label is read after BOOT.HEX and CONFIG.DAT are written. It goes into
@@ -499,10 +499,10 @@ namespace Dashboard_Professional
                             array3[554 + num14] = (byte)psg_setup[36][12 + num14];
                         }
                     }
-                    BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(psg_gauge + "SETUP.DAT"));
+                    BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(psg_gauge + "SETUP.DAT"));
                     binaryWriter3.Write(array3);
                     binaryWriter3.Close();
-                    BinaryWriter binaryWriter4 = new BinaryWriter(File.OpenWrite(psg_gauge + "PSG.EXE"));
+                    BinaryWriter binaryWriter4 = new BinaryWriter(File.Create(psg_gauge + "PSG.EXE"));
                     binaryWriter4.Write(array4);
                     binaryWriter4.Close();
                     gauge_test = false;
@@ -557,7 +557,7 @@ namespace Dashboard_Professional
                     byte[] array4 = new byte[t2gexeinput.BaseStream.Length];
                     array4 = t2gexeinput.ReadBytes((int)t2gexeinput.BaseStream.Length);
                     body = body + new DriveInfo(t2g_gauge).VolumeLabel + " to ";
-                    BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(t2g_gauge + "BOOT.HEX"));
+                    BinaryWriter binaryWriter = new BinaryWriter(File.Create(t2g_gauge + "BOOT.HEX"));
                     try
                     {
                         gauge_test = true;
@@ -571,13 +571,13 @@ namespace Dashboard_Professional
                     while (!Directory.Exists(t2g_gauge))
                     {
                     }
-                    BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(t2g_gauge + "CONFIG.DAT"));
+                    BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(t2g_gauge + "CONFIG.DAT"));
                     binaryWriter2.Write(array2);
                     binaryWriter2.Close();
-                    BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(t2g_gauge + "SETUP.DAT"));
+                    BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(t2g_gauge + "SETUP.DAT"));
                     binaryWriter3.Write(array3);
                     binaryWriter3.Close();
-                    BinaryWriter binaryWriter4 = new BinaryWriter(File.OpenWrite(t2g_gauge + "TORTUGO.EXE"));
+                    BinaryWriter binaryWriter4 = new BinaryWriter(File.Create(t2g_gauge + "TORTUGO.EXE"));
                     binaryWriter4.Write(array4);
                     binaryWriter4.Close();
                     gauge_test = false;

@@ -191,7 +191,7 @@ namespace Dashboard_Professional
 					byte[] array3 = new byte[this.files.kc3cexeinput.BaseStream.Length];
 					array3 = this.files.kc3cexeinput.ReadBytes((int)this.files.kc3cexeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.kc3c_gauge).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(MainForm.kc3c_gauge + "BOOT.HEX"));
+					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
@@ -206,10 +206,10 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.kc3c_gauge));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(MainForm.kc3c_gauge + "CONFIG.DAT"));
+					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "CONFIG.DAT"));
 					binaryWriter2.Write(array2);
 					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(MainForm.kc3c_gauge + "KC3C.EXE"));
+					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "KC3C.EXE"));
 					binaryWriter3.Write(array3);
 					binaryWriter3.Close();
 					MainForm.gauge_test = false;
@@ -306,7 +306,7 @@ namespace Dashboard_Professional
 					byte[] array3 = new byte[this.files.kc3bexeinput.BaseStream.Length];
 					array3 = this.files.kc3bexeinput.ReadBytes((int)this.files.kc3bexeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.kc3b_gauge).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(MainForm.kc3b_gauge + "BOOT.HEX"));
+					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
@@ -321,10 +321,10 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.kc3b_gauge));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(MainForm.kc3b_gauge + "CONFIG.DAT"));
+					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "CONFIG.DAT"));
 					binaryWriter2.Write(array2);
 					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(MainForm.kc3b_gauge + "KC3B.EXE"));
+					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "KC3B.EXE"));
 					binaryWriter3.Write(array3);
 					binaryWriter3.Close();
 					MainForm.gauge_test = false;
@@ -421,7 +421,7 @@ namespace Dashboard_Professional
 					byte[] array3 = new byte[this.files.kc3exeinput.BaseStream.Length];
 					array3 = this.files.kc3exeinput.ReadBytes((int)this.files.kc3exeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.kc3_gauge).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(MainForm.kc3_gauge + "BOOT.HEX"));
+					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.kc3_gauge + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
@@ -436,10 +436,10 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.kc3_gauge));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(MainForm.kc3_gauge + "CONFIG.DAT"));
+					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.kc3_gauge + "CONFIG.DAT"));
 					binaryWriter2.Write(array2);
 					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(MainForm.kc3_gauge + "KC3.EXE"));
+					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.kc3_gauge + "KC3.EXE"));
 					binaryWriter3.Write(array3);
 					binaryWriter3.Close();
 					MainForm.gauge_test = false;
@@ -537,7 +537,7 @@ namespace Dashboard_Professional
 					byte[] array3 = new byte[this.files.sabexeinput.BaseStream.Length];
 					array3 = this.files.sabexeinput.ReadBytes((int)this.files.sabexeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.sab_device).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(MainForm.sab_device + "BOOT.HEX"));
+					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.sab_device + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
@@ -552,10 +552,10 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.sab_device));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(MainForm.sab_device + "SETUP.DAT"));
+					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.sab_device + "SETUP.DAT"));
 					binaryWriter2.Write(array2);
 					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(MainForm.sab_device + "SAB.EXE"));
+					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.sab_device + "SAB.EXE"));
 					binaryWriter3.Write(array3);
 					binaryWriter3.Close();
 					MainForm.gauge_test = false;
@@ -648,7 +648,7 @@ namespace Dashboard_Professional
 					byte[] array3 = new byte[this.files.btconexeinput.BaseStream.Length];
 					array3 = this.files.btconexeinput.ReadBytes((int)this.files.btconexeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.bt_con).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(MainForm.bt_con + "BOOT.HEX"));
+					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.bt_con + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
@@ -663,10 +663,10 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.bt_con));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(MainForm.bt_con + "SETUP.DAT"));
+					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.bt_con + "SETUP.DAT"));
 					binaryWriter2.Write(array2);
 					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(MainForm.bt_con + "BT_CON.EXE"));
+					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.bt_con + "BT_CON.EXE"));
 					binaryWriter3.Write(array3);
 					binaryWriter3.Close();
 					MainForm.gauge_test = false;
