@@ -252,8 +252,7 @@ def make(a):
                                         a.total_samples or done),
              "HW_DIAG.TXT": hw_diag(a)}
     if a.type == "PSG":
-        major, _, patch = (int(x) for x in a.fw.split("."))
-        files["SETUP.DAT"] = psg_setup(a, major > 3 or (patch > 6 and major >= 2))  # as isPSGv327
+        files["SETUP.DAT"] = psg_setup(a, tuple(int(x) for x in a.fw.split(".")) >= (3, 2, 7))  # as isPSGv327
     elif a.type == "TORTUGO":
         files["SETUP.DAT"] = t2g_setup(a)
     files[a.type + ".EXE"] = ("stand-in for the gauge's PC program %s.EXE\r\n" % a.type).encode()
