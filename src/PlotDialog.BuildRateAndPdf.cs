@@ -103,6 +103,7 @@ namespace Dashboard_Professional
 
         private void buttonCreatePDF_Click(object sender, EventArgs e)
         {
+            FileStream stream = null;
             try
             {
                 // A visible grid means the dialog is in merge mode; otherwise the button saves the
@@ -128,7 +129,10 @@ namespace Dashboard_Professional
                                 // The copy and its output file are created only once, on the first
                                 // checked row, and every later page goes into that same file.
                                 if (copy == null)
-                                    copy = new PdfCopy(document, new FileStream(savePDF.FileName, FileMode.Create));
+                                {
+                                    stream = new FileStream(savePDF.FileName, FileMode.Create);
+                                    copy = new PdfCopy(document, stream);
+                                }
 
                                 document.Open();
                                 page = copy.GetImportedPage(reader, Convert.ToInt32(dataGridViewPDF[1, i].Value));
@@ -163,6 +167,8 @@ namespace Dashboard_Professional
             }
             catch (Exception ex)
             {
+                if (stream != null)
+                    stream.Close();
                 MessageBox.Show(ex.Message, "Error :(");
             }
         }
