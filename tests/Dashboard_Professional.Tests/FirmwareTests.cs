@@ -161,6 +161,26 @@ namespace Dashboard_Professional.Tests
         }
 
         [Fact]
+        public void DroppedPsgSetupReplacesALongerOne()
+        {
+            MainForm form = Program.Start();
+            using (var g = new GaugeDrive("PSG v3.1.05", "--type PSG --serial 336 --fw 3.1.05"))
+            {
+                Tick(form);
+                string made = g.Folder + "-new", dat = made + ".dat";
+                Program.Run("python3", Path.Combine(Program.Repo, "stubs", "gauge", "gauge.py") + " make " + made + " --type PSG --serial 336");
+                File.Copy(Path.Combine(made, "SETUP.DAT"), dat);
+                Assert.True(new FileInfo(dat).Length < new FileInfo(Path.Combine(g.Mount, "SETUP.DAT")).Length);
+                Drop(form, dat, "Yes", "OK");
+                Assert.Equal(File.ReadAllBytes(dat), File.ReadAllBytes(Path.Combine(g.Mount, "SETUP.DAT")));
+                Directory.Delete(made, true);
+                File.Delete(dat);
+            }
+            Tick(form);
+            form.Dispose();
+        }
+
+        [Fact]
         public void StatusReportMailsTheGaugeConfiguration()
         {
             MainForm form = Program.Start();

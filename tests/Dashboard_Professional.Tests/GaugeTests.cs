@@ -93,6 +93,7 @@ namespace Dashboard_Professional.Tests
                 {
                     Program.Click(form, "buttonProgram_Click");
                     Assert.Contains(d.Said, s => s.StartsWith("Program error: Fixed rate/ Overrun must be between 1 - 65535 seconds."));
+                    Assert.DoesNotContain(d.Said, s => s.StartsWith("Gauge Programmed :)"));
                 }
                 Assert.Equal("FIXED SAMPLE RATE = 00030", g.Config(6));
                 C<TextBox>(form, "textFixedRate").Text = "60";
@@ -154,11 +155,13 @@ namespace Dashboard_Professional.Tests
             form.Dispose();
         }
 
-        [Fact]
-        public void PsgSetupSavesSetupDat()
+        [Theory]
+        [InlineData("")]
+        [InlineData(" --fw 3.3.00")]
+        public void PsgSetupSavesSetupDat(string firmware)
         {
             MainForm form = Program.Start();
-            using (var g = new GaugeDrive("PSG v3.2.97", "--type PSG --serial 327 --battery 60"))
+            using (var g = new GaugeDrive("PSG v3.2.97", "--type PSG --serial 327 --battery 60" + firmware))
             {
                 Tick(form);
                 Assert.Equal(g.Root, MainForm.psg_gauge);

@@ -139,6 +139,11 @@ namespace Dashboard_Professional.Tests
                 TabControl gauges = C<TabControl>(form, "tabPageGauge");
                 Assert.Equal(2, gauges.TabPages.Count);
                 TextBox depth = C<List<TextBox>>(form, "textDepthOffset")[1];
+                // A depth that is no number fails the save and keeps the gauge rows saved before, unlocked.
+                depth.Text = "x";
+                using (Answer(form, "Well 7 report"))
+                    Program.Click(form, "buttonEditSaveReport_Click");
+                Assert.Equal(2L, Program.Query("select count(*) from repjobtable").Rows[0][0]);
                 depth.Text = "12.5";
                 using (Answer(form, "Well 7 report"))
                     Program.Click(form, "buttonEditSaveReport_Click");
@@ -239,13 +244,13 @@ namespace Dashboard_Professional.Tests
         }
 
         /// <summary>
-        /// Stops every 100 s whose depths give gas, gas, oil, oil, water gradients (3, 3, 8, 8, 11 kPa/m), and a
-        /// perforation whose mid-point lies between the first two stops.
+        /// Stops every 100 s whose depths give gas, gas, oil, oil, water gradients (3, 3, 8, 8, 11 kPa/m) or the given
+        /// ones, and a perforation whose mid-point lies between the first two stops.
         /// </summary>
-        static void Stops(MainForm form)
+        static void Stops(MainForm form, double[] slope = null)
         {
             var job = Program.Query("select calc_ind from jobtable where toolsn = '612'").Rows[0][0].ToString();
-            double[] slope = { 3, 3, 8, 8, 11 };
+            slope = slope ?? new double[] { 3, 3, 8, 8, 11 };
             double tvd = 1000, p = 0;
             for (int i = 0; i < 6; i++)
             {
@@ -296,6 +301,28 @@ namespace Dashboard_Professional.Tests
                 double p0 = double.Parse(stops.Rows[0][0].ToString()), d0 = double.Parse(stops.Rows[0][1].ToString());
                 double p1 = double.Parse(stops.Rows[1][0].ToString()), d1 = double.Parse(stops.Rows[1][1].ToString());
                 Assert.Contains(boxes, b => b.StartsWith("MPP = 1479.00 mKB - TVD\nPress. MPP = " + (p0 + (1479 - d0) / (d1 - d0) * (p1 - p0)).ToString("0.000")));
+            });
+        }
+
+        [Fact]
+        public void GradientWithNoGasFitsOilFromTheTopStopAndTakesTheMppBetweenItsNeighbours()
+        {
+            With(form =>
+            {
+                Stops(form, new double[] { 8, 8, 11, 11, 11 });
+                var stops = Program.Query("select pressure, depth_tvd from eventstable where grad_stop = '1' order by filetime").Rows.Cast<System.Data.DataRow>().Select(r => new[] { double.Parse(r[0].ToString()), double.Parse(r[1].ToString()) }).ToArray();
+                double mpp = Math.Round((stops[2][1] + stops[3][1]) / 2, 2);
+                Program.Query("update prodtable set top_tvd = '" + mpp + "', bot_tvd = '" + mpp + "'");
+                List<string> boxes = null;
+                Plot(form, pf =>
+                {
+                    Program.Click(pf, "buttonGradient_Click");
+                    boxes = C<System.Windows.Forms.DataVisualization.Charting.Chart>(pf, "chartGradient").Annotations.OfType<System.Windows.Forms.DataVisualization.Charting.TextAnnotation>().Select(a => a.Text).ToList();
+                });
+                Assert.Contains("Oil Grad = " + (8 / 6.894757).ToString("0.000") + " psi/m", boxes);
+                Assert.DoesNotContain(boxes, b => b.StartsWith("Gas Grad"));
+                double p = stops[2][0] + (mpp - stops[2][1]) / (stops[3][1] - stops[2][1]) * (stops[3][0] - stops[2][0]);
+                Assert.Contains(boxes, b => b.Contains("Press. MPP = " + p.ToString("0.000")));
             });
         }
 
