@@ -354,24 +354,20 @@ namespace Dashboard_Professional
                     // least 19 characters.
                     string body = "From: " + dat_config[1].Substring(16, 3) + " - " + psg_setup[1][2] + " - " + psg_setup[2][2] + "\n";
                     // ReadBytes takes an int count, so each file must fit in an int-sized length.
-                    byte[] array = new byte[hexinput.BaseStream.Length];
-                    array = hexinput.ReadBytes((int)hexinput.BaseStream.Length);
-                    byte[] array2 = new byte[configinput.BaseStream.Length];
-                    array2 = configinput.ReadBytes((int)configinput.BaseStream.Length);
-                    byte[] array3 = new byte[setupinput.BaseStream.Length];
-                    array3 = setupinput.ReadBytes((int)setupinput.BaseStream.Length);
-                    byte[] array4 = new byte[psgexeinput.BaseStream.Length];
-                    array4 = psgexeinput.ReadBytes((int)psgexeinput.BaseStream.Length);
+                    byte[] hexBytes = hexinput.ReadBytes((int)hexinput.BaseStream.Length);
+                    byte[] configBytes = configinput.ReadBytes((int)configinput.BaseStream.Length);
+                    byte[] setupBytes = setupinput.ReadBytes((int)setupinput.BaseStream.Length);
+                    byte[] programBytes = psgexeinput.ReadBytes((int)psgexeinput.BaseStream.Length);
                     body = body + new DriveInfo(psg_gauge).VolumeLabel + " to ";
                     // BOOT.HEX is written first. Any failure while writing or closing it is
                     // swallowed, and the upload carries on.
-                    BinaryWriter binaryWriter = new BinaryWriter(File.Create(psg_gauge + "BOOT.HEX"));
+                    BinaryWriter hexWriter = new BinaryWriter(File.Create(psg_gauge + "BOOT.HEX"));
                     try
                     {
                         // gauge_test stays true from here until all four files are written.
                         gauge_test = true;
-                        binaryWriter.Write(array);
-                        binaryWriter.Close();
+                        hexWriter.Write(hexBytes);
+                        hexWriter.Close();
                     }
                     catch
                     {
@@ -383,9 +379,9 @@ namespace Dashboard_Professional
                     while (!Directory.Exists(psg_gauge))
                     {
                     }
-                    BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(psg_gauge + "CONFIG.DAT"));
-                    binaryWriter2.Write(array2);
-                    binaryWriter2.Close();
+                    BinaryWriter configWriter = new BinaryWriter(File.Create(psg_gauge + "CONFIG.DAT"));
+                    configWriter.Write(configBytes);
+                    configWriter.Close();
                     // The label is read after BOOT.HEX and CONFIG.DAT are written. It goes into
                     // the mail body and the isPSGv327 check.
                     string volumeLabel = new DriveInfo(psg_gauge).VolumeLabel;
@@ -398,8 +394,7 @@ namespace Dashboard_Professional
                         // the original setup stream.
                         setupinput.Close();
                         setupinput = new BinaryReader(File.Open(psg_gauge + "SETUP.DAT", FileMode.Open, FileAccess.Read, FileShare.Read));
-                        array3 = new byte[setupinput.BaseStream.Length];
-                        array3 = setupinput.ReadBytes((int)setupinput.BaseStream.Length);
+                        setupBytes = setupinput.ReadBytes((int)setupinput.BaseStream.Length);
                         setupinput.Close();
                         // Each step copies characters from one psg_setup row, starting at a fixed
                         // column, into fixed byte offsets, and the (byte) cast keeps only the low
@@ -408,103 +403,103 @@ namespace Dashboard_Professional
                         // least 569 bytes and row 30 at least 108 characters. Otherwise the index
                         // error reaches the catch after BOOT.HEX and CONFIG.DAT were already
                         // written.
-                        array3[32] = (byte)psg_setup[2][9];
-                        array3[34] = (byte)psg_setup[3][14];
+                        setupBytes[32] = (byte)psg_setup[2][9];
+                        setupBytes[34] = (byte)psg_setup[3][14];
                         for (int i = 0; i < 8; i++)
                         {
-                            array3[37 + i] = (byte)psg_setup[4][9 + i];
+                            setupBytes[37 + i] = (byte)psg_setup[4][9 + i];
                         }
                         for (int j = 0; j < 8; j++)
                         {
-                            array3[47 + j] = (byte)psg_setup[5][10 + j];
+                            setupBytes[47 + j] = (byte)psg_setup[5][10 + j];
                         }
                         for (int k = 0; k < 15; k++)
                         {
-                            array3[71 + k] = (byte)psg_setup[7][8 + k];
+                            setupBytes[71 + k] = (byte)psg_setup[7][8 + k];
                         }
-                        array3[89] = (byte)psg_setup[9][9];
+                        setupBytes[89] = (byte)psg_setup[9][9];
                         for (int l = 0; l < 4; l++)
                         {
-                            array3[91 + l] = (byte)psg_setup[8][7 + l];
+                            setupBytes[91 + l] = (byte)psg_setup[8][7 + l];
                         }
                         for (int m = 0; m < 8; m++)
                         {
-                            array3[97 + m] = (byte)psg_setup[10][9 + m];
+                            setupBytes[97 + m] = (byte)psg_setup[10][9 + m];
                         }
                         for (int n = 0; n < 8; n++)
                         {
-                            array3[107 + n] = (byte)psg_setup[11][10 + n];
+                            setupBytes[107 + n] = (byte)psg_setup[11][10 + n];
                         }
-                        array3[124] = (byte)psg_setup[13][9];
+                        setupBytes[124] = (byte)psg_setup[13][9];
                         for (int num = 0; num < 8; num++)
                         {
-                            array3[140 + num] = (byte)psg_setup[15][10 + num];
+                            setupBytes[140 + num] = (byte)psg_setup[15][10 + num];
                         }
                         for (int num2 = 0; num2 < 5; num2++)
                         {
-                            array3[151 + num2] = (byte)psg_setup[16][9 + num2];
+                            setupBytes[151 + num2] = (byte)psg_setup[16][9 + num2];
                         }
-                        array3[157] = (byte)psg_setup[17][11];
+                        setupBytes[157] = (byte)psg_setup[17][11];
                         for (int num3 = 0; num3 < 5; num3++)
                         {
-                            array3[160 + num3] = (byte)psg_setup[18][9 + num3];
+                            setupBytes[160 + num3] = (byte)psg_setup[18][9 + num3];
                         }
-                        array3[166] = (byte)psg_setup[19][11];
+                        setupBytes[166] = (byte)psg_setup[19][11];
                         for (int num4 = 0; num4 < 5; num4++)
                         {
-                            array3[169 + num4] = (byte)psg_setup[20][9 + num4];
+                            setupBytes[169 + num4] = (byte)psg_setup[20][9 + num4];
                         }
-                        array3[175] = (byte)psg_setup[21][11];
+                        setupBytes[175] = (byte)psg_setup[21][11];
                         for (int num5 = 0; num5 < 5; num5++)
                         {
-                            array3[178 + num5] = (byte)psg_setup[22][11 + num5];
+                            setupBytes[178 + num5] = (byte)psg_setup[22][11 + num5];
                         }
                         for (int num6 = 0; num6 < 8; num6++)
                         {
-                            array3[185 + num6] = (byte)psg_setup[23][9 + num6];
+                            setupBytes[185 + num6] = (byte)psg_setup[23][9 + num6];
                         }
                         for (int num7 = 0; num7 < 3; num7++)
                         {
-                            array3[195 + num7] = (byte)psg_setup[24][11 + num7];
+                            setupBytes[195 + num7] = (byte)psg_setup[24][11 + num7];
                         }
                         for (int num8 = 0; num8 < 20; num8++)
                         {
-                            array3[305 + num8] = (byte)psg_setup[26][13 + num8];
+                            setupBytes[305 + num8] = (byte)psg_setup[26][13 + num8];
                         }
                         for (int num9 = 0; num9 < 100; num9++)
                         {
-                            array3[341 + num9] = (byte)psg_setup[30][8 + num9];
+                            setupBytes[341 + num9] = (byte)psg_setup[30][8 + num9];
                         }
                         for (int num10 = 0; num10 < 30; num10++)
                         {
-                            array3[445 + num10] = (byte)psg_setup[31][8 + num10];
+                            setupBytes[445 + num10] = (byte)psg_setup[31][8 + num10];
                         }
                         for (int num11 = 0; num11 < 30; num11++)
                         {
-                            array3[479 + num11] = (byte)psg_setup[32][12 + num11];
+                            setupBytes[479 + num11] = (byte)psg_setup[32][12 + num11];
                         }
                         // Offsets ascend here rather than row numbers, so row 35 is written before
                         // rows 33 and 34.
-                        array3[512] = (byte)psg_setup[35][11];
+                        setupBytes[512] = (byte)psg_setup[35][11];
                         for (int num12 = 0; num12 < 15; num12++)
                         {
-                            array3[516 + num12] = (byte)psg_setup[33][8 + num12];
+                            setupBytes[516 + num12] = (byte)psg_setup[33][8 + num12];
                         }
                         for (int num13 = 0; num13 < 15; num13++)
                         {
-                            array3[535 + num13] = (byte)psg_setup[34][8 + num13];
+                            setupBytes[535 + num13] = (byte)psg_setup[34][8 + num13];
                         }
                         for (int num14 = 0; num14 < 15; num14++)
                         {
-                            array3[554 + num14] = (byte)psg_setup[36][12 + num14];
+                            setupBytes[554 + num14] = (byte)psg_setup[36][12 + num14];
                         }
                     }
-                    BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(psg_gauge + "SETUP.DAT"));
-                    binaryWriter3.Write(array3);
-                    binaryWriter3.Close();
-                    BinaryWriter binaryWriter4 = new BinaryWriter(File.Create(psg_gauge + "PSG.EXE"));
-                    binaryWriter4.Write(array4);
-                    binaryWriter4.Close();
+                    BinaryWriter setupWriter = new BinaryWriter(File.Create(psg_gauge + "SETUP.DAT"));
+                    setupWriter.Write(setupBytes);
+                    setupWriter.Close();
+                    BinaryWriter programWriter = new BinaryWriter(File.Create(psg_gauge + "PSG.EXE"));
+                    programWriter.Write(programBytes);
+                    programWriter.Close();
                     gauge_test = false;
                     body += volumeLabel;
                     // Characters 0-9 of dat_config[81] and dat_config[82] must parse as whole
@@ -548,21 +543,17 @@ namespace Dashboard_Professional
                 try
                 {
                     string body = "From: " + dat_config[1].Substring(16, 3) + " - " + t2g_setup[1][2] + " - " + t2g_setup[2][2] + "\n";
-                    byte[] array = new byte[hexinput.BaseStream.Length];
-                    array = hexinput.ReadBytes((int)hexinput.BaseStream.Length);
-                    byte[] array2 = new byte[configinput.BaseStream.Length];
-                    array2 = configinput.ReadBytes((int)configinput.BaseStream.Length);
-                    byte[] array3 = new byte[setupinput.BaseStream.Length];
-                    array3 = setupinput.ReadBytes((int)setupinput.BaseStream.Length);
-                    byte[] array4 = new byte[t2gexeinput.BaseStream.Length];
-                    array4 = t2gexeinput.ReadBytes((int)t2gexeinput.BaseStream.Length);
+                    byte[] hexBytes = hexinput.ReadBytes((int)hexinput.BaseStream.Length);
+                    byte[] configBytes = configinput.ReadBytes((int)configinput.BaseStream.Length);
+                    byte[] setupBytes = setupinput.ReadBytes((int)setupinput.BaseStream.Length);
+                    byte[] programBytes = t2gexeinput.ReadBytes((int)t2gexeinput.BaseStream.Length);
                     body = body + new DriveInfo(t2g_gauge).VolumeLabel + " to ";
-                    BinaryWriter binaryWriter = new BinaryWriter(File.Create(t2g_gauge + "BOOT.HEX"));
+                    BinaryWriter hexWriter = new BinaryWriter(File.Create(t2g_gauge + "BOOT.HEX"));
                     try
                     {
                         gauge_test = true;
-                        binaryWriter.Write(array);
-                        binaryWriter.Close();
+                        hexWriter.Write(hexBytes);
+                        hexWriter.Close();
                     }
                     catch
                     {
@@ -571,15 +562,15 @@ namespace Dashboard_Professional
                     while (!Directory.Exists(t2g_gauge))
                     {
                     }
-                    BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(t2g_gauge + "CONFIG.DAT"));
-                    binaryWriter2.Write(array2);
-                    binaryWriter2.Close();
-                    BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(t2g_gauge + "SETUP.DAT"));
-                    binaryWriter3.Write(array3);
-                    binaryWriter3.Close();
-                    BinaryWriter binaryWriter4 = new BinaryWriter(File.Create(t2g_gauge + "TORTUGO.EXE"));
-                    binaryWriter4.Write(array4);
-                    binaryWriter4.Close();
+                    BinaryWriter configWriter = new BinaryWriter(File.Create(t2g_gauge + "CONFIG.DAT"));
+                    configWriter.Write(configBytes);
+                    configWriter.Close();
+                    BinaryWriter setupWriter = new BinaryWriter(File.Create(t2g_gauge + "SETUP.DAT"));
+                    setupWriter.Write(setupBytes);
+                    setupWriter.Close();
+                    BinaryWriter programWriter = new BinaryWriter(File.Create(t2g_gauge + "TORTUGO.EXE"));
+                    programWriter.Write(programBytes);
+                    programWriter.Close();
                     gauge_test = false;
                     // The label is read again after all writes, so the body shows the label from
                     // before and after the upload.

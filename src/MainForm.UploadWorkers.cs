@@ -40,17 +40,14 @@ namespace Dashboard_Professional
 					// ReadBytes reads from the stream's current position, so each reader must sit
 					// at its start to return the whole file. The length is cast to int, so each
 					// file's size must fit in an int.
-					byte[] array = new byte[this.files.hexinput.BaseStream.Length];
-					array = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
-					byte[] array2 = new byte[this.files.configinput.BaseStream.Length];
-					array2 = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
-					byte[] array3 = new byte[this.files.kosexeinput.BaseStream.Length];
-					array3 = this.files.kosexeinput.ReadBytes((int)this.files.kosexeinput.BaseStream.Length);
+					byte[] hexBytes = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
+					byte[] configBytes = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
+					byte[] programBytes = this.files.kosexeinput.ReadBytes((int)this.files.kosexeinput.BaseStream.Length);
 					// The volume label is read here and again after the writes. The report line
 					// therefore reads "<label before> to <label after>", appended to whatever body
 					// already held.
 					this.body = this.body + new DriveInfo(MainForm.kos_gauge).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.kos_gauge + "BOOT.HEX"));
+					BinaryWriter hexWriter = new BinaryWriter(File.Create(MainForm.kos_gauge + "BOOT.HEX"));
 					// Any failure while writing or closing BOOT.HEX is swallowed. The sequence
 					// then goes on to the wait and the other files even if the boot file was not
 					// fully written.
@@ -59,8 +56,8 @@ namespace Dashboard_Professional
 						// This is set before the boot write and cleared only after KOS.EXE is
 						// written. An exception anywhere in between leaves it true.
 						MainForm.gauge_test = true;
-						binaryWriter.Write(array);
-						binaryWriter.Close();
+						hexWriter.Write(hexBytes);
+						hexWriter.Close();
 					}
 					catch
 					{
@@ -76,12 +73,12 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.kos_gauge));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.kos_gauge + "CONFIG.DAT"));
-					binaryWriter2.Write(array2);
-					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.kos_gauge + "KOS.EXE"));
-					binaryWriter3.Write(array3);
-					binaryWriter3.Close();
+					BinaryWriter configWriter = new BinaryWriter(File.Create(MainForm.kos_gauge + "CONFIG.DAT"));
+					configWriter.Write(configBytes);
+					configWriter.Close();
+					BinaryWriter programWriter = new BinaryWriter(File.Create(MainForm.kos_gauge + "KOS.EXE"));
+					programWriter.Write(programBytes);
+					programWriter.Close();
 					MainForm.gauge_test = false;
 					this.body += new DriveInfo(MainForm.kos_gauge).VolumeLabel;
 					// This needs dat_config[1] to be at least 19 characters and entries 81 and 82
@@ -184,19 +181,16 @@ namespace Dashboard_Professional
 			{
 				try
 				{
-					byte[] array = new byte[this.files.hexinput.BaseStream.Length];
-					array = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
-					byte[] array2 = new byte[this.files.configinput.BaseStream.Length];
-					array2 = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
-					byte[] array3 = new byte[this.files.kc3cexeinput.BaseStream.Length];
-					array3 = this.files.kc3cexeinput.ReadBytes((int)this.files.kc3cexeinput.BaseStream.Length);
+					byte[] hexBytes = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
+					byte[] configBytes = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
+					byte[] programBytes = this.files.kc3cexeinput.ReadBytes((int)this.files.kc3cexeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.kc3c_gauge).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "BOOT.HEX"));
+					BinaryWriter hexWriter = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
-						binaryWriter.Write(array);
-						binaryWriter.Close();
+						hexWriter.Write(hexBytes);
+						hexWriter.Close();
 					}
 					catch
 					{
@@ -206,12 +200,12 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.kc3c_gauge));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "CONFIG.DAT"));
-					binaryWriter2.Write(array2);
-					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "KC3C.EXE"));
-					binaryWriter3.Write(array3);
-					binaryWriter3.Close();
+					BinaryWriter configWriter = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "CONFIG.DAT"));
+					configWriter.Write(configBytes);
+					configWriter.Close();
+					BinaryWriter programWriter = new BinaryWriter(File.Create(MainForm.kc3c_gauge + "KC3C.EXE"));
+					programWriter.Write(programBytes);
+					programWriter.Close();
 					MainForm.gauge_test = false;
 					this.body += new DriveInfo(MainForm.kc3c_gauge).VolumeLabel;
 					string subject = string.Concat(new string[]
@@ -299,19 +293,16 @@ namespace Dashboard_Professional
 			{
 				try
 				{
-					byte[] array = new byte[this.files.hexinput.BaseStream.Length];
-					array = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
-					byte[] array2 = new byte[this.files.configinput.BaseStream.Length];
-					array2 = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
-					byte[] array3 = new byte[this.files.kc3bexeinput.BaseStream.Length];
-					array3 = this.files.kc3bexeinput.ReadBytes((int)this.files.kc3bexeinput.BaseStream.Length);
+					byte[] hexBytes = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
+					byte[] configBytes = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
+					byte[] programBytes = this.files.kc3bexeinput.ReadBytes((int)this.files.kc3bexeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.kc3b_gauge).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "BOOT.HEX"));
+					BinaryWriter hexWriter = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
-						binaryWriter.Write(array);
-						binaryWriter.Close();
+						hexWriter.Write(hexBytes);
+						hexWriter.Close();
 					}
 					catch
 					{
@@ -321,12 +312,12 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.kc3b_gauge));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "CONFIG.DAT"));
-					binaryWriter2.Write(array2);
-					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "KC3B.EXE"));
-					binaryWriter3.Write(array3);
-					binaryWriter3.Close();
+					BinaryWriter configWriter = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "CONFIG.DAT"));
+					configWriter.Write(configBytes);
+					configWriter.Close();
+					BinaryWriter programWriter = new BinaryWriter(File.Create(MainForm.kc3b_gauge + "KC3B.EXE"));
+					programWriter.Write(programBytes);
+					programWriter.Close();
 					MainForm.gauge_test = false;
 					this.body += new DriveInfo(MainForm.kc3b_gauge).VolumeLabel;
 					string subject = string.Concat(new string[]
@@ -414,19 +405,16 @@ namespace Dashboard_Professional
 			{
 				try
 				{
-					byte[] array = new byte[this.files.hexinput.BaseStream.Length];
-					array = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
-					byte[] array2 = new byte[this.files.configinput.BaseStream.Length];
-					array2 = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
-					byte[] array3 = new byte[this.files.kc3exeinput.BaseStream.Length];
-					array3 = this.files.kc3exeinput.ReadBytes((int)this.files.kc3exeinput.BaseStream.Length);
+					byte[] hexBytes = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
+					byte[] configBytes = this.files.configinput.ReadBytes((int)this.files.configinput.BaseStream.Length);
+					byte[] programBytes = this.files.kc3exeinput.ReadBytes((int)this.files.kc3exeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.kc3_gauge).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.kc3_gauge + "BOOT.HEX"));
+					BinaryWriter hexWriter = new BinaryWriter(File.Create(MainForm.kc3_gauge + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
-						binaryWriter.Write(array);
-						binaryWriter.Close();
+						hexWriter.Write(hexBytes);
+						hexWriter.Close();
 					}
 					catch
 					{
@@ -436,12 +424,12 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.kc3_gauge));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.kc3_gauge + "CONFIG.DAT"));
-					binaryWriter2.Write(array2);
-					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.kc3_gauge + "KC3.EXE"));
-					binaryWriter3.Write(array3);
-					binaryWriter3.Close();
+					BinaryWriter configWriter = new BinaryWriter(File.Create(MainForm.kc3_gauge + "CONFIG.DAT"));
+					configWriter.Write(configBytes);
+					configWriter.Close();
+					BinaryWriter programWriter = new BinaryWriter(File.Create(MainForm.kc3_gauge + "KC3.EXE"));
+					programWriter.Write(programBytes);
+					programWriter.Close();
 					MainForm.gauge_test = false;
 					this.body += new DriveInfo(MainForm.kc3_gauge).VolumeLabel;
 					string subject = string.Concat(new string[]
@@ -530,19 +518,16 @@ namespace Dashboard_Professional
 			{
 				try
 				{
-					byte[] array = new byte[this.files.hexinput.BaseStream.Length];
-					array = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
-					byte[] array2 = new byte[this.files.setupinput.BaseStream.Length];
-					array2 = this.files.setupinput.ReadBytes((int)this.files.setupinput.BaseStream.Length);
-					byte[] array3 = new byte[this.files.sabexeinput.BaseStream.Length];
-					array3 = this.files.sabexeinput.ReadBytes((int)this.files.sabexeinput.BaseStream.Length);
+					byte[] hexBytes = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
+					byte[] setupBytes = this.files.setupinput.ReadBytes((int)this.files.setupinput.BaseStream.Length);
+					byte[] programBytes = this.files.sabexeinput.ReadBytes((int)this.files.sabexeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.sab_device).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.sab_device + "BOOT.HEX"));
+					BinaryWriter hexWriter = new BinaryWriter(File.Create(MainForm.sab_device + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
-						binaryWriter.Write(array);
-						binaryWriter.Close();
+						hexWriter.Write(hexBytes);
+						hexWriter.Close();
 					}
 					catch
 					{
@@ -552,12 +537,12 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.sab_device));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.sab_device + "SETUP.DAT"));
-					binaryWriter2.Write(array2);
-					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.sab_device + "SAB.EXE"));
-					binaryWriter3.Write(array3);
-					binaryWriter3.Close();
+					BinaryWriter setupWriter = new BinaryWriter(File.Create(MainForm.sab_device + "SETUP.DAT"));
+					setupWriter.Write(setupBytes);
+					setupWriter.Close();
+					BinaryWriter programWriter = new BinaryWriter(File.Create(MainForm.sab_device + "SAB.EXE"));
+					programWriter.Write(programBytes);
+					programWriter.Close();
 					MainForm.gauge_test = false;
 					this.body += new DriveInfo(MainForm.sab_device).VolumeLabel;
 					// This needs sab_setup[1] to be at least 16 characters and sab_setup[12] to be
@@ -641,19 +626,16 @@ namespace Dashboard_Professional
 			{
 				try
 				{
-					byte[] array = new byte[this.files.hexinput.BaseStream.Length];
-					array = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
-					byte[] array2 = new byte[this.files.setupinput.BaseStream.Length];
-					array2 = this.files.setupinput.ReadBytes((int)this.files.setupinput.BaseStream.Length);
-					byte[] array3 = new byte[this.files.btconexeinput.BaseStream.Length];
-					array3 = this.files.btconexeinput.ReadBytes((int)this.files.btconexeinput.BaseStream.Length);
+					byte[] hexBytes = this.files.hexinput.ReadBytes((int)this.files.hexinput.BaseStream.Length);
+					byte[] setupBytes = this.files.setupinput.ReadBytes((int)this.files.setupinput.BaseStream.Length);
+					byte[] programBytes = this.files.btconexeinput.ReadBytes((int)this.files.btconexeinput.BaseStream.Length);
 					this.body = this.body + new DriveInfo(MainForm.bt_con).VolumeLabel + " to ";
-					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.bt_con + "BOOT.HEX"));
+					BinaryWriter hexWriter = new BinaryWriter(File.Create(MainForm.bt_con + "BOOT.HEX"));
 					try
 					{
 						MainForm.gauge_test = true;
-						binaryWriter.Write(array);
-						binaryWriter.Close();
+						hexWriter.Write(hexBytes);
+						hexWriter.Close();
 					}
 					catch
 					{
@@ -663,12 +645,12 @@ namespace Dashboard_Professional
 					{
 					}
 					while (!Directory.Exists(MainForm.bt_con));
-					BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(MainForm.bt_con + "SETUP.DAT"));
-					binaryWriter2.Write(array2);
-					binaryWriter2.Close();
-					BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(MainForm.bt_con + "BT_CON.EXE"));
-					binaryWriter3.Write(array3);
-					binaryWriter3.Close();
+					BinaryWriter setupWriter = new BinaryWriter(File.Create(MainForm.bt_con + "SETUP.DAT"));
+					setupWriter.Write(setupBytes);
+					setupWriter.Close();
+					BinaryWriter programWriter = new BinaryWriter(File.Create(MainForm.bt_con + "BT_CON.EXE"));
+					programWriter.Write(programBytes);
+					programWriter.Close();
 					MainForm.gauge_test = false;
 					this.body += new DriveInfo(MainForm.bt_con).VolumeLabel;
 					// This needs bt_setup[1] to be at least 15 characters and bt_setup[15] to be
@@ -752,15 +734,14 @@ namespace Dashboard_Professional
 			{
 				try
 				{
-					byte[] array = new byte[this.input.exeinput.BaseStream.Length];
-					array = this.input.exeinput.ReadBytes((int)this.input.exeinput.BaseStream.Length);
+					byte[] programBytes = this.input.exeinput.ReadBytes((int)this.input.exeinput.BaseStream.Length);
 					// The version is read before the overwrite, since afterwards the file holds
 					// the new image. It is empty when no PSG.EXE exists yet, giving "update from
 					// to <new>".
 					string previousVersion = File.Exists(MainForm.psg_gauge + "PSG.EXE") ? FileVersionInfo.GetVersionInfo(MainForm.psg_gauge + "PSG.EXE").ProductVersion : "";
-					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.psg_gauge + "PSG.EXE"));
-					binaryWriter.Write(array);
-					binaryWriter.Close();
+					BinaryWriter programWriter = new BinaryWriter(File.Create(MainForm.psg_gauge + "PSG.EXE"));
+					programWriter.Write(programBytes);
+					programWriter.Close();
 					string body = string.Concat(new string[]
 					{
 						"PSG.EXE update from ",
@@ -846,14 +827,13 @@ namespace Dashboard_Professional
 			{
 				try
 				{
-					byte[] array = new byte[this.input.exeinput.BaseStream.Length];
-					array = this.input.exeinput.ReadBytes((int)this.input.exeinput.BaseStream.Length);
+					byte[] programBytes = this.input.exeinput.ReadBytes((int)this.input.exeinput.BaseStream.Length);
 					// An empty previous version means TORTUGO.EXE was not on the device before
 					// this write.
 					string previousVersion = File.Exists(MainForm.t2g_gauge + "TORTUGO.EXE") ? FileVersionInfo.GetVersionInfo(MainForm.t2g_gauge + "TORTUGO.EXE").ProductVersion : "";
-					BinaryWriter binaryWriter = new BinaryWriter(File.Create(MainForm.t2g_gauge + "TORTUGO.EXE"));
-					binaryWriter.Write(array);
-					binaryWriter.Close();
+					BinaryWriter programWriter = new BinaryWriter(File.Create(MainForm.t2g_gauge + "TORTUGO.EXE"));
+					programWriter.Write(programBytes);
+					programWriter.Close();
 					string body = string.Concat(new string[]
 					{
 						"TORTUGO.EXE update from ",
