@@ -1251,6 +1251,7 @@ namespace Dashboard_Professional {
                             document.NewPage();
                             iCounter = 0;
                             nextline = false;
+                            Int32 nextJCounter = lastJCounter;
                             for (int i = 1; i < dataGridBasicGrad.Columns.Count; i++)
                             {
                                 if (dataGridBasicGrad.Columns[i].Visible)
@@ -1297,7 +1298,7 @@ namespace Dashboard_Professional {
                                                 xPos = (Int32)(page_height * .10101010101010101) + ((j - lastJCounter) * rowStep);
                                                 if (page_height < (Int32)(page_height * .11363636363636363) + ((j - lastJCounter + 1) * rowStep))
                                                 {
-                                                    lastJCounter = j;
+                                                    nextJCounter = j;
                                                     j = dataGridBasicGrad.Rows.Count;
                                                     nextline = true;
                                                 }
@@ -1309,6 +1310,8 @@ namespace Dashboard_Professional {
                             }
                             if (!nextline)
                                 lastJCounter = dataGridBasicGrad.Rows.Count;
+                            else
+                                lastJCounter = nextJCounter;
                         }
                         // Add logo //
                         try

@@ -482,18 +482,33 @@ namespace Dashboard_Professional.Tests
             // Needs the stand-in PDF reader registered (stubs/acroread/register.sh) and the CUPS "PDF" printer.
             Plot((plot, jobs) =>
             {
+                // 61 gradient stops: the gradient table fills a second page and runs onto a third.
+                for (int k = 1; k <= 61; k++)
+                {
+                    Linear(plot).ChartAreas[0].CursorX.Position = T0 + 50 * k;
+                    Program.Call(plot, "chartLinear_MouseUp", Linear(plot), new MouseEventArgs(MouseButtons.Left, 1, (int)Linear(plot).ChartAreas[0].AxisX.ValueToPixelPosition(T0 + 50 * k), 100, 0));
+                    using (Answer(plot, (100 * k).ToString()))
+                        Program.Click(plot, "buttonAddNewGradient_Click");
+                }
+                Program.Click(plot, "buttonViewGradient_Click");
+                string pressure40 = "(" + C<DataGridView>(plot, "dataGridBasicGrad").Rows[40].Cells[2].FormattedValue + ")";
                 string folder = "/root/PDF";
                 int before = Directory.Exists(folder) ? Directory.GetFiles(folder).Length : 0;
-                using (Answer(plot, new Action<Form>(f =>
+                // No: the event boxes are printed where they are.
+                using (new Dialogs(plot, f =>
                 {
+                    if (!(f is PlotDialog)) return;
                     ComboBox printers = C<ComboBox>(f, "comboSelectPrinter");
                     printers.SelectedItem = "PDF";
                     Program.Click(f, "buttonPrint_Click");
-                })))
+                }, "OK", "No"))
                     Program.Click(plot, "buttonPublish_Click");
                 string pdf = MainForm.cur_dir + "dummy.pdf";
                 Assert.True(File.Exists(pdf));
                 Assert.StartsWith("%PDF", File.ReadAllText(pdf).Substring(0, 4));
+                var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+                Assert.Contains(Enumerable.Range(1, reader.NumberOfPages), n => System.Text.Encoding.ASCII.GetString(reader.GetPageContent(n)).Contains(pressure40));
+                reader.Close();
                 for (int i = 0; i < 150 && (Directory.Exists(folder) ? Directory.GetFiles(folder).Length : 0) == before; i++)
                     System.Threading.Thread.Sleep(200);
                 Assert.True(Directory.GetFiles(folder).Length > before, "no job reached the PDF printer");
