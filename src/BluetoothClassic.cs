@@ -530,7 +530,7 @@ namespace Dashboard_Professional
                         btDevices[handle - 1].liveData.gpsLongitude = BitConverter.ToSingle(data, 35);
                         btDevices[handle - 1].liveData.rtdAvailable = data[39].Equals(1);
                         if (btDevices[handle - 1].liveData.rtdAvailable)
-                            btDevices[handle - 1].liveData.temperature = BitConverter.ToSingle(data, 17);
+                            btDevices[handle - 1].liveData.rtdTemperature = BitConverter.ToSingle(data, 17);
                         else
                             btDevices[handle - 1].liveData.rtdTemperature = 0;
                         btDevices[handle - 1].liveData.available = true;

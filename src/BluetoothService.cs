@@ -504,10 +504,10 @@ namespace Dashboard_Professional
                         liveData.gpsLatitude = BitConverter.ToSingle(data, 31);
                         liveData.gpsLongitude = BitConverter.ToSingle(data, 35);
                         liveData.rtdAvailable = data[39].Equals(1);
-                        // When the gauge reports an RTD, temperature holds the RTD reading from
-                        // offset 17 instead of the value from offset 13.
+                        // When the gauge reports an RTD, rtdTemperature holds its reading from
+                        // offset 17; otherwise it is 0.
                         if (liveData.rtdAvailable) 
-                            liveData.temperature = BitConverter.ToSingle(data, 17);
+                            liveData.rtdTemperature = BitConverter.ToSingle(data, 17);
                         else
                             liveData.rtdTemperature = 0.0f;
                         liveData.available = true;

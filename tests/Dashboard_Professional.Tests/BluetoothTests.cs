@@ -236,6 +236,26 @@ namespace Dashboard_Professional.Tests
         }
 
         [Fact]
+        public void LiveSampleWithAnRtdKeepsTheGaugeTemperature()
+        {
+            byte[] frame = new byte[515];
+            frame[0] = 0x9C; frame[2] = 40; frame[42] = 1;
+            new byte[] { 0x15, 0x06, 0x24, 0x08, 0x30, 0x00 }.CopyTo(frame, 6);
+            BitConverter.GetBytes(80f).CopyTo(frame, 16);
+            BitConverter.GetBytes(85f).CopyTo(frame, 20);
+            var service = new BluetoothService(null, 1);
+            Program.Call(service, "btStackProcessData", frame);
+            Assert.Equal(new[] { 80.0, 85.0 }, new[] { service.liveData.temperature, service.liveData.rtdTemperature });
+            var before = BluetoothClassic.btDevices[0];
+            BluetoothClassic.btDevices[0] = new BluetoothClassic.BtDevice { liveData = new BluetoothClassic.LiveSample() };
+            frame.CopyTo(BluetoothClassic.rxBuff, 0);
+            BluetoothClassic.btStackProcessData(1);
+            var live = BluetoothClassic.btDevices[0].liveData;
+            BluetoothClassic.btDevices[0] = before;
+            Assert.Equal(new[] { 80.0, 85.0 }, new[] { live.temperature, live.rtdTemperature });
+        }
+
+        [Fact]
         public void SimulateLiveShowsGeneratedSamples()
         {
             MainForm form = Start(BT820, "");
