@@ -75,7 +75,7 @@ namespace Dashboard_Professional
           while (size > 0);
 
           // Runs at i = 11, 23, 35…, the last byte of each 12-byte record. It compares CRC32 of
-          // that byte with Adler32 of the 11 bytes after it. On a match fd_size becomes that
+          // that byte with Adler32 of the 11 bytes after it, where j holds them. On a match fd_size becomes that
           // record's end offset, and the last match wins. For example, a match at i = 23 sets
           // fd_size = 24.
           for (i = 0; i < j; i++)
@@ -89,7 +89,7 @@ namespace Dashboard_Professional
 
             if ((i / 12) != ((i + 1) / 12))
             {
-              if (d_size <= j)
+              if (d_size + 11 <= j)
               {
                 cr.Update(c[i]);
 

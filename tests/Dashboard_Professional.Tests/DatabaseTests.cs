@@ -158,9 +158,10 @@ namespace Dashboard_Professional.Tests
         /// An .HP-DATA file as upload_hpdata reads it: a zip whose first entry holds 12-byte records (8-byte ticks,
         /// two UInt16, all little-endian). Records 0-6 carry the header (date and time format letters at 0 and 1,
         /// a 32-character UTF-16 gauge name at 14) and are marked 0xFFFF in bytes 10-11; 11 bytes follow the last
-        /// record whose Adler32 equals the CRC32 of that record's last byte (10, so the last UInt16 is 2560-2815).
+        /// record whose Adler32 equals the CRC32 of that record's last byte (10, so the last UInt16 is 2560-2815), then pad
+        /// zero bytes.
         /// </summary>
-        static string MakeHpData(DateTime start, int records)
+        static string MakeHpData(DateTime start, int records, int pad)
         {
             var body = new MemoryStream();
             byte[] head = new byte[84];
@@ -175,6 +176,7 @@ namespace Dashboard_Professional.Tests
                 body.Write(BitConverter.GetBytes((ushort)(2600 + 10 * k)), 0, 2);
             }
             body.Write(new byte[] { 255, 255, 251, 230, 197, 156, 109, 95, 61, 54, 19 }, 0, 11);
+            body.Write(new byte[pad], 0, pad);
             string file = Path.Combine(Path.GetTempPath(), "hp" + DateTime.Now.Ticks % 100000 + ".hp-data");
             using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(file)))
             {
@@ -184,13 +186,15 @@ namespace Dashboard_Professional.Tests
             return file;
         }
 
-        [Fact]
-        public void HpDataRecordsBecomeAJobThroughTheAsciiPanel()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void HpDataRecordsBecomeAJobThroughTheAsciiPanel(int pad)
         {
             With(form =>
             {
                 DateTime start = new DateTime(2024, 6, 1, 8, 0, 0);
-                string file = MakeHpData(start, 10);
+                string file = MakeHpData(start, 10, pad);
                 using (new Dialogs(form, "OK"))
                     Program.Call(form, "import_data", file);
                 Assert.True(C<Panel>(form, "panelASCII").Visible);
