@@ -37,6 +37,8 @@ namespace Dashboard_Professional
         {
             WaitForm wt = new WaitForm("Loading", "Exporting, please wait.");
             wt.Show();
+            //filling in kc3 fields (read here: the worker cannot read the text boxes while this thread spins below)
+            String destval = textWellName.Text + Convert.ToChar(219) + textUWI.Text + Convert.ToChar(219) + textField.Text + Convert.ToChar(219) + textFormation.Text + Convert.ToChar(219) + textCompany.Text + Convert.ToChar(219) + textSurveyType.Text + Convert.ToChar(219) + textGaugePosition.Text + Convert.ToChar(220);
             //new thread for operations
             Thread thr1 = new Thread(() =>
             {
@@ -535,8 +537,6 @@ namespace Dashboard_Professional
                         itsdWriter.Close();
                         itsdWriter.Dispose();
 
-                        //filling in kc3 fields
-                        String destval = textWellName.Text + Convert.ToChar(219) + textUWI.Text + Convert.ToChar(219) + textField.Text + Convert.ToChar(219) + textFormation.Text + Convert.ToChar(219) + textCompany.Text + Convert.ToChar(219) + textSurveyType.Text + Convert.ToChar(219) + textGaugePosition.Text + Convert.ToChar(220);
                         // The file is reopened so notes can be written at computed offsets. Only
                         // BaseStream is used.
                         StreamWriter kc3Writer = new StreamWriter(File.Open(saveExportFile.FileName, FileMode.Open));
