@@ -84,7 +84,7 @@ namespace Dashboard_Professional
                     sqliteConnection2.Close();
                     sqliteCommand2.Dispose();
                     long num9 = Convert.ToInt64(list[list.Count / 2]);
-                    long num10 = Convert.ToInt64(list[list.Count / 2 + 20]);
+                    long num10 = Convert.ToInt64(list[Math.Min(list.Count / 2 + 20, list.Count - 1)]);
                     SQLiteConnection sqliteConnection3 = new SQLiteConnection("Data Source=" + MainForm.cur_dir + "data\\" + dataTable2.Rows[0].ItemArray[4].ToString());
                     sqliteConnection3.Open();
                     SQLiteCommand sqliteCommand3 = new SQLiteCommand(sqliteConnection3);
