@@ -24,7 +24,7 @@ namespace Dashboard_Professional
                     byte[] array3 = new byte[kosexeinput.BaseStream.Length];
                     array3 = kosexeinput.ReadBytes((int)kosexeinput.BaseStream.Length);
                     body = body + new DriveInfo(kos_gauge).VolumeLabel + " to ";
-                    BinaryWriter binaryWriter = new BinaryWriter(File.OpenWrite(kos_gauge + "BOOT.HEX"));
+                    BinaryWriter binaryWriter = new BinaryWriter(File.Create(kos_gauge + "BOOT.HEX"));
                     try
                     {
                         gauge_test = true;
@@ -38,10 +38,10 @@ namespace Dashboard_Professional
                     while (!Directory.Exists(kos_gauge))
                     {
                     }
-                    BinaryWriter binaryWriter2 = new BinaryWriter(File.OpenWrite(kos_gauge + "CONFIG.DAT"));
+                    BinaryWriter binaryWriter2 = new BinaryWriter(File.Create(kos_gauge + "CONFIG.DAT"));
                     binaryWriter2.Write(array2);
                     binaryWriter2.Close();
-                    BinaryWriter binaryWriter3 = new BinaryWriter(File.OpenWrite(kos_gauge + "KOSWIN.EXE"));
+                    BinaryWriter binaryWriter3 = new BinaryWriter(File.Create(kos_gauge + "KOSWIN.EXE"));
                     binaryWriter3.Write(array3);
                     binaryWriter3.Close();
                     gauge_test = false;
