@@ -4,6 +4,8 @@ namespace Dashboard_Professional
     partial class MainForm
     {
         // ---- worker body inside buttonExport_Click's thread (a block, not a member): another product's export (logtable, parmstable, datatable with cdata1/ctime, none of which this program creates); this program's ASCII export is export_ascii(jobuid, file_name)
+                            try
+                            {
                             SQLiteConnection sc = new SQLiteConnection("Data Source=" + cur_dir + "database.db");
                             sc.Open();
                             SQLiteCommand query_job = new SQLiteCommand(sc);
@@ -102,10 +104,10 @@ namespace Dashboard_Professional
                                 int countLastData = count;
 
                                 // Samples past the last averaged block get one row each, with
-                                // their own ctime.
+                                // their own ctime and their own cdata1 divided by 1000.
                                 while (countLastData < test1.Length)
                                 {
-                                    String tempResult = System.Convert.ToString(test1[countLastData]) + "," + System.Convert.ToString(tempData / 50) + "\r\n";
+                                    String tempResult = System.Convert.ToString(test1[countLastData]) + "," + System.Convert.ToString(test2[countLastData] / 1000) + "\r\n";
                                     csv_writer.WriteLine(tempResult);
                                     countLastData = countLastData + 1;
                                 }
@@ -173,7 +175,7 @@ namespace Dashboard_Professional
 
                                             while (countLastData < test1.Length)
                                             {
-                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(tempData / 50);
+                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(test[countLastData] / 1000);
                                                 str_writer.WriteLine(tempResult);
                                                 countLastData = countLastData + 1;
                                             }
@@ -224,7 +226,7 @@ namespace Dashboard_Professional
 
                                             while (countLastData < test1.Length)
                                             {
-                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(tempData / 50);
+                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(test[countLastData] / 1000);
                                                 str_writer.WriteLine(tempResult);
                                                 countLastData = countLastData + 1;
                                             }
@@ -275,7 +277,7 @@ namespace Dashboard_Professional
 
                                             while (countLastData < test1.Length)
                                             {
-                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(tempData / 50);
+                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(test[countLastData] / 1000);
                                                 str_writer.WriteLine(tempResult);
                                                 countLastData = countLastData + 1;
                                             }
@@ -326,7 +328,7 @@ namespace Dashboard_Professional
 
                                             while (countLastData < test1.Length)
                                             {
-                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(tempData / 50);
+                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(test[countLastData] / 1000);
                                                 str_writer.WriteLine(tempResult);
                                                 countLastData = countLastData + 1;
                                             }
@@ -377,7 +379,7 @@ namespace Dashboard_Professional
 
                                             while (countLastData < test1.Length)
                                             {
-                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(tempData / 50);
+                                                String tempResult = System.Convert.ToString(test1[countLastData]) + "   " + System.Convert.ToString(test[countLastData] / 1000);
                                                 str_writer.WriteLine(tempResult);
                                                 countLastData = countLastData + 1;
                                             }
@@ -386,6 +388,11 @@ namespace Dashboard_Professional
                                 }
 
                                 str_writer.Close();
+                            }
+                            }
+                            catch (Exception es)
+                            {
+                                MessageBox.Show(es.Message, "Error :(");
                             }
     }
 }
