@@ -75,7 +75,7 @@ namespace Dashboard_Professional
           while (size > 0);
 
           // Runs at i = 11, 23, 35…, the last byte of each 12-byte record. It compares CRC32 of
-          // that byte with Adler32 of the 11 bytes after it, where j holds them. On a match fd_size becomes that
+          // that byte with Adler32 of the 11 bytes after it, when all 11 were read. On a match fd_size becomes that
           // record's end offset, and the last match wins. For example, a match at i = 23 sets
           // fd_size = 24.
           for (i = 0; i < j; i++)
