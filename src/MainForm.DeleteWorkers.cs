@@ -85,7 +85,7 @@ namespace Dashboard_Professional
                             i++;
                         }
                         sr.Close();
-                        StreamReader sr2 = new StreamReader(t2g_gauge + "CONFIG.DAT");
+                        StreamReader sr2 = new StreamReader(t2g_gauge + "SETUP.DAT");
                         i = 0;
                         while (sr2.EndOfStream == false)
                         {
@@ -335,7 +335,7 @@ namespace Dashboard_Professional
                             i++;
                         }
                         sr.Close();
-                        StreamReader sr2 = new StreamReader(t2g_gauge + "CONFIG.DAT");
+                        StreamReader sr2 = new StreamReader(t2g_gauge + "SETUP.DAT");
                         i = 0;
                         while (sr2.EndOfStream == false)
                         {

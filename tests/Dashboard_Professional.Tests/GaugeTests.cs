@@ -61,22 +61,31 @@ namespace Dashboard_Professional.Tests
             form.Dispose();
         }
 
-        [Fact]
-        public void DeleteAndDeleteAllRemoveJobsFromTheGauge()
+        [Theory]
+        [InlineData("KC3 v9.9.03", "KC3")]
+        [InlineData("TORTUGO v9.9.03", "TORTUGO")]
+        public void DeleteAndDeleteAllRemoveJobsFromTheGauge(string label, string type)
         {
             MainForm form = Program.Start();
-            using (var g = new GaugeDrive("KC3 v9.9.03", "--type KC3 --serial 323 --jobs 3 --samples 10"))
+            using (var g = new GaugeDrive(label, "--type " + type + " --serial 323 --jobs 3 --samples 10"))
             {
                 Tick(form);
                 C<ListBox>(form, "listGaugeData").SelectedIndex = 0;
-                using (new Dialogs(form, "Yes"))
+                using (var d = new Dialogs(form, "Yes"))
+                {
                     Program.Click(form, "buttonDeleteJob_Click");
+                    Assert.DoesNotContain(d.Said, s => s.StartsWith("Error"));
+                }
                 Assert.Equal(new[] { "JOB002.KC3", "JOB003.KC3" }, Jobs(form));
                 Assert.False(File.Exists(Path.Combine(g.Mount, "JOB001.KC3")));
-                using (new Dialogs(form, "Yes"))
+                using (var d = new Dialogs(form, "Yes"))
+                {
                     Program.Click(form, "deleteAllToolStripMenuItem_Click");
+                    Assert.DoesNotContain(d.Said, s => s.StartsWith("Error"));
+                }
                 Assert.Empty(Jobs(form));
                 Assert.Empty(Directory.GetFiles(g.Mount, "*.KC3"));
+                if (type == "TORTUGO") Assert.Equal("ID = 323", MainForm.t2g_setup[2]);
             }
             form.Dispose();
         }
