@@ -252,10 +252,12 @@ namespace Dashboard_Professional
                 catch (Exception ex)
                 {
                     // Any exception from the branches above ends here. The message is shown only
-                    // when InvokeRequired is true, and the cleanup after the catch still runs.
+                    // when InvokeRequired is true, and the cleanup after the catch still runs. Invoke
+                    // waits for the box: on Mono a box still open when the wait form closes leaves its
+                    // ShowDialog hanging.
                     if (InvokeRequired)
                     {
-                        BeginInvoke((Action)(() => MessageBox.Show(ex.Message, "Error - deleteToolStripMenuItem_Click :(")));
+                        Invoke((Action)(() => MessageBox.Show(ex.Message, "Error - deleteToolStripMenuItem_Click :(")));
                     }
                 }
                 // This runs on both the success and the error path.
@@ -485,7 +487,7 @@ namespace Dashboard_Professional
                 {
                     if (InvokeRequired)
                     {
-                        BeginInvoke((Action)(() => MessageBox.Show(ex.Message, "Error - deleteAllToolStripMenuItem_Click :(")));
+                        Invoke((Action)(() => MessageBox.Show(ex.Message, "Error - deleteAllToolStripMenuItem_Click :(")));
                     }
                 }
                 gauge_test = false;
