@@ -99,6 +99,9 @@ namespace Dashboard_Professional
                         dt1.Load(sqlite_datareader);
                         sqlite_datareader.Close();
                         sqlite_datareader.Dispose();
+                        // In place, a depth column from an earlier Depth Save is written back: the file keeps
+                        // its depth table, and its readers select depth.
+                        bool isDepth = newName == "" && dt1.Columns.Contains("depth");
 
                         if (newName != "")
                         {
@@ -170,13 +173,18 @@ namespace Dashboard_Professional
                             sqlite_cmd.CommandText = "drop table calctable";
                             sqlite_cmd.ExecuteNonQuery();
 
-                            sqlite_cmd.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, temperature real, rtd real, datetime text)";
+                            sqlite_cmd.CommandText = "CREATE TABLE calctable(suid integer primary key autoincrement, filetime integer, pressure real, temperature real, rtd real, datetime text" + (isDepth ? ", depth text" : "") + ")";
                             sqlite_cmd.ExecuteNonQuery();
                         }
 
                         int i;
                         for (i = 0; i < dt1.Rows.Count; i++)
                         {
+                            if (isDepth)
+                            {
+                                sqlite_cmd.Parameters.Clear();
+                                sqlite_cmd.Parameters.AddWithValue("@depth", dt1.Rows[i].ItemArray[6].ToString());
+                            }
                             // The comparison is strict, so samples exactly at intStart or intEnd
                             // keep their recorded values. Where those samples exist, they are the
                             // line's ends anyway.
@@ -192,26 +200,26 @@ namespace Dashboard_Professional
                                 t = Convert.ToDouble(dt1.Rows[i].ItemArray[3]);                                
                                 t1 = Convert.ToDouble(dt1.Rows[i].ItemArray[4]);                                
                                 sqlite_cmd.CommandText =
-                                "insert into calctable(filetime, pressure, temperature, rtd, datetime) values('" +
+                                "insert into calctable(filetime, pressure, temperature, rtd, datetime" + (isDepth ? ", depth" : "") + ") values('" +
                                 dt1.Rows[i].ItemArray[1].ToString() + "','" +
                                 p.ToString() + "','" +
                                 t.ToString() + "','" +
                                 t1.ToString() + "','" +
                                 System.DateTime.FromBinary(Convert.ToInt64(dt1.Rows[i].ItemArray[1]) * 10000000).ToString(MainForm.date_frmt + " " + MainForm.time_frmt) +
-                                "')";
+                                "'" + (isDepth ? ", @depth" : "") + ")";
 
                                 sqlite_cmd.ExecuteNonQuery();
                             }
                             else
                             {
                             sqlite_cmd.CommandText =
-                                "insert into calctable(filetime, pressure, temperature, rtd, datetime) values('" +
+                                "insert into calctable(filetime, pressure, temperature, rtd, datetime" + (isDepth ? ", depth" : "") + ") values('" +
                                 dt1.Rows[i].ItemArray[1].ToString() + "','" +
                                 dt1.Rows[i].ItemArray[2].ToString() + "','" +
                                 dt1.Rows[i].ItemArray[3].ToString() + "','" +
                                 dt1.Rows[i].ItemArray[4].ToString() + "','" +
                                 System.DateTime.FromBinary(Convert.ToInt64(dt1.Rows[i].ItemArray[1]) * 10000000).ToString(MainForm.date_frmt + " " + MainForm.time_frmt) +
-                                "')";
+                                "'" + (isDepth ? ", @depth" : "") + ")";
 
                             sqlite_cmd.ExecuteNonQuery();
                             }

@@ -473,6 +473,11 @@ namespace Dashboard_Professional.Tests
                 Assert.Equal(400, rows.Length);
                 foreach (DataRow r in rows.Where((r, i) => i % 50 == 0))
                     Assert.Equal((Convert.ToInt64(r[0]) - T0) * 1000.0 / 21600, Convert.ToDouble(r[1]), 3);
+                // An anomaly removed in place keeps the depths.
+                Interval(plot, T0 + 500, T0 + 1300);
+                using (Answer(plot, "buttonCustMsgOverwrite_Click"))
+                    Program.Click(plot, "buttonDataAnomaly_Click");
+                Assert.Equal(rows.Select(r => r[1].ToString()), Program.Query("select depth from calctable order by suid", set).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
             }, "--serial 591");
         }
 
